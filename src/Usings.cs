@@ -1,0 +1,11 @@
+global using System;
+global using System.Data;
+global using System.Linq;
+global using System.Collections.Generic;
+global using System.Data.SqlClient;
+global using System.Reflection;
+global using System.Text;
+global using NLog;
+global using System.Threading.Tasks;
+global using System.IO;
+global using System.Runtime.CompilerServices;
