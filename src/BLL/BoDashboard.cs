@@ -4,7 +4,7 @@ using IXTEREN.Cartao.BLL.Aarin;
 using System.Security.Principal;
 using System;
 using IXTEREN.Cartao.DML;
-using IXTEREN.Cartao.DML.TiposCartao;
+using static IXTEREN.Cartao.DML.TiposCartao;
 
 namespace IXTEREN.Cartao.BLL
 {

@@ -212,7 +212,7 @@ namespace IXTEREN.Cartao.DML
             var desc = string.Empty;
             if (pTipo == TipoProduto.CartaoConsignado)
             {
-                if (Clientes.Sigla.Cliente == Clientes.Sigla.Clientes.RalreLin)
+                if (IXTEREN.Clientes.Sigla.Cliente == IXTEREN.Clientes.Sigla.Clientes.RalreLin)
                     desc = "Antecipação de Remuneração";
                 else
                     desc = "Cartão Consignado";
@@ -296,15 +296,15 @@ namespace IXTEREN.Cartao.DML
         /// </summary>
         public static List<TipoProposta> ObterTiposPropostaPorCliente()
         {
-            Clientes.Sigla.Clientes vSiglaCliente = Clientes.Sigla.Cliente;
+            IXTEREN.Clientes.Sigla.Clientes vSiglaCliente = IXTEREN.Clientes.Sigla.Cliente;
             List<TipoProposta> vTiposProposta = new List<TipoProposta>() { };
 
             // Clients with their own base list. Every other client gets the default set in the
             // else branch below.
-            Dictionary<Clientes.Sigla.Clientes, List<TipoProposta>> vConfigTipoPropostaPorCliente = new Dictionary<Clientes.Sigla.Clientes, List<TipoProposta>>()
+            Dictionary<IXTEREN.Clientes.Sigla.Clientes, List<TipoProposta>> vConfigTipoPropostaPorCliente = new Dictionary<IXTEREN.Clientes.Sigla.Clientes, List<TipoProposta>>()
             {
-                { Clientes.Sigla.Clientes.MIDAZO,     new List<TipoProposta> {CartaoMaisSaqueParcelado, CartaoMaisSaqueRotativo, CartaoDeCredito, CartaoSaqueComplementar, CartaoSaqueRotativo} },
-                { Clientes.Sigla.Clientes.Nortanix, new List<TipoProposta> {CartaoMaisSaqueParcelado, CartaoSaqueComplementar} }
+                { IXTEREN.Clientes.Sigla.Clientes.MIDAZO,     new List<TipoProposta> {CartaoMaisSaqueParcelado, CartaoMaisSaqueRotativo, CartaoDeCredito, CartaoSaqueComplementar, CartaoSaqueRotativo} },
+                { IXTEREN.Clientes.Sigla.Clientes.Nortanix, new List<TipoProposta> {CartaoMaisSaqueParcelado, CartaoSaqueComplementar} }
             };
 
             // The default set contains CartaoSaqueEmprestimo, which neither listed client gets.
@@ -316,21 +316,21 @@ namespace IXTEREN.Cartao.DML
 
             // CartaoSaqueRefin is added for these clients on top of their base list. No base list
             // already holds it, so it is not duplicated.
-            if ((new HashSet<Clientes.Sigla.Clientes>() { Clientes.Sigla.Clientes.Alvonex, Clientes.Sigla.Clientes.Norvalia, Clientes.Sigla.Clientes.Nortanix, Clientes.Sigla.Clientes.MIDAZO, Clientes.Sigla.Clientes.SelviTec }).Contains(vSiglaCliente))
+            if ((new HashSet<IXTEREN.Clientes.Sigla.Clientes>() { IXTEREN.Clientes.Sigla.Clientes.Alvonex, IXTEREN.Clientes.Sigla.Clientes.Norvalia, IXTEREN.Clientes.Sigla.Clientes.Nortanix, IXTEREN.Clientes.Sigla.Clientes.MIDAZO, IXTEREN.Clientes.Sigla.Clientes.SelviTec }).Contains(vSiglaCliente))
                 vTiposProposta.Add(CartaoSaqueRefin);
             
             // CartaoCompraDeDivida is added for these clients. No base list holds it, so it is
             // appended once.
-            if ((new HashSet<Clientes.Sigla.Clientes>() { Clientes.Sigla.Clientes.Alvonex, Clientes.Sigla.Clientes.Norvalia, Clientes.Sigla.Clientes.SelviTec, Clientes.Sigla.Clientes.Nortanix, Clientes.Sigla.Clientes.DorbeBex, Clientes.Sigla.Clientes.ZalneVia, Clientes.Sigla.Clientes.SolsaFen}).Contains(vSiglaCliente))
+            if ((new HashSet<IXTEREN.Clientes.Sigla.Clientes>() { IXTEREN.Clientes.Sigla.Clientes.Alvonex, IXTEREN.Clientes.Sigla.Clientes.Norvalia, IXTEREN.Clientes.Sigla.Clientes.SelviTec, IXTEREN.Clientes.Sigla.Clientes.Nortanix, IXTEREN.Clientes.Sigla.Clientes.DorbeBex, IXTEREN.Clientes.Sigla.Clientes.ZalneVia, IXTEREN.Clientes.Sigla.Clientes.SolsaFen}).Contains(vSiglaCliente))
                 vTiposProposta.Add(CartaoCompraDeDivida);
 
             // Alvonex also gets CartaoSaqueParcelado. It is absent from both the default list and
             // MIDAZO's list, so no duplicate appears.
-            if (vSiglaCliente == Clientes.Sigla.Clientes.Alvonex)
+            if (vSiglaCliente == IXTEREN.Clientes.Sigla.Clientes.Alvonex)
                 vTiposProposta.Add(CartaoSaqueParcelado);
 
             // Brivavia gets parcelado plus the two external variants, added after the default set.
-            if (vSiglaCliente == Clientes.Sigla.Clientes.Brivavia)
+            if (vSiglaCliente == IXTEREN.Clientes.Sigla.Clientes.Brivavia)
                 vTiposProposta.AddRange(new[] { CartaoSaqueParcelado, CartaoSaqueComplementarExterno, CartaoSaqueRefinExterno });
             
 
@@ -1977,31 +1977,31 @@ namespace IXTEREN.Cartao.DML
             CartosCancelaProposta = 70,
             [Description("UY3 - Incluir Proposta")]
             [DefaultValue("UY3INCPROP")]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.UY3 })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.UY3 })]
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
             UY3_IncluirProposta = 71,
             [Description("UY3 - Aprovar Proposta")]
             [DefaultValue("UY3APRPROP")]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.UY3 })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.UY3 })]
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
             UY3_AprovarProposta = 72,
             [Description("UY3 - Gerar CCB")]
             [DefaultValue("UY3GERARCCB")]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.UY3 })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.UY3 })]
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
             UY3_GerarCCB = 73,
             [Description("UY3 - Enviar PDF Assinado")]
             [DefaultValue("UY3ASSCCB")]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.UY3 })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.UY3 })]
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
             UY3_EnviarPDFAssinado = 74,
             [Description("UY3 - Download Documentos")]
             [DefaultValue("UY3DOWNDOCS")]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.UY3 })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.UY3 })]
             [PermiteAlterarRetornoDeFluxo]
             UY3_DownloadDocumentos = 75,
             [Description("KDB - Bloquear Conta")]
@@ -2138,19 +2138,19 @@ namespace IXTEREN.Cartao.DML
             MonBank_AutorizarPagamento = 102,
             [Description("Peak - Incluir Proposta")]
             [DefaultValue("PEAKINCPROP")]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.Peak })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.Peak })]
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
             Peak_IncluirProposta = 103,
             [Description("Peak - Download CCB")]
             [DefaultValue("PEAKDOWNLOADCCB")]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.Peak })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.Peak })]
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
             Peak_DownloadCCB = 104,
             [Description("Peak - Enviar CCB Assinada")]
             [DefaultValue("PEAKCCBASS")]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.Peak })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.Peak })]
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
             Peak_EnviarCCBAssinada = 105,
@@ -2161,7 +2161,7 @@ namespace IXTEREN.Cartao.DML
             LanlaLor_ValidaPagamentoProposta = 106,
             [Description("Peak - Cancelar CCB")]
             [DefaultValue("PEAKCANCELCCB")]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.Peak })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.Peak })]
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
             Peak_CancelarCCB = 107,
@@ -2220,37 +2220,37 @@ namespace IXTEREN.Cartao.DML
             MonBank_AtualizarDadosBancarios = 118,
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.Peak })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.Peak })]
             [Description("Peak2 - Emitir CCB")]
             [DefaultValue("PEAKEMITIRCCB")]
             Peak2_EmitirCCB = 119,
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.Peak })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.Peak })]
             [Description("Peak2 - Anexar documentos à operação")]
             [DefaultValue("PEAKANEXDOCOPER")]
             Peak2_AnexarDocumentosOperacao = 120,
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.Peak })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.Peak })]
             [Description("Peak2 - Envio contrato assinado")]
             [DefaultValue("PEAKCCBASSINADA")]
             Peak2_EnvioContratoAssinado = 121,
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.Peak })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.Peak })]
             [Description("Peak2 - Atualizar dados bancarios")]
             [DefaultValue("PEAKATUDADOSBANC")]
             Peak2_AtualizarDadosBancarios = 122,
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.Peak })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.Peak })]
             [Description("Peak2 - Cancelar Contrato")]
             [DefaultValue("PEAKCANCONTRATO")]
             Peak2_CancelarContrato = 123,
             [Description("RBM - Importar Operação")]
             [DefaultValue("RBMIMPORTAROPERACAO")]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.RBM })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.RBM })]
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
             RbmImportarOperacao = 124,
@@ -2261,37 +2261,37 @@ namespace IXTEREN.Cartao.DML
             LanlaLor_ValidaContratoExistente = 125,
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.HBI })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.HBI })]
             [Description("HBI - Incluir proposta")]
             [DefaultValue("HBIINCPROP")]
             Hbi_IncluirProposta = 126,
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.HBI })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.HBI })]
             [Description("HBI - Anexar documentos")]
             [DefaultValue("HBIADDDOCS")]
             Hbi_AnexarDocumentos = 127,
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.HBI })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.HBI })]
             [Description("HBI - Atualizar dados bancários")]
             [DefaultValue("HBIATUDADOSBANC")]
             Hbi_AtualizarDadosBancarios = 128,
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.HBI })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.HBI })]
             [Description("HBI - Download CCB")]
             [DefaultValue("HBIDOWNLOADCCB")]
             Hbi_DownloadCCB = 129,
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.HBI })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.HBI })]
             [Description("HBI - Exportar backoffice")]
             [DefaultValue("HBIEXPBACK")]
             Hbi_ExportarBackoffice = 130,
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.HBI })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.HBI })]
             [Description("HBI - Cancelar contrato")]
             [DefaultValue("HBICANCOPE")]
             Hbi_CancelarContrato = 131,
@@ -2307,19 +2307,19 @@ namespace IXTEREN.Cartao.DML
             WsIXTEREN_AtualizarDadosBancarios = 133,
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.Unico })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.Unico })]
             [Description("Unico - Create Process")]
             [DefaultValue("UNICOCREATEPROCESS")]
             UnicoCreateProcess = 134,
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.Unico })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.Unico })]
             [Description("Unico - Get Process")]
             [DefaultValue("UNICOGETPROCESS")]
             UnicoGetProcess = 135,
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.BluePay })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.BluePay })]
             [Description("BluePay - EnviaPagamento")]
             [DefaultValue("BLUEENVPAG")]
             Bluepay_EnviaPagamento = 136,
@@ -2335,7 +2335,7 @@ namespace IXTEREN.Cartao.DML
             WsIXTEREN_EnviarCCBAssinada = 138,
             [Description("J17 - Importar Operação")]
             [DefaultValue("J17IMPORTAROPERACAO")]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.J17 })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.J17 })]
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
             J17ImportarOperacao = 139,
@@ -2346,13 +2346,13 @@ namespace IXTEREN.Cartao.DML
             WsIXTEREN_ReprovarProposta = 140,
             [Description("J17 - Solicitar Pagamento Cliente")]
             [DefaultValue("J17LIBERACAOCLIENTE")]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.J17 })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.J17 })]
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
             J17LiberacaoCliente = 141,
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.BluePay })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.BluePay })]
             [Description("BluePay - EnviaFormalização")]
             [DefaultValue("BLUEENVFORM")]
             Bluepay_EnviaFormalizacao = 142,
@@ -2368,127 +2368,127 @@ namespace IXTEREN.Cartao.DML
             WsIXTEREN_AprovarProposta = 144,
             [Description("NuVidio - Registrar Chamada")]
             [DefaultValue("NUVIDIONOVACHAMADA")]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.NuVidio })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.NuVidio })]
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
             NuVidio_EnviarConviteChamada = 145,
             [Description("NuVidio - Cancelar Chamada")]
             [DefaultValue("NUVIDIOCANCELARCHAMADA")]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.NuVidio })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.NuVidio })]
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
             NuVidio_CancelarConvite = 146,
             [Description("NuVidio - Enviar Notificacao SMS")]
             [DefaultValue("NUVIDIONOTIFSMS")]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.NuVidio })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.NuVidio })]
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
             NuVidio_NotificacaoSMS = 147,
             [Description("NuVidio - Enviar Notificacao WhatsApp")]
             [DefaultValue("NUVIDIONOTIFWHATSAPP")]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.NuVidio })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.NuVidio })]
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
             NuVidio_NotificacaoWhatsApp = 148,
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.Peak })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.Peak })]
             [Description("Peak2 - Atualizar AdeCode")]
             [DefaultValue("PEAKATUADECODE")]
             Peak2_AtualizarAdeCode = 149,
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.PBONE })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.PBONE })]
             [Description("PBONE - Criar Proposta")]
             [DefaultValue("PBCRIARPROPOSTA")]
             PBONE_CriarProposta = 150,
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.PBONE })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.PBONE })]
             [Description("PBONE - Download CCB")]
             [DefaultValue("PBDOWNLOADCCB")]
             PBONE_DownloadCCB = 151,
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.PBONE })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.PBONE })]
             [Description("PBONE - Enviar CCB")]
             [DefaultValue("PBENVIACCB")]
             PBONE_EnviarCCBAssinada = 152,
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.PBONE })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.PBONE })]
             [Description("PBONE - Autorizar Desembolso")]
             [DefaultValue("PBPGTOPROP")]
             PBONE_AutorizarDesembolso = 153,
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.PBONE })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.PBONE })]
             [Description("PBONE - Consultar Proposta")]
             [DefaultValue("PBGETPROP")]
             PBONE_ConsultarProposta = 154,
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.Peak })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.Peak })]
             [Description("Peak2 - Reenvio Averbacao")]
             [DefaultValue("PEAKREENVAVERB")]
             Peak2_ReenvioAverbacao = 155,
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.Peak })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.Peak })]
             [Description("Peak2 - Validar Averbacao")]
             [DefaultValue("PEAKVALIDARAVERB")]
             Peak2_ValidarAverbacao = 156,
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.PBONE })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.PBONE })]
             [Description("PBONE - Notificar Erro Pagamento")]
             [DefaultValue("PBPGTOPROP2")]
             PBONE_NotificarErroPagamento = 157,
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.PBONE })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.PBONE })]
             [Description("PBONE - Atualizar Cliente")]
             [DefaultValue("PBATUCLIENTE")]
             PBONE_AtualizarCadastroCliente = 158,
             [Description("Web Api Bancarizador - Simulação de Proposta")]
             [DefaultValue("AVBBKSSMPROP")]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.WebApiAverbacaoIXTEREN })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.WebApiAverbacaoIXTEREN })]
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
             APIAverbacaoIXTERENSimularProposta = 159,
             [Description("Web Api Bancarizador - Inclusão de Operação")]
             [DefaultValue("AVBBKSINCOPE")]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.WebApiBancarizador })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.WebApiBancarizador })]
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
             ApiBancarizadorIncluirOperacao = 160,
             [Description("Web Api Bancarizador - Envio de CCB")]
             [DefaultValue("AVBBKSENVCCB")]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.WebApiBancarizador })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.WebApiBancarizador })]
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
             ApiBancarizadorEnviaCCB = 161,
             [Description("Web Api Bancarizador - Anexar Documentos")]
             [DefaultValue("AVBBKSANXDOC")]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.WebApiBancarizador })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.WebApiBancarizador })]
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
             ApiBancarizadorAnexaDocumentos = 162,
             [Description("Web Api Bancarizador - Informar Pagamento")]
             [DefaultValue("AVBBKSINFPGT")]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.WebApiBancarizador })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.WebApiBancarizador })]
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
             ApiBancarizadorInformaPagamento = 163,
             [Description("Web Api Bancarizador - Cancelamento de Operação")]
             [DefaultValue("AVBBKSCANCOPE")]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.WebApiBancarizador })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.WebApiBancarizador })]
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
             ApiBancarizadorCancelaContrato = 164,
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.PBONE })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.PBONE })]
             [Description("PBONE - Notificar Pagamento")]
             [DefaultValue("PBPGTOPROP3")]
             PBONE_NotificarPagamento = 165,
@@ -2499,49 +2499,49 @@ namespace IXTEREN.Cartao.DML
             LanlaLorScriptAprovacao = 166,
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.PBONE })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.PBONE })]
             [Description("PBONE - Notificar Cancelamento")]
             [DefaultValue("PBCANCPROP")]
             PBONE_NotificarCancelamento = 167,
             [Description("Web Api Bancarizador - Importar CCB Proposta")]
             [DefaultValue("AVBBKSIMPCCB")]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.WebApiBancarizador })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.WebApiBancarizador })]
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
             ApiBancarizadorImportarCCBProposta = 168,
             [Description("Web Api Averbação IXTEREN - Importar Comprovante Averbacao Proposta")]
             [DefaultValue("AVBBKSIMPAVB")]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.WebApiAverbacaoIXTEREN })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.WebApiAverbacaoIXTEREN })]
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
             ImportarComprovanteAverbacaoProposta = 169,
             [Description("Aarin - Abertura de Conta")]
             [DefaultValue("AARINNOVACONTA")]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.Aarin })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.Aarin })]
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
             Aarin_AberturaConta = 170,
             [Description("Aarin - Envia Quitação Conta")]
             [DefaultValue("AARINQUITACAOCONTA")]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.Aarin })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.Aarin })]
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
             Aarin_EnviaPagamento = 171,
             [Description("Aarin - Encerrar Conta")]
             [DefaultValue("AARINENCERRARCONTA")]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.Aarin })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.Aarin })]
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
             Aarin_EncerramentoConta = 172,
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.Peak })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.Peak })]
             [Description("Peak2 - Autorizar Pagamento")]
             [DefaultValue("PEAKAUTPGTO")]
             Peak2_AutorizarPagamento = 173,
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.Peak })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.Peak })]
             [Description("Peak2 - Solicitar Quitação")]
             [DefaultValue("PEAKQUITPARC")]
             Peak2_SolicitacaoQuitacaoParcela = 174,
@@ -2552,7 +2552,7 @@ namespace IXTEREN.Cartao.DML
             /// </summary>
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.Peak })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.Peak })]
             [Description("Peak - Recalculo por Desembolso")]
             [DefaultValue("PEAKRECDESEMB")]
             Peak2_RecalculoPorDesembolso = 180,
@@ -2566,19 +2566,19 @@ namespace IXTEREN.Cartao.DML
             LanlaLorRecalculoLiberacao = 175,
             [Description("Web Api Bancarizador - Alterar Dados Bancarios")]
             [DefaultValue("AVBBKSALTDADBANC")]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.WebApiBancarizador })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.WebApiBancarizador })]
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
             ApiBancarizadorAlterarDadosBancarios = 176,
             [Description("NuVidio - Download Video")]
             [DefaultValue("NUVIDIODOWNLOAD")]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.NuVidio })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.NuVidio })]
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
             NuVidio_DownloadVideo = 177,
             [Description("Aarin - Reprocessa Abertura de Conta")]
             [DefaultValue("AARINRETRYCONTA")]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.Aarin })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.Aarin })]
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
             Aarin_ReprocessaAberturaConta = 178,
@@ -2589,7 +2589,7 @@ namespace IXTEREN.Cartao.DML
             WsIXTEREN_ConsultarProposta = 179,
             [Description("RBM - Refinanciar Operação")]
             [DefaultValue("RBMREFINANCIAROPERACAO")]
-            [IntegracaoAPIVinculado(new Clientes.IntegracaoAPI[] { Clientes.IntegracaoAPI.RBM })]
+            [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.RBM })]
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
             RbmRefinanciarOperacao = 180,
@@ -2993,6 +2993,22 @@ namespace IXTEREN.Cartao.DML
             /// </summary>
             [Description("Cartão S/ Saque")]
             CartaoSaqueCompra = 12,
+            [Description("Saque Compra por Dívida")]
+            CartaoSaqueCompraPorDivida = 13,
+            [Description("Saque")]
+            CartaoSaque = 14,
+            [Description("Saque Pontual")]
+            CartaoSaquePontual = 15,
+            [Description("Saque Pontual Externo")]
+            CartaoSaquePontualExterno = 16,
+            [Description("Saque Parcelado Externo")]
+            CartaoSaqueParceladoExterno = 17,
+            [Description("Cartão Limite de Crédito")]
+            CartaoLimiteCredito = 18,
+            [Description("Cartão Benefício Saque Complementar")]
+            CartaoBeneficioSaqueComplementar = 19,
+            [Description("Cartão Benefício CQ")]
+            CartaoBeneficioCQ = 20,
         }
 
         public enum TipoPropostaAditivo

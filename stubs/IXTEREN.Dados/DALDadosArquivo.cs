@@ -1,0 +1,180 @@
+// Stand-in for the BPOCARTAO SQL Server database and its stored procedures, which can't be had.
+// A query of procedure P answers with the DataSet written in P.xml; a command is appended to
+// journal.txt, and takes its output values from the first row of P.xml; raw SQL is handed on to
+// SQLite over <key>.db. Every answer comes from the data folder, never from code.
+using Microsoft.Data.Sqlite;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+
+namespace IXTEREN.Dados
+{
+    internal class DALDadosArquivo : IDALDados
+    {
+        private const string ARQUIVO_JOURNAL = "journal.txt";
+
+        private readonly string pasta;
+        private List<string> linhasPendentes;
+
+        public DALDadosArquivo(string pPasta)
+        {
+            pasta = pPasta;
+        }
+
+        #region Transação
+
+        public void BeginTrans()
+        {
+            linhasPendentes = new List<string>();
+        }
+
+        public void Commit()
+        {
+            List<string> linhas = linhasPendentes;
+            linhasPendentes = null;
+            if (linhas != null && linhas.Count > 0)
+            {
+                Directory.CreateDirectory(pasta);
+                File.AppendAllLines(Path.Combine(pasta, ARQUIVO_JOURNAL), linhas);
+            }
+        }
+
+        public void Rollback()
+        {
+            linhasPendentes = null;
+        }
+
+        #endregion
+
+        #region Comandos
+
+        public int ExecuteCmd(string pRequisicao, ref object[] pParametros)
+        {
+            RegistrarComando(pRequisicao, pParametros);
+            PreencherSaidas(pRequisicao, pParametros);
+            return 0;
+        }
+
+        public void ExecuteCmdSemValidacao(string pRequisicao, string[] pNomes, ref object[] pValores, DbType[] pTipos, ParameterDirection[] pDirecoes)
+        {
+            RegistrarComando(pRequisicao, pValores);
+            PreencherSaidas(pRequisicao, pValores);
+        }
+
+        /// <summary>
+        /// One journal line a command: the procedure and its parameter values, held back while a
+        /// transaction is open.
+        /// </summary>
+        private void RegistrarComando(string pRequisicao, object[] pParametros)
+        {
+            string linha = string.Join("|", new[] { pRequisicao }.Concat((pParametros ?? new object[0]).Select(FormatarValor)));
+            if (linhasPendentes != null)
+            {
+                linhasPendentes.Add(linha);
+                return;
+            }
+            Directory.CreateDirectory(pasta);
+            File.AppendAllLines(Path.Combine(pasta, ARQUIVO_JOURNAL), new[] { linha });
+        }
+
+        /// <summary>
+        /// The values of the first row of P.xml, in column order, go into the last elements of the
+        /// parameter array: the procedure's output parameters.
+        /// </summary>
+        private void PreencherSaidas(string pRequisicao, object[] pParametros)
+        {
+            DataSet ds = LerArquivo(pRequisicao);
+            if (ds == null || pParametros == null || ds.Tables.Count == 0 || ds.Tables[0].Rows.Count == 0)
+            {
+                return;
+            }
+            DataRow linha = ds.Tables[0].Rows[0];
+            int colunas = Math.Min(ds.Tables[0].Columns.Count, pParametros.Length);
+            int inicio = pParametros.Length - colunas;
+            for (int i = 0; i < colunas; i++)
+            {
+                pParametros[inicio + i] = linha[i];
+            }
+        }
+
+        private static string FormatarValor(object pValor)
+        {
+            if (pValor == null || pValor is DBNull)
+            {
+                return "NULL";
+            }
+            if (pValor is DateTime data)
+            {
+                return data.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture);
+            }
+            return Convert.ToString(pValor, CultureInfo.InvariantCulture);
+        }
+
+        #endregion
+
+        #region Consultas
+
+        public DataSet GetDataSet(string pRequisicao, ref object[] pParametros)
+        {
+            return LerArquivo(pRequisicao) ?? DataSetVazio();
+        }
+
+        public DataSet GetDataSetSemValidacao(string pRequisicao, string[] pNomes, ref object[] pValores, DbType[] pTipos, ParameterDirection[] pDirecoes)
+        {
+            return LerArquivo(pRequisicao) ?? DataSetVazio();
+        }
+
+        /// <summary>
+        /// Raw SQL under a connection key runs on SQLite over the file &lt;key&gt;.db of the data
+        /// folder; each result set becomes one table.
+        /// </summary>
+        public DataSet GetDataSet(string pChave, string pSql)
+        {
+            Directory.CreateDirectory(pasta);
+            var builder = new SqliteConnectionStringBuilder { DataSource = Path.Combine(pasta, pChave + ".db") };
+            using (var conexao = new SqliteConnection(builder.ToString()))
+            {
+                conexao.Open();
+                using (SqliteCommand comando = conexao.CreateCommand())
+                {
+                    comando.CommandText = pSql;
+                    using (SqliteDataReader leitor = comando.ExecuteReader())
+                    {
+                        var ds = new DataSet();
+                        while (!leitor.IsClosed)
+                        {
+                            var tabela = new DataTable("Table" + (ds.Tables.Count == 0 ? "" : ds.Tables.Count.ToString()));
+                            tabela.Load(leitor);
+                            ds.Tables.Add(tabela);
+                        }
+                        return ds;
+                    }
+                }
+            }
+        }
+
+        private DataSet LerArquivo(string pRequisicao)
+        {
+            string arquivo = Path.Combine(pasta, pRequisicao + ".xml");
+            if (!File.Exists(arquivo))
+            {
+                return null;
+            }
+            var ds = new DataSet();
+            ds.ReadXml(arquivo);
+            return ds;
+        }
+
+        private static DataSet DataSetVazio()
+        {
+            var ds = new DataSet();
+            ds.Tables.Add(new DataTable());
+            return ds;
+        }
+
+        #endregion
+    }
+}
