@@ -1,5 +1,5 @@
 using IXTEREN.Cartao.DML;
-using IXTEREN.Cartao.DML.TiposCartao;
+using static IXTEREN.Cartao.DML.TiposCartao;
 using IXTEREN.Cartao.Interfaces.Models;
 
 namespace IXTEREN.Cartao.DAL

@@ -1,4 +1,5 @@
 using System;
+using IXTEREN.Padrao.Interfaces;
 
 namespace IXTEREN.Cartao.DML
 {
@@ -7,7 +8,7 @@ namespace IXTEREN.Cartao.DML
     /// every field below travels with them.
     /// </summary>
     [Serializable]
-    public class BaseCadastro
+    public class BaseCadastro : IBaseCadastro
     {
 
         /// <summary>

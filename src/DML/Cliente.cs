@@ -2,7 +2,7 @@ using IXTEREN.Util;
 using IXTEREN.Padrao.Compartilhados;
 using IXTEREN.Padrao.Interfaces;
 using System;
-using IXTEREN.Padrao.DML.Tipos;
+using static IXTEREN.Padrao.DML.Tipos;
 using IXTEREN.Padrao.Modelos;
 using NLog;
 

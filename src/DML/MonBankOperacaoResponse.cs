@@ -77,4 +77,20 @@ namespace IXTEREN.Cartao.DML
 		[DataMember]
 		public string details { get; set; }
 	}
+
+	/// <summary>
+	/// An account of the customer; the reply's fields are not read.
+	/// </summary>
+	[DataContract]
+	public class MonBankAccount
+	{
+	}
+
+	/// <summary>
+	/// A document of the generated contracts; the reply's fields are not read.
+	/// </summary>
+	[DataContract]
+	public class MonBankResponseDocuments
+	{
+	}
 }

@@ -178,4 +178,14 @@ namespace IXTEREN.Cartao.DML
 		public int cdPais { get; set; }
 	}
 
+
+	[DataContract]
+	public class PBONEDadosProfissionais
+	{
+	}
+
+	[DataContract]
+	public class PBONERefPessoais
+	{
+	}
 }

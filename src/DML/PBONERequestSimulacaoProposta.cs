@@ -71,7 +71,7 @@ namespace IXTEREN.Cartao.DML
 			// vlTac stays 0.
 			if (produto.ValorTC > 0)
 			{
-				if (produto.TipoValorTC == TipoValorTC.Fixo)
+				if (produto.TipoValorTC == TiposCartao.TipoValor.Fixo)
 					p.vlTac = produto.ValorTC;
 				else
 					p.vlTac = Math.Round((valorSolicitado * produto.ValorTC / 100), 2);

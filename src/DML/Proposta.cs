@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using IXTEREN.Back.DML;
-using IXTEREN.Padrao.DML.Tipos;
+using static IXTEREN.Padrao.DML.Tipos;
 using IXTEREN.Cartao.Interfaces.Models;
 using IXTEREN.Padrao.Interfaces;
 

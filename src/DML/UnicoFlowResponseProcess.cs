@@ -341,4 +341,14 @@ namespace IXTEREN.Cartao.DML
 			}
 		}
 	}
+
+	[DataContract]
+	public class UnicoFlowNotification
+	{
+	}
+
+	[DataContract]
+	public class UnicoResponseError
+	{
+	}
 }

@@ -1,5 +1,5 @@
 using IXTEREN.Acesso.DML;
-using IXTEREN.Acesso.DML.TiposAcesso;
+using static IXTEREN.Acesso.DML.TiposAcesso;
 using IXTEREN.Padrao.DTOs;
 
 namespace IXTEREN.Cartao.Mappers

@@ -38,3 +38,16 @@ namespace IXTEREN.Padrao.Tipos
         [DefaultValue("HTML")] HTML = 5
     }
 }
+
+namespace IXTEREN.Padrao.Tipos
+{
+    /// <summary>
+    /// Kind of payroll consigner of an employer.
+    /// </summary>
+    public enum TipoConsignataria
+    {
+        [DefaultValue("")] DESCONHECIDA = 0,
+        [DefaultValue("PUB")] PUBLICA = 1,
+        [DefaultValue("PRI")] PRIVADA = 2
+    }
+}

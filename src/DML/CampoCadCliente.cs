@@ -1,0 +1,36 @@
+using System;
+using System.Collections.Generic;
+
+namespace IXTEREN.Cartao.DML
+{
+    #region Classe CampoCadCliente
+
+    [Serializable]
+    public class CampoCadCliente
+    {
+        public string DescricaoCampo { get; set; }
+        public bool Exibir { get; set; }
+        public string NomeCampo { get; set; }
+        public bool Obrigatorio { get; set; }
+    }
+
+    #endregion
+
+    #region Classe CamposDisponiveis
+
+    [Serializable]
+    public class CamposDisponiveis : List<CampoCadCliente>
+    {
+        /// <summary>
+        /// Construtor vazio (para outras peneiras...)
+        /// </summary>
+        public CamposDisponiveis() : base() { }
+        /// <summary>
+        /// Construtor
+        /// </summary>
+        /// <param name="pList"></param>
+        public CamposDisponiveis(List<CampoCadCliente> pList) : base(pList) { }
+    }
+
+    #endregion
+}

@@ -1,0 +1,36 @@
+using System;
+using System.Collections.Generic;
+
+namespace IXTEREN.Cartao.DML
+{
+    #region Classe CampoObrigatorio
+
+    [Serializable]
+    public class CampoObrigatorio
+    {
+        public CamposDisponiveis CamposDisponiveis { get; set; }
+        public int ID { get; set; }
+        public string Nome { get; set; }
+        public int NumeroSequencial { get; set; }
+    }
+
+    #endregion
+
+    #region Classe CamposObrigatorios
+
+    [Serializable]
+    public class CamposObrigatorios : List<CampoObrigatorio>
+    {
+        /// <summary>
+        /// Construtor vazio (para outras peneiras...)
+        /// </summary>
+        public CamposObrigatorios() : base() { }
+        /// <summary>
+        /// Construtor
+        /// </summary>
+        /// <param name="pList"></param>
+        public CamposObrigatorios(List<CampoObrigatorio> pList) : base(pList) { }
+    }
+
+    #endregion
+}

@@ -1,0 +1,35 @@
+using System;
+using System.Collections.Generic;
+
+namespace IXTEREN.Cartao.DML
+{
+    #region Classe Esteira
+
+    [Serializable]
+    public class Esteira
+    {
+        public string CodigoENomeEsteira { get; set; }
+        public int CodigoEsteira { get; set; }
+        public string NomeEsteira { get; set; }
+    }
+
+    #endregion
+
+    #region Classe Esteiras
+
+    [Serializable]
+    public class Esteiras : List<Esteira>
+    {
+        /// <summary>
+        /// Construtor vazio (para outras peneiras...)
+        /// </summary>
+        public Esteiras() : base() { }
+        /// <summary>
+        /// Construtor
+        /// </summary>
+        /// <param name="pList"></param>
+        public Esteiras(List<Esteira> pList) : base(pList) { }
+    }
+
+    #endregion
+}

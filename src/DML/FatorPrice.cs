@@ -1,0 +1,19 @@
+using System;
+using System.Collections.Generic;
+
+namespace IXTEREN.Cartao.DML
+{
+    #region Classe FatorPrice
+
+    [Serializable]
+    public class FatorPrice
+    {
+        public DateTime DataBase { get; set; }
+        public double Fator { get; set; }
+        public int IDTabela { get; set; }
+        public int Prazo { get; set; }
+        public int Taxa { get; set; }
+    }
+
+    #endregion
+}

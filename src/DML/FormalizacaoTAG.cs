@@ -1,0 +1,34 @@
+using System;
+using System.Collections.Generic;
+
+namespace IXTEREN.Cartao.DML
+{
+    #region Classe FormalizacaoTAG
+
+    [Serializable]
+    public class FormalizacaoTAG
+    {
+        public string Chave { get; set; }
+        public int IDFormalizacao { get; set; }
+    }
+
+    #endregion
+
+    #region Classe FormalizacaoTAGs
+
+    [Serializable]
+    public class FormalizacaoTAGs : List<FormalizacaoTAG>
+    {
+        /// <summary>
+        /// Construtor vazio (para outras peneiras...)
+        /// </summary>
+        public FormalizacaoTAGs() : base() { }
+        /// <summary>
+        /// Construtor
+        /// </summary>
+        /// <param name="pList"></param>
+        public FormalizacaoTAGs(List<FormalizacaoTAG> pList) : base(pList) { }
+    }
+
+    #endregion
+}

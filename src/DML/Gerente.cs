@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+
+namespace IXTEREN.Cartao.DML
+{
+    #region Classe Gerente
+
+    [Serializable]
+    public class Gerente
+    {
+        public string CPF { get; set; }
+        public string Codigo { get; set; }
+        public BaseCadastro DadosCadastro { get; set; }
+        public string Email { get; set; }
+        public Endereco EnderecoComercial { get; set; }
+        public string NomeGerente { get; set; }
+        public string NumeroCertificacao { get; set; }
+        public Promotora PromotoraGerente { get; set; }
+        public Telefone TelefoneCelular { get; set; }
+        public Telefone TelefoneComercial { get; set; }
+    }
+
+    #endregion
+
+    #region Classe Gerentes
+
+    [Serializable]
+    public class Gerentes : List<Gerente>
+    {
+        /// <summary>
+        /// Construtor vazio (para outras peneiras...)
+        /// </summary>
+        public Gerentes() : base() { }
+        /// <summary>
+        /// Construtor
+        /// </summary>
+        /// <param name="pList"></param>
+        public Gerentes(List<Gerente> pList) : base(pList) { }
+    }
+
+    #endregion
+}

@@ -1,0 +1,35 @@
+using System;
+using System.Collections.Generic;
+
+namespace IXTEREN.Cartao.DML
+{
+    #region Classe GerenteComercial
+
+    [Serializable]
+    public class GerenteComercial
+    {
+        public string CPFGerenteComercial { get; set; }
+        public int CodigoGerenteComercial { get; set; }
+        public string NomeGerenteComercial { get; set; }
+    }
+
+    #endregion
+
+    #region Classe GerentesComerciais
+
+    [Serializable]
+    public class GerentesComerciais : List<GerenteComercial>
+    {
+        /// <summary>
+        /// Construtor vazio (para outras peneiras...)
+        /// </summary>
+        public GerentesComerciais() : base() { }
+        /// <summary>
+        /// Construtor
+        /// </summary>
+        /// <param name="pList"></param>
+        public GerentesComerciais(List<GerenteComercial> pList) : base(pList) { }
+    }
+
+    #endregion
+}

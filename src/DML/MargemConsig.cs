@@ -1,0 +1,22 @@
+using System;
+using System.Collections.Generic;
+
+namespace IXTEREN.Cartao.DML
+{
+    #region Classe MargemConsig
+
+    [Serializable]
+    public class MargemConsig
+    {
+        public string CPF { get; set; }
+        public DateTime DataNascimento { get; set; }
+        public string Layout { get; set; }
+        public double MargemCartaoBenficio { get; set; }
+        public double MargemEmprestimo { get; set; }
+        public double MargemRCC { get; set; }
+        public string Matricula { get; set; }
+        public string NomeCliente { get; set; }
+    }
+
+    #endregion
+}

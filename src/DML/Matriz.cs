@@ -1,0 +1,44 @@
+using System;
+using System.Collections.Generic;
+
+namespace IXTEREN.Cartao.DML
+{
+    #region Classe Matriz
+
+    [Serializable]
+    public class Matriz
+    {
+        public bool Ativo { get; set; }
+        public string CNPJ { get; set; }
+        public string Codigo { get; set; }
+        public Conta Conta { get; set; }
+        public BaseCadastro DadosCadastro { get; set; }
+        public string Email { get; set; }
+        public Endereco EnderecoComercial { get; set; }
+        public string NomeMatriz { get; set; }
+        public bool PossuiCampanhas { get; set; }
+        public bool SeparaProdutosPorLoja { get; set; }
+        public Telefone TelefoneCelular { get; set; }
+        public Telefone TelefoneComercial { get; set; }
+    }
+
+    #endregion
+
+    #region Classe Matrizes
+
+    [Serializable]
+    public class Matrizes : List<Matriz>
+    {
+        /// <summary>
+        /// Construtor vazio (para outras peneiras...)
+        /// </summary>
+        public Matrizes() : base() { }
+        /// <summary>
+        /// Construtor
+        /// </summary>
+        /// <param name="pList"></param>
+        public Matrizes(List<Matriz> pList) : base(pList) { }
+    }
+
+    #endregion
+}

@@ -1,0 +1,46 @@
+using System;
+using System.Collections.Generic;
+using IXTEREN.Padrao.DML;
+
+namespace IXTEREN.Cartao.DML
+{
+    #region Classe MaximaBanco
+
+    [Serializable]
+    public class MaximaBanco
+    {
+        public string Agencia { get; set; }
+        public string AgenciaDV { get; set; }
+        public bool Ativo { get; set; }
+        public bool BancoDigital { get; set; }
+        public string CNPJ { get; set; }
+        public string CodigoOperacao { get; set; }
+        public string Conta { get; set; }
+        public string ContaDV { get; set; }
+        public string NomeBanco { get; set; }
+        public string NumeroBanco { get; set; }
+        public bool PermitePagamentoOperacao { get; set; }
+        public bool PermiteTransfer { get; set; }
+        public Tipos.TipoConta TipoConta { get; set; }
+    }
+
+    #endregion
+
+    #region Classe MaximaBancos
+
+    [Serializable]
+    public class MaximaBancos : List<MaximaBanco>
+    {
+        /// <summary>
+        /// Construtor vazio (para outras peneiras...)
+        /// </summary>
+        public MaximaBancos() : base() { }
+        /// <summary>
+        /// Construtor
+        /// </summary>
+        /// <param name="pList"></param>
+        public MaximaBancos(List<MaximaBanco> pList) : base(pList) { }
+    }
+
+    #endregion
+}

@@ -1,0 +1,36 @@
+using System;
+using System.Collections.Generic;
+using IXTEREN.Padrao.Tipos;
+
+namespace IXTEREN.Cartao.DML
+{
+    #region Classe MaximaGED
+
+    [Serializable]
+    public class MaximaGED
+    {
+        public int SequencialBanco { get; set; }
+        public TipoDocumento TipoDocumento { get; set; }
+        public TiposCartao.TipoProposta TipoProposta { get; set; }
+    }
+
+    #endregion
+
+    #region Classe MaximaGEDLista
+
+    [Serializable]
+    public class MaximaGEDLista : List<MaximaGED>
+    {
+        /// <summary>
+        /// Construtor vazio (para outras peneiras...)
+        /// </summary>
+        public MaximaGEDLista() : base() { }
+        /// <summary>
+        /// Construtor
+        /// </summary>
+        /// <param name="pList"></param>
+        public MaximaGEDLista(List<MaximaGED> pList) : base(pList) { }
+    }
+
+    #endregion
+}

@@ -1,0 +1,43 @@
+using System;
+using System.Collections.Generic;
+
+namespace IXTEREN.Cartao.DML
+{
+    #region Classe Operador
+
+    [Serializable]
+    public class Operador
+    {
+        public string CPF { get; set; }
+        public string Codigo { get; set; }
+        public string CodigoBanco { get; set; }
+        public BaseCadastro DadosCadastro { get; set; }
+        public List<string> Email { get; set; }
+        public Endereco EnderecoComercial { get; set; }
+        public Gerente GerenteOperador { get; set; }
+        public string NomeOperador { get; set; }
+        public string NumeroCertificacao { get; set; }
+        public Telefone TelefoneCelular { get; set; }
+        public Telefone TelefoneComercial { get; set; }
+    }
+
+    #endregion
+
+    #region Classe Operadores
+
+    [Serializable]
+    public class Operadores : List<Operador>
+    {
+        /// <summary>
+        /// Construtor vazio (para outras peneiras...)
+        /// </summary>
+        public Operadores() : base() { }
+        /// <summary>
+        /// Construtor
+        /// </summary>
+        /// <param name="pList"></param>
+        public Operadores(List<Operador> pList) : base(pList) { }
+    }
+
+    #endregion
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+
+namespace IXTEREN.Cartao.DML
+{
+    #region Classe ParametrosBankTools
+
+    [Serializable]
+    public class ParametrosBankTools
+    {
+        public string SenhaBankTools { get; set; }
+        public string URLBankTools { get; set; }
+        public string UsuarioBankTools { get; set; }
+    }
+
+    #endregion
+}

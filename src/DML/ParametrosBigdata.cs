@@ -1,0 +1,18 @@
+using System;
+using System.Collections.Generic;
+
+namespace IXTEREN.Cartao.DML
+{
+    #region Classe ParametrosBigdata
+
+    [Serializable]
+    public class ParametrosBigdata
+    {
+        public string SenhaBigData { get; set; }
+        public string TokenBigData { get; set; }
+        public string URLBigData { get; set; }
+        public string UsuarioBigData { get; set; }
+    }
+
+    #endregion
+}

@@ -1,0 +1,18 @@
+using System;
+using System.Collections.Generic;
+
+namespace IXTEREN.Cartao.DML
+{
+    #region Classe ParametrosCdcBank
+
+    [Serializable]
+    public class ParametrosCdcBank
+    {
+        public string SenhaCDCBank { get; set; }
+        public string TemplateCDCBank { get; set; }
+        public string URLCDCBank { get; set; }
+        public string UsuarioCDCBank { get; set; }
+    }
+
+    #endregion
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+
+namespace IXTEREN.Cartao.DML
+{
+    #region Classe ParametrosConsigFacil
+
+    [Serializable]
+    public class ParametrosConsigFacil
+    {
+        public string SenhaFacil { get; set; }
+        public string URLFacil { get; set; }
+        public string UsuarioFacil { get; set; }
+    }
+
+    #endregion
+}

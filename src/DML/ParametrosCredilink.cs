@@ -1,0 +1,18 @@
+using System;
+using System.Collections.Generic;
+
+namespace IXTEREN.Cartao.DML
+{
+    #region Classe ParametrosCredilink
+
+    [Serializable]
+    public class ParametrosCredilink
+    {
+        public string SenhaCrediLink { get; set; }
+        public string SiglaCrediLink { get; set; }
+        public string URLCrediLink { get; set; }
+        public string UsuarioCrediLink { get; set; }
+    }
+
+    #endregion
+}

@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+
+namespace IXTEREN.Cartao.DML
+{
+    #region Classe ParametrosLecca
+
+    [Serializable]
+    public class ParametrosLecca
+    {
+        public string TokenLecca { get; set; }
+        public string URLApiLecca { get; set; }
+    }
+
+    #endregion
+}

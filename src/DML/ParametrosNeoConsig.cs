@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+
+namespace IXTEREN.Cartao.DML
+{
+    #region Classe ParametrosNeoConsig
+
+    [Serializable]
+    public class ParametrosNeoConsig
+    {
+        public string ClientIdNeoConsig { get; set; }
+        public string ClientSecretNeoConsig { get; set; }
+        public string URLNeoConsig { get; set; }
+    }
+
+    #endregion
+}

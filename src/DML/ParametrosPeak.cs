@@ -1,0 +1,18 @@
+using System;
+using System.Collections.Generic;
+
+namespace IXTEREN.Cartao.DML
+{
+    #region Classe ParametrosPeak
+
+    [Serializable]
+    public class ParametrosPeak
+    {
+        public string SenhaPeak { get; set; }
+        public string UrlAPIPEAK { get; set; }
+        public string UrlPeak { get; set; }
+        public string UsuarioPeak { get; set; }
+    }
+
+    #endregion
+}

@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+
+namespace IXTEREN.Cartao.DML
+{
+    #region Classe ParametrosQiSign
+
+    [Serializable]
+    public class ParametrosQiSign
+    {
+        public string ApiKeyQiSign { get; set; }
+        public string URLQiSign { get; set; }
+    }
+
+    #endregion
+}

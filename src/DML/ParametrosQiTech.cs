@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+
+namespace IXTEREN.Cartao.DML
+{
+    #region Classe ParametrosQiTech
+
+    [Serializable]
+    public class ParametrosQiTech
+    {
+        public string ApiKeyQiTech { get; set; }
+        public string URLQiTech { get; set; }
+    }
+
+    #endregion
+}

@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+
+namespace IXTEREN.Cartao.DML
+{
+    #region Classe ParametrosRamam
+
+    [Serializable]
+    public class ParametrosRamam
+    {
+        public string TokenRamam { get; set; }
+        public string UrlRamam { get; set; }
+    }
+
+    #endregion
+}

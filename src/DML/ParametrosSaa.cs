@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+
+namespace IXTEREN.Cartao.DML
+{
+    #region Classe ParametrosSaa
+
+    [Serializable]
+    public class ParametrosSaa
+    {
+        public string SenhaSAA { get; set; }
+        public string URLSAA { get; set; }
+        public string UsuarioSAA { get; set; }
+    }
+
+    #endregion
+}

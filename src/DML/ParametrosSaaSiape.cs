@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+
+namespace IXTEREN.Cartao.DML
+{
+    #region Classe ParametrosSaaSiape
+
+    [Serializable]
+    public class ParametrosSaaSiape
+    {
+        public string SenhaSAASiape { get; set; }
+        public string URLSAASiape { get; set; }
+        public string UsuarioSAASiape { get; set; }
+    }
+
+    #endregion
+}

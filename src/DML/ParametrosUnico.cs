@@ -1,0 +1,19 @@
+using System;
+using System.Collections.Generic;
+
+namespace IXTEREN.Cartao.DML
+{
+    #region Classe ParametrosUnico
+
+    [Serializable]
+    public class ParametrosUnico
+    {
+        public string ApiKeyUnico { get; set; }
+        public string TemplateUnico { get; set; }
+        public string URLJWTApi { get; set; }
+        public string URLUnicoAccessToken { get; set; }
+        public string URLUnicoApi { get; set; }
+    }
+
+    #endregion
+}

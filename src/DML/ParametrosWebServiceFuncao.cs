@@ -1,0 +1,18 @@
+using System;
+using System.Collections.Generic;
+
+namespace IXTEREN.Cartao.DML
+{
+    #region Classe ParametrosWebServiceFuncao
+
+    [Serializable]
+    public class ParametrosWebServiceFuncao
+    {
+        public bool OperadorCertificadoWsAutorizador { get; set; }
+        public string TokenWsAutorizador { get; set; }
+        public string URLWsAutorizador { get; set; }
+        public string UsuarioWsAutorizador { get; set; }
+    }
+
+    #endregion
+}

@@ -1,0 +1,38 @@
+using System;
+using System.Collections.Generic;
+using IXTEREN.Cartao.Interfaces.Models;
+
+namespace IXTEREN.Cartao.DML
+{
+    #region Classe Profissao
+
+    [Serializable]
+    public class Profissao : IProfissao
+    {
+        public string Codigo { get; set; }
+        public string Descricao { get; set; }
+        public int Id { get; set; }
+        public string IdExterno { get; set; }
+        public TiposCartao.NaturezaOcupacao NaturezaOcupacao { get; set; }
+    }
+
+    #endregion
+
+    #region Classe Profissoes
+
+    [Serializable]
+    public class Profissoes : List<Profissao>, IProfissoes
+    {
+        /// <summary>
+        /// Construtor vazio (para outras peneiras...)
+        /// </summary>
+        public Profissoes() : base() { }
+        /// <summary>
+        /// Construtor
+        /// </summary>
+        /// <param name="pList"></param>
+        public Profissoes(List<Profissao> pList) : base(pList) { }
+    }
+
+    #endregion
+}

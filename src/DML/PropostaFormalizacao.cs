@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+
+namespace IXTEREN.Cartao.DML
+{
+    #region Classe PropostaFormalizacao
+
+    [Serializable]
+    public class PropostaFormalizacao
+    {
+        public List<DocumentoFormalizacao> DocumentosFormalizacao { get; set; }
+        public int NumeroProposta { get; set; }
+    }
+
+    #endregion
+}

@@ -1,0 +1,18 @@
+using System;
+using System.Collections.Generic;
+
+namespace IXTEREN.Cartao.DML
+{
+    #region Classe PropostaNuVidio
+
+    [Serializable]
+    public class PropostaNuVidio
+    {
+        public string IDCall { get; set; }
+        public string IDCustomer { get; set; }
+        public string IDInvite { get; set; }
+        public int NumeroProposta { get; set; }
+    }
+
+    #endregion
+}

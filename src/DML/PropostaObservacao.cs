@@ -1,0 +1,39 @@
+using System;
+using System.Collections.Generic;
+
+namespace IXTEREN.Cartao.DML
+{
+    #region Classe PropostaObservacao
+
+    [Serializable]
+    public class PropostaObservacao
+    {
+        public int CodigoUsuario { get; set; }
+        public DateTime DataObservacao { get; set; }
+        public string LoginUsuario { get; set; }
+        public int NumeroProposta { get; set; }
+        public string Observacao { get; set; }
+        public bool ObservacaoInterna { get; set; }
+        public int Sequencial { get; set; }
+    }
+
+    #endregion
+
+    #region Classe PropostasObservacao
+
+    [Serializable]
+    public class PropostasObservacao : List<PropostaObservacao>
+    {
+        /// <summary>
+        /// Construtor vazio (para outras peneiras...)
+        /// </summary>
+        public PropostasObservacao() : base() { }
+        /// <summary>
+        /// Construtor
+        /// </summary>
+        /// <param name="pList"></param>
+        public PropostasObservacao(List<PropostaObservacao> pList) : base(pList) { }
+    }
+
+    #endregion
+}

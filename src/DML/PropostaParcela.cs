@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+using IXTEREN.Padrao.Interfaces;
+
+namespace IXTEREN.Cartao.DML
+{
+    #region Classe PropostaParcela
+
+    [Serializable]
+    public class PropostaParcela : IPropostaParcela
+    {
+        public DateTime DataJuros1 { get; set; }
+        public DateTime DataJuros2 { get; set; }
+        public DateTime DataVencimento { get; set; }
+        public int NumeroParcela { get; set; }
+        public string NumeroTitulo { get; set; }
+        public double ValorIOC { get; set; }
+        public double ValorJuros { get; set; }
+        public double ValorParcela { get; set; }
+        public double ValorPrincipal { get; set; }
+    }
+
+    #endregion
+
+    #region Classe PropostaParcelas
+
+    [Serializable]
+    public class PropostaParcelas : List<PropostaParcela>
+    {
+        /// <summary>
+        /// Construtor vazio (para outras peneiras...)
+        /// </summary>
+        public PropostaParcelas() : base() { }
+        /// <summary>
+        /// Construtor
+        /// </summary>
+        /// <param name="pList"></param>
+        public PropostaParcelas(List<PropostaParcela> pList) : base(pList) { }
+    }
+
+    #endregion
+}

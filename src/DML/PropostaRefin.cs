@@ -1,0 +1,45 @@
+using System;
+using System.Collections.Generic;
+
+namespace IXTEREN.Cartao.DML
+{
+    #region Classe PropostaRefin
+
+    [Serializable]
+    public class PropostaRefin
+    {
+        public string CPF { get; set; }
+        public string CodigoCliente { get; set; }
+        public bool? IsRefinTotal { get; set; }
+        public string Matricula { get; set; }
+        public string NumeroContrato { get; set; }
+        public string NumeroContratoExterno { get; set; }
+        public PropostaRefinParcelas ParcelasRefin { get; set; }
+        public int QuantidadeDeParcelas { get; set; }
+        public int QuantidadeParcAVencer { get; set; }
+        public int QuantidadeParcAbertas { get; set; }
+        public int QuantidadeParcVencidas { get; set; }
+        public double Saldo { get; set; }
+        public double ValorParcela { get; set; }
+    }
+
+    #endregion
+
+    #region Classe PropostasRefin
+
+    [Serializable]
+    public class PropostasRefin : List<PropostaRefin>
+    {
+        /// <summary>
+        /// Construtor vazio (para outras peneiras...)
+        /// </summary>
+        public PropostasRefin() : base() { }
+        /// <summary>
+        /// Construtor
+        /// </summary>
+        /// <param name="pList"></param>
+        public PropostasRefin(List<PropostaRefin> pList) : base(pList) { }
+    }
+
+    #endregion
+}

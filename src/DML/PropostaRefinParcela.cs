@@ -1,0 +1,39 @@
+using System;
+using System.Collections.Generic;
+
+namespace IXTEREN.Cartao.DML
+{
+    #region Classe PropostaRefinParcela
+
+    [Serializable]
+    public class PropostaRefinParcela
+    {
+        public int? CodigoBaixa { get; set; }
+        public DateTime DataDeVencimento { get; set; }
+        public string NumeroContrato { get; set; }
+        public int NumeroParcela { get; set; }
+        public double SaldoParcela { get; set; }
+        public double ValorConfirmado { get; set; }
+        public double ValorParcela { get; set; }
+    }
+
+    #endregion
+
+    #region Classe PropostaRefinParcelas
+
+    [Serializable]
+    public class PropostaRefinParcelas : List<PropostaRefinParcela>
+    {
+        /// <summary>
+        /// Construtor vazio (para outras peneiras...)
+        /// </summary>
+        public PropostaRefinParcelas() : base() { }
+        /// <summary>
+        /// Construtor
+        /// </summary>
+        /// <param name="pList"></param>
+        public PropostaRefinParcelas(List<PropostaRefinParcela> pList) : base(pList) { }
+    }
+
+    #endregion
+}

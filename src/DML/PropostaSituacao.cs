@@ -1,0 +1,48 @@
+using System;
+using System.Collections.Generic;
+
+namespace IXTEREN.Cartao.DML
+{
+    #region Classe PropostaSituacao
+
+    [Serializable]
+    public class PropostaSituacao
+    {
+        public TiposCartao.TipoAcaoEsteira AcaoEsteira { get; set; }
+        public PropostaSituacaoAcoes Acoes { get; set; }
+        public int CodigoUsuario { get; set; }
+        public DateTime DataSituacao { get; set; }
+        public string DescricaoAtividade { get; set; }
+        public string DescricaoVisualizacaoExterna { get; set; }
+        public int Fase { get; set; }
+        public string LoginUsuario { get; set; }
+        public MotivoRecusa MotivoRecusa { get; set; }
+        public int NumeroAtividade { get; set; }
+        public int NumeroProposta { get; set; }
+        public bool OcultaUsuarioExterno { get; set; }
+        public bool PermiteAprovacaoConsecutiva { get; set; }
+        public bool PermiteRetornoFluxo { get; set; }
+        public int Sequencial { get; set; }
+        public TiposCartao.TipoSituacaoProposta SituacaoProposta { get; set; }
+    }
+
+    #endregion
+
+    #region Classe PropostasSituacao
+
+    [Serializable]
+    public class PropostasSituacao : List<PropostaSituacao>
+    {
+        /// <summary>
+        /// Construtor vazio (para outras peneiras...)
+        /// </summary>
+        public PropostasSituacao() : base() { }
+        /// <summary>
+        /// Construtor
+        /// </summary>
+        /// <param name="pList"></param>
+        public PropostasSituacao(List<PropostaSituacao> pList) : base(pList) { }
+    }
+
+    #endregion
+}
