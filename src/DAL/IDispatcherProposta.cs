@@ -1,12 +1,12 @@
 using System;
 using System.Data;
 using System.Collections.Generic;
-using IXTEREN.Cartao.DML.TiposCartao;
+using static IXTEREN.Cartao.DML.TiposCartao;
 using IXTEREN.Cartao.DML;
 using IXTEREN.Padrao.Tipos;
 using IXTEREN.Cartao.Interfaces.Models;
-using IXTEREN.Acesso.DML.TiposAcesso;
-using IXTEREN.Padrao.DML.Tipos;
+using static IXTEREN.Acesso.DML.TiposAcesso;
+using static IXTEREN.Padrao.DML.Tipos;
 
 using IXTEREN.Padrao.Interfaces;
 

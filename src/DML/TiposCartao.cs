@@ -2759,6 +2759,9 @@ namespace IXTEREN.Cartao.DML
             [Description("QiSign")]
             [DefaultValue("QISIGN")]
             QiSign = 7,
+            [Description("MultiAutenticacao")]
+            [DefaultValue("MULTIAUTENTICACAO")]
+            MultiAutenticacao = 8,
         }
 
         /// <summary>
@@ -2810,6 +2813,8 @@ namespace IXTEREN.Cartao.DML
             ValorSolicitado = 0,
             [DefaultValue("R")]
             ValorRMC = 1,
+            [DefaultValue("L")]
+            ValorLimite = 2,
         }
 
         /// <summary>
@@ -3124,6 +3129,8 @@ namespace IXTEREN.Cartao.DML
             DataBase = 0,
             [DefaultValue("V")]
             DataVencimento = 1,
+            [DefaultValue("S")]
+            DataSimulacao = 2,
         }
 
         public enum TipoValor
