@@ -9,7 +9,7 @@ using IXTEREN.Clientes;
 using IXTEREN.Padrao.Exceptions;
 using IXTEREN.Util;
 using IXTEREN.Util.DML;
-using IXTEREN.Util.DML.JDEnum;
+using static IXTEREN.Util.DML.JDEnum;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -700,7 +700,7 @@ namespace IXTEREN.Cartao.BLL
                 // The insured value is the principal capped at the product's maximum insured
                 // amount.
                 pSeguroPorFora.ValorSegurado = simulacao.ValorPrincipal > pProduto.ValorMaximoSegurado ? pProduto.ValorMaximoSegurado : simulacao.ValorPrincipal;
-                if (pProduto.TipoValorSeguro == TiposCartao.TipoValor.Valor)
+                if (pProduto.TipoValorSeguro == TiposCartao.TipoValor.Fixo)
                 {
                     pSeguroPorFora.ValorSeguro = pProduto.ValorRegraSeguro;
                 }
@@ -1063,7 +1063,7 @@ namespace IXTEREN.Cartao.BLL
                 // The rule is the same as in CalcularSeguroPrestamista, but based on the value
                 // passed in rather than the principal.
                 pSeguroPorFora.ValorSegurado = pValorFinanciado > pProduto.ValorMaximoSegurado ? pProduto.ValorMaximoSegurado : pValorFinanciado;
-                pSeguroPorFora.ValorSeguro = pProduto.TipoValorSeguro == TiposCartao.TipoValor.Valor ? pProduto.ValorRegraSeguro : Math.Round((pSeguroPorFora.ValorSegurado * pProduto.ValorRegraSeguro) / 100, 2);
+                pSeguroPorFora.ValorSeguro = pProduto.TipoValorSeguro == TiposCartao.TipoValor.Fixo ? pProduto.ValorRegraSeguro : Math.Round((pSeguroPorFora.ValorSegurado * pProduto.ValorRegraSeguro) / 100, 2);
                 pSeguroPorFora.ValorIOFSeguro = Math.Round((pSeguroPorFora.ValorSeguro * 0.38) / 100, 2);
             }
 
@@ -1267,7 +1267,7 @@ namespace IXTEREN.Cartao.BLL
 
             switch (cartao.TipoValorRMC)
             {
-                case TiposCartao.TipoValor.Valor:
+                case TiposCartao.TipoValor.Fixo:
                     // A fixed RMC is subtracted from the base. For example, 500 - 50 = 450.00, and
                     // a negative result throws.
                     var valorCalculado = valorBaseRMC - cartao.ValorRMC;

@@ -8,7 +8,7 @@ using IXTEREN.Cartao.DML;
 using IXTEREN.Cartao.Interfaces.Models;
 using IXTEREN.Cartao.Interfaces.Services;
 using IXTEREN.Dados;
-using IXTEREN.Padrao.DML.Tipos;
+using static IXTEREN.Padrao.DML.Tipos;
 using IXTEREN.Padrao.Exceptions;
 using IXTEREN.Padrao.Interfaces;
 using IXTEREN.Padrao.Tipos;
@@ -1319,7 +1319,7 @@ namespace IXTEREN.Cartao.BLL
 
         public void AtualizarPropostaCartaoContaDock(int pNumeroProposta, string pNumeroContaDock)
         {
-            AtualizarPropostaCartaoContaDock(pNumeroProposta, pNumeroContaDock);
+            new DispatcherProposta().AtualizarPropostaCartaoContaDock(pNumeroProposta, pNumeroContaDock);
         }
 
         #endregion
