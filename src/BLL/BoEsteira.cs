@@ -1,7 +1,7 @@
 using IXTEREN.Acesso.DML;
 using IXTEREN.Cartao.DAL;
 using IXTEREN.Cartao.DML;
-using IXTEREN.Cartao.DML.TiposCartao;
+using static IXTEREN.Cartao.DML.TiposCartao;
 using IXTEREN.Clientes.DML;
 using IXTEREN.Padrao.DML;
 using IXTEREN.Padrao.Exceptions;
@@ -203,18 +203,18 @@ namespace IXTEREN.Cartao.BLL
                 }
 
                 // The batch and flow-return flags are rejected only when a process is linked and
-                // that process does not allow changing the flag. With TipoProcessoEsteira.Nulo,
+                // that process does not allow changing the flag. With ProcessoEsteira.NaoDefinido,
                 // either flag is accepted.
                 if (atividade.PermiteProcessamentoEmLote
                     && !atividade.ProcessoEsteira.GetPermiteAlterarProcessamentoEmLote()
-                    && atividade.ProcessoEsteira != TipoProcessoEsteira.Nulo)
+                    && atividade.ProcessoEsteira != ProcessoEsteira.NaoDefinido)
                 {
                     msgs.Add($"O processo vinculado não permite processamento em lote.");
                 }
 
                 if (atividade.PermiteRetornoFluxo
                     && !atividade.ProcessoEsteira.GetPermiteAlterarRetornoDeFluxo()
-                    && atividade.ProcessoEsteira != TipoProcessoEsteira.Nulo)
+                    && atividade.ProcessoEsteira != ProcessoEsteira.NaoDefinido)
                 {
                     msgs.Add($"O processo vinculado não permite retorno de fluxo.");
                 }
@@ -650,7 +650,7 @@ namespace IXTEREN.Cartao.BLL
 
                 sb.AppendLine(string.Format(":{0} - {1};", atividade.NumeroAtividade, atividade.DescricaoAtividade));
 
-                if (atividade.ProcessoEsteira != TipoProcessoEsteira.Nulo)
+                if (atividade.ProcessoEsteira != ProcessoEsteira.NaoDefinido)
                     sb.AppendLine("-> " + atividade.ProcessoEsteira.ToDescricao() + ";");
 
                 // The path stops after drawing an activity whose action is Finalizar.

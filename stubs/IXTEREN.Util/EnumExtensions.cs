@@ -10,12 +10,17 @@ namespace IXTEREN.Util.Tipos
     public static class EnumExtensions
     {
         /// <summary>
-        /// The member's [DefaultValue] as text; throws when the value is no declared member or the
-        /// member has no [DefaultValue].
+        /// The member's [DefaultValue] as text; empty for a declared member without one (such as
+        /// ProcessoEsteira.NaoDefinido, an activity with no process); throws when the value is no
+        /// declared member.
         /// </summary>
         public static string ToDefaultValue(this Enum pEnum)
         {
             DefaultValueAttribute atributo = ObterAtributo<DefaultValueAttribute>(pEnum);
+            if (atributo == null && Enum.IsDefined(pEnum.GetType(), pEnum))
+            {
+                return string.Empty;
+            }
             if (atributo == null)
             {
                 throw new ArgumentException(string.Format("O item {0} de {1} não possui valor default", pEnum, pEnum.GetType().Name));
