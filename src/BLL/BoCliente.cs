@@ -1,9 +1,9 @@
 using System;
-using IXTEREN.Padrao.DML.Tipos;
+using static IXTEREN.Padrao.DML.Tipos;
 using IXTEREN.Cartao.BLL.Interfaces;
 using IXTEREN.Cartao.DAL;
 using IXTEREN.Cartao.DML;
-using IXTEREN.Cartao.DML.TiposCartao;
+using static IXTEREN.Cartao.DML.TiposCartao;
 using IXTEREN.Cartao.Interfaces.Models;
 using IXTEREN.Padrao.Interfaces;
 using IXTEREN.Util;
@@ -36,14 +36,14 @@ namespace IXTEREN.Cartao.BLL
             _dspProfissoes = dspProfissoes;
         }
 
-        public Clientes ObterListaClientes_Login(string pLogin)
+        public DML.Clientes ObterListaClientes_Login(string pLogin)
         {
             DispatcherCliente dsp = new DispatcherCliente();
 
             return dsp.ObterListaClientes_Login(pLogin);
         }
 
-        public Clientes ConsultarCliente_CPF(String pCPF)
+        public DML.Clientes ConsultarCliente_CPF(String pCPF)
         {
             DispatcherCliente dsp = new DispatcherCliente();
             return dsp.ConsultarCliente_CPF(pCPF);

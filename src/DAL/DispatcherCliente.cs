@@ -102,9 +102,9 @@ namespace IXTEREN.Cartao.DAL
         /// <summary> Recuperar lista de clientes pelo Login</summary>
         /// <param name="pLogin">login do cliente</param>
         /// <returns> lista de cliente encontrados pelo login informado</returns>
-        public Clientes ObterListaClientes_Login(string pLogin)
+        public DML.Clientes ObterListaClientes_Login(string pLogin)
         {
-            Clientes cll = null;
+            DML.Clientes cll = null;
             object[] argumentosPorPosicao = { pLogin };
             // If no row matches, this returns null rather than an empty list; ConsultarCliente_CPF
             // returns an empty list instead. The clients are built without addresses or phones,
@@ -112,7 +112,7 @@ namespace IXTEREN.Cartao.DAL
             DataSet dsRetorno = AcessoTabelasIXTEREN.ObterRegistros(PROC_CLIENTE_LISTA_LOGIN, ref argumentosPorPosicao);
             if (dsRetorno.Tables[0].Rows.Count > 0)
             {
-                cll = new Clientes();
+                cll = new DML.Clientes();
                 foreach (DataRow dr in dsRetorno.Tables[0].Rows)
                 {
                     cll.Add(PreencherDataSetCliente(dr, null, null));
@@ -124,9 +124,9 @@ namespace IXTEREN.Cartao.DAL
         /// <summary> Consultar cliente pelo CPF</summary>
         /// <param name="pCPF">CPF para ser consultado</param>
         /// <returns>Lista de cliente encontrados pelo CPF</returns>
-        public Clientes ConsultarCliente_CPF(string pCPF)
+        public DML.Clientes ConsultarCliente_CPF(string pCPF)
         {
-            Clientes cll = new Clientes();
+            DML.Clientes cll = new DML.Clientes();
             object[] argumentosPorPosicao = { pCPF };
             DataSet dsRetorno = AcessoTabelasIXTEREN.ObterRegistros(PROC_CLIENTE_CONSULTAR_CPF, ref argumentosPorPosicao);
             for (int i = 0; i < dsRetorno.Tables[0].Rows.Count; i++)

@@ -110,7 +110,7 @@ namespace IXTEREN.Cartao.DAL
             pCliente.CodigoCliente = Convert.ToInt32(pDrCli["PCCODCLI"]);
             pCliente.DadosCliente.NomeCliente = Convert.ToString(pDrCli["PCNOMECLI"]);
             // Applicants are always mapped as individuals; the type is not read from the row.
-            pCliente.DadosCliente.TipoPessoa = Padrao.DML.Tipos.TipoPessoa.PessoaFisica;
+            pCliente.DadosCliente.TipoPessoa = Padrao.DML.Tipos.TipoPessoa.tpFisica;
             pCliente.DadosCliente.CPF = Convert.ToString(pDrCli["PCCPF"]);
             pCliente.DadosCliente.DataNascimento = Convert.ToDateTime(pDrCli["PCDTNASC"]);
             pCliente.DadosCliente.DadosEmpresa.NumeroBeneficio = Convert.ToString(pDrCli["PCNRBENEF"]);

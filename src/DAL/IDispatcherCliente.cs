@@ -35,7 +35,7 @@ namespace IXTEREN.Cartao.DAL
         /// A CPF lookup returns a collection, while lookups by code, benefit or proposal return a
         /// single client.
         /// </summary>
-        Clientes ConsultarCliente_CPF(string pCPF);
+        DML.Clientes ConsultarCliente_CPF(string pCPF);
         Cliente ConsultarCliente_Codigo(int pCodigoCliente);
         Cliente ConsultarCliente_Beneficio(string pNumeroBeneficio);
         Cliente ConsultarCliente_Proposta(int pNumeroProposta);
@@ -45,7 +45,7 @@ namespace IXTEREN.Cartao.DAL
         /// </summary>
         void IncluirDocumento(string pCPF, string pNomeArquivo, Padrao.Tipos.TipoDocumento pTipoDocumento, string pExtensao, int pTamanho, int pCodigoUsuario);
         void ExcluirDocumento(int pIDArquivo, int pCodigoUsuario);
-        Clientes ObterListaClientes_Login(string pLogin);
+        DML.Clientes ObterListaClientes_Login(string pLogin);
         PropostaDocumentos ConsultarDocumentosCliente(string pCPF);
         /// <summary>
         /// Overload that returns only documents of the given type.
