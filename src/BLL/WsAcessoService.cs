@@ -1,6 +1,6 @@
 using IXTEREN.Acesso.BLL;
 using IXTEREN.Acesso.DML;
-using IXTEREN.Acesso.DML.TiposAcesso;
+using static IXTEREN.Acesso.DML.TiposAcesso;
 using System;
 using System.Collections.Generic;
 using WebAppCartao.Ws;

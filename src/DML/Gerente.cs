@@ -10,14 +10,14 @@ namespace IXTEREN.Cartao.DML
     {
         public string CPF { get; set; }
         public string Codigo { get; set; }
-        public BaseCadastro DadosCadastro { get; set; }
+        public BaseCadastro DadosCadastro { get; set; } = new BaseCadastro();
         public string Email { get; set; }
-        public Endereco EnderecoComercial { get; set; }
+        public Endereco EnderecoComercial { get; set; } = new Endereco();
         public string NomeGerente { get; set; }
         public string NumeroCertificacao { get; set; }
-        public Promotora PromotoraGerente { get; set; }
-        public Telefone TelefoneCelular { get; set; }
-        public Telefone TelefoneComercial { get; set; }
+        public Promotora PromotoraGerente { get; set; } = new Promotora();
+        public Telefone TelefoneCelular { get; set; } = new Telefone();
+        public Telefone TelefoneComercial { get; set; } = new Telefone();
     }
 
     #endregion

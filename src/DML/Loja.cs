@@ -15,9 +15,9 @@ namespace IXTEREN.Cartao.DML
         public string CNPJ { get; set; }
         public string Codigo { get; set; }
         public int CodigoPlano { get; set; }
-        public BaseCadastro DadosCadastro { get; set; }
+        public BaseCadastro DadosCadastro { get; set; } = new BaseCadastro();
         public string Email { get; set; }
-        public Endereco EnderecoComercial { get; set; }
+        public Endereco EnderecoComercial { get; set; } = new Endereco();
         public bool LojaBalcao { get; set; }
         public string NomeBeneficiario { get; set; }
         public string NomeLoja { get; set; }
@@ -27,12 +27,12 @@ namespace IXTEREN.Cartao.DML
         public string NumeroDVAgencia { get; set; }
         public string NumeroDVConta { get; set; }
         public string Observacao { get; set; }
-        public Operador OperadorLoja { get; set; }
+        public Operador OperadorLoja { get; set; } = new Operador();
         public string Porte { get; set; }
         public bool PossuiAcessoScore { get; set; }
         public string SituacaoCadastral { get; set; }
-        public Telefone TelefoneCelular { get; set; }
-        public Telefone TelefoneComercial { get; set; }
+        public Telefone TelefoneCelular { get; set; } = new Telefone();
+        public Telefone TelefoneComercial { get; set; } = new Telefone();
         public Tipos.TipoPessoa TipoPessoa { get; set; }
     }
 

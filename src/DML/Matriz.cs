@@ -11,15 +11,15 @@ namespace IXTEREN.Cartao.DML
         public bool Ativo { get; set; }
         public string CNPJ { get; set; }
         public string Codigo { get; set; }
-        public Conta Conta { get; set; }
-        public BaseCadastro DadosCadastro { get; set; }
+        public Conta Conta { get; set; } = new Conta();
+        public BaseCadastro DadosCadastro { get; set; } = new BaseCadastro();
         public string Email { get; set; }
-        public Endereco EnderecoComercial { get; set; }
+        public Endereco EnderecoComercial { get; set; } = new Endereco();
         public string NomeMatriz { get; set; }
         public bool PossuiCampanhas { get; set; }
         public bool SeparaProdutosPorLoja { get; set; }
-        public Telefone TelefoneCelular { get; set; }
-        public Telefone TelefoneComercial { get; set; }
+        public Telefone TelefoneCelular { get; set; } = new Telefone();
+        public Telefone TelefoneComercial { get; set; } = new Telefone();
     }
 
     #endregion

@@ -11,14 +11,14 @@ namespace IXTEREN.Cartao.DML
         public string CPF { get; set; }
         public string Codigo { get; set; }
         public string CodigoBanco { get; set; }
-        public BaseCadastro DadosCadastro { get; set; }
+        public BaseCadastro DadosCadastro { get; set; } = new BaseCadastro();
         public List<string> Email { get; set; }
-        public Endereco EnderecoComercial { get; set; }
-        public Gerente GerenteOperador { get; set; }
+        public Endereco EnderecoComercial { get; set; } = new Endereco();
+        public Gerente GerenteOperador { get; set; } = new Gerente();
         public string NomeOperador { get; set; }
         public string NumeroCertificacao { get; set; }
-        public Telefone TelefoneCelular { get; set; }
-        public Telefone TelefoneComercial { get; set; }
+        public Telefone TelefoneCelular { get; set; } = new Telefone();
+        public Telefone TelefoneComercial { get; set; } = new Telefone();
     }
 
     #endregion

@@ -1,7 +1,8 @@
 // Stand-in for the BPOCARTAO SQL Server database and its stored procedures, which can't be had.
 // A query of procedure P answers with the DataSet written in P.xml; a command is appended to
-// journal.txt, and takes its output values from the first row of P.xml; raw SQL is handed on to
-// SQLite over <key>.db. Every answer comes from the data folder, never from code.
+// journal.txt (inside a TransactionScope, only once it completes); a query or a command takes its
+// output values from the first row of P.xml; raw SQL is handed on to SQLite over <key>.db. Every
+// answer comes from the data folder, never from code.
 using Microsoft.Data.Sqlite;
 using System;
 using System.Collections.Generic;
@@ -9,6 +10,7 @@ using System.Data;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Transactions;
 
 namespace IXTEREN.Dados
 {
@@ -47,6 +49,42 @@ namespace IXTEREN.Dados
             linhasPendentes = null;
         }
 
+        /// <summary>
+        /// Commits or drops the held lines when the ambient transaction ends.
+        /// </summary>
+        private class Alistamento : IEnlistmentNotification
+        {
+            private readonly DALDadosArquivo dados;
+
+            public Alistamento(DALDadosArquivo pDados)
+            {
+                dados = pDados;
+            }
+
+            public void Prepare(PreparingEnlistment pEnlistment)
+            {
+                pEnlistment.Prepared();
+            }
+
+            public void Commit(Enlistment pEnlistment)
+            {
+                dados.Commit();
+                pEnlistment.Done();
+            }
+
+            public void Rollback(Enlistment pEnlistment)
+            {
+                dados.Rollback();
+                pEnlistment.Done();
+            }
+
+            public void InDoubt(Enlistment pEnlistment)
+            {
+                dados.Rollback();
+                pEnlistment.Done();
+            }
+        }
+
         #endregion
 
         #region Comandos
@@ -71,6 +109,12 @@ namespace IXTEREN.Dados
         private void RegistrarComando(string pRequisicao, object[] pParametros)
         {
             string linha = string.Join("|", new[] { pRequisicao }.Concat((pParametros ?? new object[0]).Select(FormatarValor)));
+            if (linhasPendentes == null && Transaction.Current != null)
+            {
+                // Inside an ambient transaction (TransactionScope) the lines wait for its outcome.
+                BeginTrans();
+                Transaction.Current.EnlistVolatile(new Alistamento(this), EnlistmentOptions.None);
+            }
             if (linhasPendentes != null)
             {
                 linhasPendentes.Add(linha);
@@ -117,13 +161,18 @@ namespace IXTEREN.Dados
 
         #region Consultas
 
+        /// <summary>
+        /// Like a command, a query takes its output values from the first row of P.xml.
+        /// </summary>
         public DataSet GetDataSet(string pRequisicao, ref object[] pParametros)
         {
+            PreencherSaidas(pRequisicao, pParametros);
             return LerArquivo(pRequisicao) ?? DataSetVazio();
         }
 
         public DataSet GetDataSetSemValidacao(string pRequisicao, string[] pNomes, ref object[] pValores, DbType[] pTipos, ParameterDirection[] pDirecoes)
         {
+            PreencherSaidas(pRequisicao, pValores);
             return LerArquivo(pRequisicao) ?? DataSetVazio();
         }
 

@@ -23,8 +23,20 @@ namespace IXTEREN.Acesso.DML
         public TiposAcesso.TipoUsuario TipoUsuario { get; set; }
         public TiposAcesso.PerfilUsuario PerfilUsuario { get; set; }
         public TiposAcesso.TipoAcessoUsuario TipoAcessoUsuario { get; set; }
-        public IBaseCadastro DadosCadastro { get; set; }
+        public IBaseCadastro DadosCadastro { get; set; } = new CadastroUsuario();
         public AlcadaUsuario AlcadaUsuario { get; set; } = new AlcadaUsuario();
+    }
+
+    /// <summary>
+    /// Who registered and last changed a user, and when.
+    /// </summary>
+    [Serializable]
+    internal class CadastroUsuario : IBaseCadastro
+    {
+        public DateTime DataDeCadastro { get; set; }
+        public string UsuarioInclusao { get; set; }
+        public DateTime DataDeAlteracao { get; set; }
+        public string UsuarioAlteracao { get; set; }
     }
 
     [Serializable]
