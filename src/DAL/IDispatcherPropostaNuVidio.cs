@@ -1,6 +1,6 @@
 using IXTEREN.Cartao.DML;
-using IXTEREN.Cartao.DML.TiposCartao;
-using IXTEREN.Padrao.DML.Tipos;
+using static IXTEREN.Cartao.DML.TiposCartao;
+using static IXTEREN.Padrao.DML.Tipos;
 using IXTEREN.Cartao.Interfaces.Models;
 
 namespace IXTEREN.Cartao.DAL

@@ -1,7 +1,7 @@
 using System;
 using System.Data;
-using IXTEREN.Cartao.DML.TiposCartao;
-using IXTEREN.Acesso.DML.TiposAcesso;
+using static IXTEREN.Cartao.DML.TiposCartao;
+using static IXTEREN.Acesso.DML.TiposAcesso;
 using IXTEREN.Padrao.Tipos;
 
 namespace IXTEREN.Cartao.DAL

@@ -1,6 +1,5 @@
 using IXTEREN.Cartao.DML;
-using IXTEREN.Cartao.DML.TiposCartao;
-using IXTEREN.Acesso.DML.TiposAcesso;
+using static IXTEREN.Cartao.DML.TiposCartao;
 
 namespace IXTEREN.Cartao.DAL
 {

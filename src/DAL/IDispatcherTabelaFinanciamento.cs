@@ -17,27 +17,27 @@ namespace IXTEREN.Cartao.DAL
 
         string ConsultarDescricaoTabela(int pIDTabela);
 
-        TabelasFinanciamento ConsultarListaTabelasFinanciamento(int pTipoProposta, string pCodigoPromotora, int pCodigoEmpregador);
+        TabsFin ConsultarListaTabelasFinanciamento(int pTipoProposta, string pCodigoPromotora, int pCodigoEmpregador);
 
-        TabelasFinanciamento ConsultarPrazoTabelasConsignado(string pCodigoPromotora, int pCodigoEmpregador, int pTipoProposta);
+        TabsFin ConsultarPrazoTabelasConsignado(string pCodigoPromotora, int pCodigoEmpregador, int pTipoProposta);
 
         /// <summary>
         /// Unlike the other overload, this one narrows by table code and product type. Note that
         /// proposal type sits last in both overloads.
         /// </summary>
-        TabelasFinanciamento ConsultarPrazoTabelasConsignado(string pCodigoPromotora, int pCodigoEmpregador, string pCodigoTabela, int pTipoProposta, int pTipoProduto);
+        TabsFin ConsultarPrazoTabelasConsignado(string pCodigoPromotora, int pCodigoEmpregador, string pCodigoTabela, int pTipoProposta, int pTipoProduto);
 
-        TabelaFinanciamento ConsultarTabelaFinanciamento(int pID);
+        TabFin ConsultarTabelaFinanciamento(int pID);
 
-        TabelasFinanciamento ConsultarTabelasFinanciamento(int pTipoProposta, string pCodigoPromotora, int pCodigoEmpregador);
+        TabsFin ConsultarTabelasFinanciamento(int pTipoProposta, string pCodigoPromotora, int pCodigoEmpregador);
 
         /// <summary>
         /// Parameter order differs from the three-argument overload (promoter first, proposal type
         /// third). Swapping the int arguments still compiles, so check the order at each call.
         /// </summary>
-        TabelasFinanciamento ConsultarTabelasFinanciamento(string pCodigoPromotora, int pCodigoEmpregador, int pTipoDeProposta, int pTipoProduto, int pPrazo);
+        TabsFin ConsultarTabelasFinanciamento(string pCodigoPromotora, int pCodigoEmpregador, int pTipoDeProposta, int pTipoProduto, int pPrazo);
 
-        TabelasFinanciamento ConsultarTabelasFinanciamentoConsignado(string pCodigoPromotora, int pCodigoEmpregador, int pTipoDeProposta, int pTipoProduto);
+        TabsFin ConsultarTabelasFinanciamentoConsignado(string pCodigoPromotora, int pCodigoEmpregador, int pTipoDeProposta, int pTipoProduto);
 
         /// <summary>
         /// Deletes by the proposal type, promoter and employer combination, so it can remove every

@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using IXTEREN.Cartao.DML;
-using IXTEREN.Cartao.DML.TiposCartao;
+using static IXTEREN.Cartao.DML.TiposCartao;
 
 namespace IXTEREN.Cartao.DAL
 {

@@ -1,4 +1,4 @@
-using IXTEREN.Back.DML.TiposBack;
+using static IXTEREN.Back.DML.TiposBack;
 using IXTEREN.Cartao.DML;
 
 namespace IXTEREN.Cartao.DAL.Dispatchers.BigData
