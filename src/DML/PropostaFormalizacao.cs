@@ -8,7 +8,7 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class PropostaFormalizacao
     {
-        public List<DocumentoFormalizacao> DocumentosFormalizacao { get; set; }
+        public List<DocumentoFormalizacao> DocumentosFormalizacao { get; set; } = new List<DocumentoFormalizacao>();
         public int NumeroProposta { get; set; }
     }
 

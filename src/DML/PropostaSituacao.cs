@@ -9,14 +9,14 @@ namespace IXTEREN.Cartao.DML
     public class PropostaSituacao
     {
         public TiposCartao.TipoAcaoEsteira AcaoEsteira { get; set; }
-        public PropostaSituacaoAcoes Acoes { get; set; }
+        public PropostaSituacaoAcoes Acoes { get; set; } = new PropostaSituacaoAcoes();
         public int CodigoUsuario { get; set; }
         public DateTime DataSituacao { get; set; }
         public string DescricaoAtividade { get; set; }
         public string DescricaoVisualizacaoExterna { get; set; }
         public int Fase { get; set; }
         public string LoginUsuario { get; set; }
-        public MotivoRecusa MotivoRecusa { get; set; }
+        public MotivoRecusa MotivoRecusa { get; set; } = new MotivoRecusa();
         public int NumeroAtividade { get; set; }
         public int NumeroProposta { get; set; }
         public bool OcultaUsuarioExterno { get; set; }
