@@ -7,3 +7,4 @@ namespace IXTEREN.Cartao.Integracoes.Contas.RemessaAarin.ModelosJson.SharedClass
 namespace IXTEREN.Cartao.Integracoes.DataExternalClient.BasicCredentials { }
 namespace IXTEREN.Cartao.Integracoes.DataExternalClient.JsonIo.DML { }
 namespace IXTEREN.Cartao.Integracoes.DataExternalClient.JsonIo.Helpers { }
+namespace IXTEREN.Cartao.DAL.Dispatchers { }

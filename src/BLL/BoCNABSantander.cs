@@ -1,6 +1,6 @@
 using IXTEREN.Acesso.BLL;
 using IXTEREN.Acesso.DML;
-using IXTEREN.Cartao.DML.TiposCartao;
+using static IXTEREN.Cartao.DML.TiposCartao;
 using IXTEREN.Cartao.Interfaces.Models;
 using IXTEREN.Cartao.DAL;
 using IXTEREN.Cartao.BLL.Interfaces;

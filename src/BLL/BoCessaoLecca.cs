@@ -1,5 +1,5 @@
 using System;
-using IXTEREN.Cartao.DML.TiposCartao;
+using static IXTEREN.Cartao.DML.TiposCartao;
 using IXTEREN.Cartao.Interfaces.Models;
 using IXTEREN.Cartao.DAL;
 using IXTEREN.Cartao.BLL.Interfaces;

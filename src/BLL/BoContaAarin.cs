@@ -1,7 +1,7 @@
 using System;
 using IXTEREN.Acesso.BLL;
 using IXTEREN.Acesso.DML;
-using IXTEREN.Cartao.DML.TiposCartao;
+using static IXTEREN.Cartao.DML.TiposCartao;
 using IXTEREN.Cartao.Interfaces.Models;
 using IXTEREN.Cartao.DAL;
 using IXTEREN.Cartao.BLL.Interfaces;

@@ -1,7 +1,7 @@
 using System.Linq;
 using IXTEREN.Cartao.DAL;
 using IXTEREN.Cartao.DML;
-using IXTEREN.Cartao.DML.TiposCartao;
+using static IXTEREN.Cartao.DML.TiposCartao;
 
 namespace IXTEREN.Cartao.BLL
 {
