@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Data;
 using IXTEREN.Cartao.DAL;
 using IXTEREN.Cartao.DML;
-using IXTEREN.Cartao.DML.TiposCartao;
+using static IXTEREN.Cartao.DML.TiposCartao;
 using IXTEREN.Padrao.Interfaces;
 
 namespace IXTEREN.Cartao.BLL

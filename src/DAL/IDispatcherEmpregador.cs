@@ -1,6 +1,6 @@
 using System;
 using IXTEREN.Cartao.DML;
-using IXTEREN.Cartao.DML.TiposCartao;
+using static IXTEREN.Cartao.DML.TiposCartao;
 using System.Data;
 
 namespace IXTEREN.Cartao.DAL

@@ -1,5 +1,5 @@
 using IXTEREN.Cartao.DML;
-using IXTEREN.Cartao.DML.TiposCartao;
+using static IXTEREN.Cartao.DML.TiposCartao;
 using System;
 using System.Collections.Generic;
 

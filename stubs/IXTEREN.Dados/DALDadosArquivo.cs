@@ -1,6 +1,6 @@
 // Stand-in for the BPOCARTAO SQL Server database and its stored procedures, which can't be had.
 // A query of procedure P answers with the DataSet written in P.xml; a command is appended to
-// journal.txt, and takes its output values from the first row of P.xml; raw SQL is handed on to
+// journal.txt; both take their output values from the first row of P.xml; raw SQL is handed on to
 // SQLite over <key>.db. Every answer comes from the data folder, never from code.
 using Microsoft.Data.Sqlite;
 using System;
@@ -119,11 +119,13 @@ namespace IXTEREN.Dados
 
         public DataSet GetDataSet(string pRequisicao, ref object[] pParametros)
         {
+            PreencherSaidas(pRequisicao, pParametros);
             return LerArquivo(pRequisicao) ?? DataSetVazio();
         }
 
         public DataSet GetDataSetSemValidacao(string pRequisicao, string[] pNomes, ref object[] pValores, DbType[] pTipos, ParameterDirection[] pDirecoes)
         {
+            PreencherSaidas(pRequisicao, pValores);
             return LerArquivo(pRequisicao) ?? DataSetVazio();
         }
 
