@@ -23,10 +23,13 @@ namespace IXTEREN.Util.DAL
             return FieldToString(pRow, pCampo, string.Empty);
         }
 
+        /// <summary>
+        /// The value as text in the current culture, as the callers read it back.
+        /// </summary>
         public static string FieldToString(this DataRow pRow, string pCampo, string pPadrao)
         {
             object valor = Valor(pRow, pCampo);
-            return valor == null ? pPadrao : Convert.ToString(valor, CultureInfo.InvariantCulture);
+            return valor == null ? pPadrao : Convert.ToString(valor);
         }
 
         public static int FieldToInt(this DataRow pRow, string pCampo)
