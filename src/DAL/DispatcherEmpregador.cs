@@ -297,7 +297,7 @@ namespace IXTEREN.Cartao.DAL
                  pEmpr.DiaCortePrevia,
                  pEmpr.PossuiAnuidade ? "S" : "N",
                  pEmpr.ValorAnuidade,
-                 pEmpr.TipoValorRMC
+                 TiposCartao.ConverterTipoValor(pEmpr.TipoValorRMC)
             };
 
             AcessoTabelasIXTEREN.ExecutarRequisicao(PROC_EMPREGADOR_CARTAO_INCLUIR, ref  param);

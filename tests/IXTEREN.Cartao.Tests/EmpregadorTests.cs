@@ -58,7 +58,7 @@ namespace IXTEREN.Cartao.Tests
                 "IXTEREN_SP_EMPREGADOR_DADOS_CONSIGNACAO_EXCLUIR_V1|123",
                 "IXTEREN_SP_EMPREGADOR_DADOS_CONSIGNACAO_INCLUIR_V1|123|0|4|V1||||||||",
                 "IXTEREN_SP_EMPREGADOR_DADOS_INTERMEDIADOR_INCLUIR_V2|123|Interm|9|O|P",
-                "IXTEREN_SP_EMPREGADOR_CARTAO_INCLUIR_V2|123|0|5|0|0|N|0|Percentual"
+                "IXTEREN_SP_EMPREGADOR_CARTAO_INCLUIR_V2|123|0|5|0|0|N|0|P"
             }, journal.Skip(1));
         }
 
@@ -80,7 +80,7 @@ namespace IXTEREN.Cartao.Tests
                 "IXTEREN_SP_EMPREGADOR_IDADE_EXCLUIR|000007",
                 "IXTEREN_SP_EMPREGADOR_IDADE_INCLUIR|000007|65|0|800",
                 "IXTEREN_SP_EMPREGADOR_DADOS_CONSIGNACAO_EXCLUIR_V1|7",
-                "IXTEREN_SP_EMPREGADOR_CARTAO_INCLUIR_V2|7|0|0|0|0|N|0|Fixo"
+                "IXTEREN_SP_EMPREGADOR_CARTAO_INCLUIR_V2|7|0|0|0|0|N|0|F"
             }, dados.Journal().Skip(1));
 
             var empregador = new Empregador { Codigo = "000008", LimitesIdade = idades, CartaoConsignado = new EmpregadorCartao { CodigoEmpregador = 8 } };
