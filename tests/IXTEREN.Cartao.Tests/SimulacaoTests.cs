@@ -21,6 +21,16 @@ namespace IXTEREN.Cartao.Tests
                 new DateTime(1980, 5, 10), pRMC, pLimite, 0, true);
         }
 
+        /// <summary>
+        /// Runs in Portuguese, as the servers do: the cut-off time is read from a date written dd/MM/yyyy.
+        /// </summary>
+        private static T EmPortugues<T>(Func<T> pChamada)
+        {
+            CultureInfo cultura = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("pt-BR");
+            try { return pChamada(); } finally { CultureInfo.CurrentCulture = cultura; }
+        }
+
         private static Empregador NovoEmpregador() => new Empregador { DiaVencimento = 10, DiaCorte = 20, TipoDiaVencimento = "DC" };
 
         [Fact]
@@ -86,9 +96,8 @@ namespace IXTEREN.Cartao.Tests
             GravarProduto(dados, "PRVLRTC=50 PRVLRSEG=1 PRVLRLIMSEG=100000");
             GravarEmpregador(dados);
             dados.Procedure("BACK", "BACK_SP_MODALIDADE_CONSULTAR", Tabela("BASECALCULOJUROS=365"));
-            CultureInfo.CurrentCulture = new CultureInfo("pt-BR");
 
-            Simulacao simulacao = BoCartaoConsignado.SimularPropostaSaque(5, 10, 9, 1000, 0, 12, 2.5, "WEB");
+            Simulacao simulacao = EmPortugues(() => BoCartaoConsignado.SimularPropostaSaque(5, 10, 9, 1000, 0, 12, 2.5, "WEB"));
 
             DateTime dataBase = BoCartaoConsignado.RetornaDataBase(10);
             Assert.Equal(dataBase, simulacao.DataBase);
@@ -132,9 +141,8 @@ namespace IXTEREN.Cartao.Tests
             GravarProduto(dados);
             GravarEmpregador(dados);
             dados.Procedure("BACK", "BACK_SP_MODALIDADE_CONSULTAR", Tabela("BASECALCULOJUROS=365"));
-            CultureInfo.CurrentCulture = new CultureInfo("pt-BR");
 
-            Simulacao[] simulacoes = BoCartaoConsignado.SimularPropostaSaqueMultiData(new[] { 1, 30 }, 5, 10, 9, 1000, 0, 12, 2.5, "WEB").ToArray();
+            Simulacao[] simulacoes = EmPortugues(() => BoCartaoConsignado.SimularPropostaSaqueMultiData(new[] { 1, 30 }, 5, 10, 9, 1000, 0, 12, 2.5, "WEB").ToArray());
 
             Assert.Equal(3, simulacoes.Length);
             Assert.Equal(1000, simulacoes[0].ValorFinanciado);
