@@ -156,7 +156,7 @@ namespace IXTEREN.Cartao.Tests
             Assert.Equal(new[] { "ACESSO_SP_USUARIO_INCLUIR", "UTIL", "API_57" }, acesso[0].Take(3));
             Assert.Equal(12, acesso[0][3].Length);
             Assert.Equal(new[] { "ALFA PROMOTORA", "", "1900-01-01T00:00:00", "P", "P", "M", "a@alfa.com" }, acesso[0].Skip(4).Take(7));
-            Assert.Equal(new[] { "ACESSO_SP_ORIGEM_USUARIO_INCLUIR", "API_57", "P", "57", "ALFA PROMOTORA" }, acesso[1]);
+            Assert.Equal(new[] { "ACESSO_SP_ORIGEM_USUARIO_INCLUIR", "API_57", "2", "57", "ALFA PROMOTORA" }, acesso[1]);
             Assert.Equal(57, somentePromotora.CodigoPromotora);
             Assert.Equal(0, somentePromotora.CodigoGerente);
         }

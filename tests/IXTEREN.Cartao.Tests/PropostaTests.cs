@@ -98,6 +98,7 @@ namespace IXTEREN.Cartao.Tests
             Assert.StartsWith("IXTEREN_SP_PROPOSTA_ATUALIZAR_FORMALIZACAO|7|D|1|", journal[16]);
             Assert.EndsWith("|TOKEN", journal[17]);
             Assert.Equal("IXTEREN_SP_PROPOSTA_ATUALIZAR_SEGURO|7|S|1030|12|0.05", journal[18]);
+            Assert.Equal("IXTEREN_SP_PROPOSTA_ATUALIZAR_ORIGENS_LOTE_V1|2|2|2|3|0", journal[23]);
             Assert.StartsWith("IXTEREN_SP_PROPOSTA_INTEGRACAO_PRESTAMISTA_BACKOFFICE_V11|7|1|", journal[22]);
             // Only the promoter origin is changed in bulk.
             Assert.Throws<MsgWarningException>(() => bo.AlterarOrigemEmLote(TiposAcesso.TipoOrigem.Loja, 2, TiposAcesso.TipoOrigem.Loja, 3));

@@ -23,9 +23,9 @@ namespace IXTEREN.Cartao.Tests
                 new object[] { 6, "velho", "v", "Inativo", "555", "outro@alfa.com", "N", "", 0, "I" }));
             dados.Procedure("ACESSO", "ACESSO_SP_ORIGEM_USUARIO_CONSULTAR", DadosTeste.Tabela(
                 new[] { "ORLOGIN", "ORTPORIG", "ORCODIGO", "ORDESCRICAO", "ORSITUACAO" },
-                new object[] { "ger", "P", "57", "ALFA PROMOTORA", "A" },
-                new object[] { "ger", "L", "40", "LOJA CENTRO", "A" },
-                new object[] { "loj", "P", "58", "BETA PROMOTORA", "I" }));
+                new object[] { "ger", "2", "57", "ALFA PROMOTORA", "A" },
+                new object[] { "ger", "4", "40", "LOJA CENTRO", "A" },
+                new object[] { "loj", "2", "58", "BETA PROMOTORA", "I" }));
             dados.Procedure("IXTEREN_SP_MATRIZCONSULTA_DESCRICAO", DadosTeste.Tabela(new[] { "DESCRICAO" }, new object[] { "MATRIZ ALFA" }));
             dados.Procedure("IXTEREN_SP_PROMOTORACONSULTA_DESCRICAO", DadosTeste.Tabela(new[] { "DESCRICAO" }, new object[] { "ALFA PROMOTORA" }));
             dados.Procedure("IXTEREN_SP_GERENTECONSULTA_DESCRICAO", DadosTeste.Tabela(new[] { "DESCRICAO" }, new object[] { "GERENTE ALFA" }));

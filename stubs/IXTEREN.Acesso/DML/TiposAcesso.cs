@@ -28,14 +28,17 @@ namespace IXTEREN.Acesso.DML
             [DefaultValue("T")] Total = 1
         }
 
+        /// <summary>
+        /// Stored as its number in text.
+        /// </summary>
         public enum TipoOrigem
         {
-            [DefaultValue("")] Nenhuma = 0,
-            [DefaultValue("M")] Matriz = 1,
-            [DefaultValue("P")] Promotora = 2,
-            [DefaultValue("G")] Gerente = 3,
-            [DefaultValue("L")] Loja = 4,
-            [DefaultValue("E")] Empregador = 5
+            [DefaultValue("0")] Nenhuma = 0,
+            [DefaultValue("1")] Matriz = 1,
+            [DefaultValue("2")] Promotora = 2,
+            [DefaultValue("3")] Gerente = 3,
+            [DefaultValue("4")] Loja = 4,
+            [DefaultValue("5")] Empregador = 5
         }
 
         public enum TipoProduto
