@@ -1,5 +1,6 @@
 // Stand-in for the maker's utility library IXTEREN.Util, which can't be had: reads the
 // [DefaultValue] (stored code) and [Description] (text shown) of enum members, and back.
+using IXTEREN.Util.DML;
 using System;
 using System.ComponentModel;
 using System.Linq;
@@ -50,15 +51,7 @@ namespace IXTEREN.Util.Tipos
         /// </summary>
         public static T GetEnumValueFromDefaultValue<T>(this string pValor)
         {
-            foreach (FieldInfo campo in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Static))
-            {
-                DefaultValueAttribute atributo = campo.GetCustomAttribute<DefaultValueAttribute>(false);
-                if (atributo != null && Convert.ToString(atributo.Value) == pValor)
-                {
-                    return (T)campo.GetValue(null);
-                }
-            }
-            throw new ArgumentException(string.Format("Nenhum item encontrado para a valor default '{0}' em {1}", pValor, typeof(T).Name));
+            return (T)pValor.GetEnumByDefaultValue(typeof(T));
         }
 
         /// <summary>
