@@ -39,8 +39,7 @@ namespace IXTEREN.Dados
             linhasPendentes = null;
             if (linhas != null && linhas.Count > 0)
             {
-                Directory.CreateDirectory(pasta);
-                File.AppendAllLines(Path.Combine(pasta, ARQUIVO_JOURNAL), linhas);
+                GravarJournal(linhas);
             }
         }
 
@@ -91,15 +90,19 @@ namespace IXTEREN.Dados
 
         public int ExecuteCmd(string pRequisicao, ref object[] pParametros)
         {
-            RegistrarComando(pRequisicao, pParametros);
-            PreencherSaidas(pRequisicao, pParametros);
+            Executar(pRequisicao, pParametros);
             return 0;
         }
 
         public void ExecuteCmdSemValidacao(string pRequisicao, string[] pNomes, ref object[] pValores, DbType[] pTipos, ParameterDirection[] pDirecoes)
         {
-            RegistrarComando(pRequisicao, pValores);
-            PreencherSaidas(pRequisicao, pValores);
+            Executar(pRequisicao, pValores);
+        }
+
+        private void Executar(string pRequisicao, object[] pParametros)
+        {
+            RegistrarComando(pRequisicao, pParametros);
+            PreencherSaidas(LerArquivo(pRequisicao), pParametros);
         }
 
         /// <summary>
@@ -120,17 +123,21 @@ namespace IXTEREN.Dados
                 linhasPendentes.Add(linha);
                 return;
             }
+            GravarJournal(new[] { linha });
+        }
+
+        private void GravarJournal(IEnumerable<string> pLinhas)
+        {
             Directory.CreateDirectory(pasta);
-            File.AppendAllLines(Path.Combine(pasta, ARQUIVO_JOURNAL), new[] { linha });
+            File.AppendAllLines(Path.Combine(pasta, ARQUIVO_JOURNAL), pLinhas);
         }
 
         /// <summary>
         /// The values of the first row of P.xml, in column order, go into the last elements of the
         /// parameter array: the procedure's output parameters.
         /// </summary>
-        private void PreencherSaidas(string pRequisicao, object[] pParametros)
+        private static void PreencherSaidas(DataSet ds, object[] pParametros)
         {
-            DataSet ds = LerArquivo(pRequisicao);
             if (ds == null || pParametros == null || ds.Tables.Count == 0 || ds.Tables[0].Rows.Count == 0)
             {
                 return;
@@ -166,14 +173,19 @@ namespace IXTEREN.Dados
         /// </summary>
         public DataSet GetDataSet(string pRequisicao, ref object[] pParametros)
         {
-            PreencherSaidas(pRequisicao, pParametros);
-            return LerArquivo(pRequisicao) ?? DataSetVazio();
+            return Consultar(pRequisicao, pParametros);
         }
 
         public DataSet GetDataSetSemValidacao(string pRequisicao, string[] pNomes, ref object[] pValores, DbType[] pTipos, ParameterDirection[] pDirecoes)
         {
-            PreencherSaidas(pRequisicao, pValores);
-            return LerArquivo(pRequisicao) ?? DataSetVazio();
+            return Consultar(pRequisicao, pValores);
+        }
+
+        private DataSet Consultar(string pRequisicao, object[] pParametros)
+        {
+            DataSet ds = LerArquivo(pRequisicao);
+            PreencherSaidas(ds, pParametros);
+            return ds ?? DataSetVazio();
         }
 
         /// <summary>
