@@ -137,7 +137,7 @@ namespace IXTEREN.Padrao.DML
         /// The member stored under the code, trimmed and in upper case; the fallback for a null
         /// or unknown code.
         /// </summary>
-        private static T DoCodigo<T>(string pCodigo, T pPadrao)
+        internal static T DoCodigo<T>(string pCodigo, T pPadrao)
         {
             try
             {

@@ -1,6 +1,5 @@
 // Stand-in for the maker's base library IXTEREN.Padrao, which can't be had: the code<->enum
 // converters of its shared enums in extension form, over those of IXTEREN.Padrao.DML.Tipos.
-using System;
 using IXTEREN.Util.Tipos;
 
 namespace IXTEREN.Padrao.Tipos
@@ -27,14 +26,7 @@ namespace IXTEREN.Padrao.Tipos
         /// </summary>
         public static DML.Tipos.TipoBeneficiarioProposta ConverterTipoBeneficiarioProposta(this string pValor)
         {
-            try
-            {
-                return (pValor ?? string.Empty).Trim().ToUpperInvariant().GetEnumValueFromDefaultValue<DML.Tipos.TipoBeneficiarioProposta>();
-            }
-            catch (ArgumentException)
-            {
-                return DML.Tipos.TipoBeneficiarioProposta.NaoDefinido;
-            }
+            return DML.Tipos.DoCodigo(pValor, DML.Tipos.TipoBeneficiarioProposta.NaoDefinido);
         }
 
         public static string ConverterTipoBeneficiarioProposta(this DML.Tipos.TipoBeneficiarioProposta pValor)
