@@ -1,8 +1,8 @@
 // Stand-in for the BPOCARTAO SQL Server database and its stored procedures, which can't be had.
 // A query of procedure P answers with the DataSet written in P.xml; a command is appended to
 // journal.txt (inside a TransactionScope, only once it completes); a query or a command takes its
-// output values from the first row of P.xml; raw SQL is handed on to SQLite over <key>.db. Every
-// answer comes from the data folder, never from code.
+// output values from the first row of P.xml's table SAIDA, else of its first table; raw SQL is
+// handed on to SQLite over <key>.db. Every answer comes from the data folder, never from code.
 using Microsoft.Data.Sqlite;
 using System;
 using System.Collections.Generic;
@@ -17,6 +17,7 @@ namespace IXTEREN.Dados
     internal class DALDadosArquivo : IDALDados
     {
         private const string ARQUIVO_JOURNAL = "journal.txt";
+        private const string TABELA_SAIDA = "SAIDA";
 
         private readonly string pasta;
         private List<string> linhasPendentes;
@@ -133,17 +134,27 @@ namespace IXTEREN.Dados
         }
 
         /// <summary>
-        /// The values of the first row of P.xml, in column order, go into the last elements of the
-        /// parameter array: the procedure's output parameters.
+        /// The values of the first row of P.xml's table SAIDA (else of its first table), in column
+        /// order, go into the last elements of the parameter array: the procedure's output
+        /// parameters. The table SAIDA is then no result set.
         /// </summary>
         private static void PreencherSaidas(DataSet ds, object[] pParametros)
         {
-            if (ds == null || pParametros == null || ds.Tables.Count == 0 || ds.Tables[0].Rows.Count == 0)
+            if (ds == null || ds.Tables.Count == 0)
             {
                 return;
             }
-            DataRow linha = ds.Tables[0].Rows[0];
-            int colunas = Math.Min(ds.Tables[0].Columns.Count, pParametros.Length);
+            DataTable saida = ds.Tables[TABELA_SAIDA] ?? ds.Tables[0];
+            if (ds.Tables.Contains(TABELA_SAIDA))
+            {
+                ds.Tables.Remove(TABELA_SAIDA);
+            }
+            if (pParametros == null || saida.Rows.Count == 0)
+            {
+                return;
+            }
+            DataRow linha = saida.Rows[0];
+            int colunas = Math.Min(saida.Columns.Count, pParametros.Length);
             int inicio = pParametros.Length - colunas;
             for (int i = 0; i < colunas; i++)
             {
@@ -161,6 +172,11 @@ namespace IXTEREN.Dados
             {
                 return data.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture);
             }
+            if (pValor is Enum tipo)
+            {
+                // SQL Server receives an enum as its number.
+                return tipo.ToString("D");
+            }
             return Convert.ToString(pValor, CultureInfo.InvariantCulture);
         }
 
@@ -169,7 +185,7 @@ namespace IXTEREN.Dados
         #region Consultas
 
         /// <summary>
-        /// Like a command, a query takes its output values from the first row of P.xml.
+        /// Like a command, a query takes its output values from P.xml (see PreencherSaidas).
         /// </summary>
         public DataSet GetDataSet(string pRequisicao, ref object[] pParametros)
         {
@@ -185,7 +201,7 @@ namespace IXTEREN.Dados
         {
             DataSet ds = LerArquivo(pRequisicao);
             PreencherSaidas(ds, pParametros);
-            return ds ?? DataSetVazio();
+            return ds == null || ds.Tables.Count == 0 ? DataSetVazio() : ds;
         }
 
         /// <summary>

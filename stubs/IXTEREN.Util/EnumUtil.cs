@@ -9,14 +9,15 @@ namespace IXTEREN.Util.DML
     public static class EnumUtil
     {
         /// <summary>
-        /// The member of pTipoEnum whose [DefaultValue] is the given code; throws when none is.
+        /// The member of pTipoEnum whose [DefaultValue] is the given code, in any case; throws when
+        /// none is.
         /// </summary>
         public static object GetEnumByDefaultValue(this string pDefaultValue, Type pTipoEnum)
         {
             foreach (FieldInfo campo in pTipoEnum.GetFields(BindingFlags.Public | BindingFlags.Static))
             {
                 DefaultValueAttribute atributo = campo.GetCustomAttribute<DefaultValueAttribute>(false);
-                if (atributo != null && Convert.ToString(atributo.Value) == pDefaultValue)
+                if (atributo != null && string.Equals(Convert.ToString(atributo.Value), pDefaultValue, StringComparison.OrdinalIgnoreCase))
                 {
                     return campo.GetValue(null);
                 }

@@ -65,7 +65,7 @@ namespace IXTEREN.Cartao.Tests
             new BoAuditLogCartao().RegistrarAuditLog("operador", "WebAppCartao", "/pages/esteiraprocessos/icpropostadetalhes", "estacao-1", 1234, "Consulta");
 
             string linha = Assert.Single(dados.Journal("ACESSO"));
-            Assert.StartsWith("ACESSO_SP_AUDITLOG_INCLUIR|Cartao|operador|WebAppCartao|/pages/esteiraprocessos/icpropostadetalhes|estacao-1|1234|Consulta|", linha);
+            Assert.StartsWith("ACESSO_SP_AUDITLOG_INCLUIR|CARTAO|operador|WebAppCartao|/pages/esteiraprocessos/icpropostadetalhes|estacao-1|1234|Consulta|", linha);
             Assert.Empty(dados.Journal());
         }
 

@@ -13,6 +13,8 @@ namespace IXTEREN.Cartao.Tests
     /// </summary>
     public sealed class DadosTeste : IDisposable
     {
+        private const string SAIDA = "SAIDA";
+
         public string Pasta { get; }
 
         public DadosTeste()
@@ -24,7 +26,8 @@ namespace IXTEREN.Cartao.Tests
         }
 
         /// <summary>
-        /// Writes P.xml of a database: one table a result set, each given as column names and rows.
+        /// Writes P.xml of a database: one table a result set, each given as column names and rows;
+        /// a table made by Saida holds the output values.
         /// </summary>
         public void Procedure(string pProcedure, params DataTable[] pTabelas)
         {
@@ -36,11 +39,21 @@ namespace IXTEREN.Cartao.Tests
             var ds = new DataSet("Dados");
             foreach (DataTable tabela in pTabelas)
             {
-                tabela.TableName = "Tabela" + ds.Tables.Count;
+                tabela.TableName = tabela.TableName == SAIDA ? SAIDA : "Tabela" + ds.Tables.Count;
                 ds.Tables.Add(tabela);
             }
             Directory.CreateDirectory(Path.Combine(Pasta, pBase));
             ds.WriteXml(Path.Combine(Pasta, pBase, pProcedure + ".xml"), XmlWriteMode.WriteSchema);
+        }
+
+        /// <summary>
+        /// The procedure's output values, in the order of its last parameters.
+        /// </summary>
+        public static DataTable Saida(params object[] pValores)
+        {
+            DataTable tabela = Tabela(pValores.Select((v, i) => "SAIDA" + i).ToArray(), pValores);
+            tabela.TableName = SAIDA;
+            return tabela;
         }
 
         /// <summary>

@@ -133,9 +133,8 @@ namespace IXTEREN.Cartao.Tests
             Assert.Equal(900.0, exportados[1].LimitesIdade.Single().ValorMaximoOperacao);
 
             Assert.Null(bo.ConsultarEmpregador_ListaPaginada("", "", TipoSituacao.Todos, 1, 10));
-            dados.Procedure("IXTEREN_SP_EMPREGADORCONSULTA_PAG_V18", DadosTeste.Tabela(new[] { "TOTAL" }, new object[] { 31 }));
+            dados.Procedure("IXTEREN_SP_EMPREGADORCONSULTA_PAG_V18", Empregadores((7, "Prefeitura"), (8, "Governo")), DadosTeste.Saida(31));
             Assert.Equal(31, bo.ConsultarEmpregador_QtdListaPaginada("", "", TipoSituacao.Todos));
-            dados.Procedure("IXTEREN_SP_EMPREGADORCONSULTA_PAG_V18", Empregadores((7, "Prefeitura"), (8, "Governo")));
             Assert.Equal(2, bo.ConsultarEmpregador_ListaPaginada("", "", TipoSituacao.Todos, 1, 10).Count);
         }
 
@@ -220,7 +219,7 @@ namespace IXTEREN.Cartao.Tests
                 "IXTEREN_SP_SINDICATOEMPREGADOR_EXCLUIR_SINDICATO|4",
                 "IXTEREN_SP_SINDICATOEMPREGADOR_INCLUIR|4|8"
             }, dados.Journal());
-            Assert.StartsWith("ACESSO_SP_EXTRATO_TRANSACAO_INCLUIR|Cartao|10.0.0.1|9|CartaoEstabelecimento_AlterarCadastro|", dados.Journal("ACESSO").Single());
+            Assert.StartsWith("ACESSO_SP_EXTRATO_TRANSACAO_INCLUIR|CARTAO|10.0.0.1|9|2|", dados.Journal("ACESSO").Single());
 
             var erro = Assert.Throws<Exception>(() => bo.AtualizarListaEmpregadorPromotora(TipoConsultaEmpregador.Promotora, 3, null, "10.0.0.1", 9));
             Assert.StartsWith("Erro na atualização da lista: ", erro.Message);

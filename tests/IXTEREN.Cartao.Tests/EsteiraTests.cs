@@ -60,7 +60,7 @@ namespace IXTEREN.Cartao.Tests
             dados.Procedure("IXTEREN_SP_ESTEIRA_MODELO_CONSULTAR_V1", DadosTeste.Tabela(ColunasEsteira, new object[] { 4, "Padrão" }));
             dados.Procedure("IXTEREN_SP_ESTEIRA_MODELO_CONSULTAR_LISTA_V1", DadosTeste.Tabela(ColunasEsteira, new object[] { 4, "Padrão" }, new object[] { 5, "Consignado" }));
             dados.Procedure("IXTEREN_SP_ESTEIRA_MODELO2_CONSULTAR_LISTA_V2", DadosTeste.Tabela(ColunasEsteira, new object[] { 5, "Consignado" }));
-            dados.Procedure("IXTEREN_SP_ESTEIRA_MODELO_LISTA_PAG_V1", DadosTeste.Tabela(ColunasEsteira, new object[] { 5, "Consignado" }));
+            dados.Procedure("IXTEREN_SP_ESTEIRA_MODELO_LISTA_PAG_V1", DadosTeste.Tabela(ColunasEsteira, new object[] { 5, "Consignado" }), DadosTeste.Saida(7));
             dados.Procedure("IXTEREN_SP_ESTEIRA_MODELO_INCLUIR_V1", DadosTeste.Tabela(new[] { "CODIGO" }, new object[] { 9 }));
             var bo = new BoEsteira();
 
@@ -73,7 +73,6 @@ namespace IXTEREN.Cartao.Tests
             Assert.Equal(9, bo.IncluirEsteira(new Esteira { NomeEsteira = "Nova" }));
             bo.AlterarEsteira(new Esteira { CodigoEsteira = 9, NomeEsteira = "Renomeada" });
 
-            dados.Procedure("IXTEREN_SP_ESTEIRA_MODELO_LISTA_PAG_V1", DadosTeste.Tabela(new[] { "TOTAL" }, new object[] { 7 }));
             Assert.Equal(7, bo.ConsultarEsteira_QtdListaPaginada(0, "Cons"));
             Assert.Equal(new[] { "IXTEREN_SP_ESTEIRA_MODELO_INCLUIR_V1|Nova|0", "IXTEREN_SP_ESTEIRA_MODELO_ALTERAR_V1|9|Renomeada",
                 "IXTEREN_SP_ESTEIRA_MODELO_LISTA_PAG_V1|0|Cons|S|0|0|0" }, dados.Journal());
@@ -137,7 +136,9 @@ namespace IXTEREN.Cartao.Tests
             Assert.Equal(new[] { "PROPCAD" }, novo.ProcessosOmitidos);
             Assert.Equal("acao=ImportacaoEsteira; resultado=AVISO; arquivo=padrao.json; tamanho=512; versao=1; origem=4; destino=9; modo=NOVO; nome=Cópia; atividades=2; omitidos=1", novo.ObservacaoAuditoria);
 
-            ResultadoImportacaoEsteira sobrescrito = bo.ImportarModeloEsteira(new OpcoesImportacaoEsteira { Json = json, Modo = ModoImportacaoEsteira.Sobrescrever,
+            // A process code in another case than the catalogue's keeps its process.
+            Assert.Contains("\"PROPCAD\"", json);
+            ResultadoImportacaoEsteira sobrescrito = bo.ImportarModeloEsteira(new OpcoesImportacaoEsteira { Json = json.Replace("\"PROPCAD\"", "\"propcad\""), Modo = ModoImportacaoEsteira.Sobrescrever,
                 CodigoDestino = 4, LoginUsuario = "operador", NomeArquivo = "padrao.json", ProcessosDisponiveis = new[] { "PROPCAD" } });
             Assert.Equal("acao=ImportacaoEsteira; resultado=OK; arquivo=padrao.json; versao=1; origem=4; destino=4; modo=SOBRESCRITA; nome=Padrão; atividades=2; omitidos=0", sobrescrito.ObservacaoAuditoria);
 

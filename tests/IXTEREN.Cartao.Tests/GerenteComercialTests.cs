@@ -12,7 +12,7 @@ namespace IXTEREN.Cartao.Tests
             dados.Procedure("IXTEREN_SP_GERENTE_COMERCIAL_INCLUIR_V1", DadosTeste.Tabela(new[] { "GCCODGER" }, new object[] { 12 }));
             dados.Procedure("IXTEREN_SP_GERENTE_COMERCIAL_CONSULTA_V1", DadosTeste.Tabela(new[] { "GCCODGER", "GCCPF", "GCNOMEGER" }, new object[] { 12, "12345678909", "ANA" }));
             dados.Procedure("IXTEREN_SP_GERENTE_COMERCIAL_LISTA_PAGINADA_V1", DadosTeste.Tabela(new[] { "GCCODGER", "GCCPF", "GCNOMEGER" },
-                new object[] { 12, "12345678909", "ANA" }, new object[] { 13, "98765432100", "BRUNO" }));
+                new object[] { 12, "12345678909", "ANA" }, new object[] { 13, "98765432100", "BRUNO" }), DadosTeste.Saida(2));
             var dispatcher = new DispatcherGerenteComercial();
 
             int codigo = dispatcher.IncluirGerenteComercial(new GerenteComercial { NomeGerenteComercial = "ANA", CPFGerenteComercial = "12345678909" });
@@ -27,8 +27,6 @@ namespace IXTEREN.Cartao.Tests
             Assert.Equal(new[] { 12, 13 }, pagina.Select(g => g.CodigoGerenteComercial));
             Assert.Equal("BRUNO", pagina[1].NomeGerenteComercial);
 
-            // In count mode the procedure answers with the total in its output parameter.
-            dados.Procedure("IXTEREN_SP_GERENTE_COMERCIAL_LISTA_PAGINADA_V1", DadosTeste.Tabela(new[] { "TOTAL" }, new object[] { 2 }));
             Assert.Equal(2, dispatcher.GerenteComercial_QtdListaPaginada("operador"));
             // With no such code the query answers null, and an empty page an empty collection.
             File.Delete(Path.Combine(dados.Pasta, "BPOCARTAO", "IXTEREN_SP_GERENTE_COMERCIAL_CONSULTA_V1.xml"));

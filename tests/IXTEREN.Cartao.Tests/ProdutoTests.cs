@@ -46,9 +46,8 @@ namespace IXTEREN.Cartao.Tests
 
             Assert.Null(bo.ConsultarProdutoProposta(10));
             Assert.Null(bo.ConsultarProduto_ListaPaginada(0, "", 0, 0, 1, 10));
-            dados.Procedure("IXTEREN_SP_PRODUTO_LISTA_PAG_V12", DadosTeste.Tabela(new[] { "TOTAL" }, new object[] { 14 }));
+            dados.Procedure("IXTEREN_SP_PRODUTO_LISTA_PAG_V12", Produtos((5, "Cartao"), (6, "Saque")), DadosTeste.Saida(14));
             Assert.Equal(14, bo.ConsultarProduto_QtdListaPaginada(0, "", 0, 0));
-            dados.Procedure("IXTEREN_SP_PRODUTO_LISTA_PAG_V12", Produtos((5, "Cartao"), (6, "Saque")));
             dados.Procedure("IXTEREN_SP_PRODUTOS_CONSULTAR_PROPOSTA_V14", Produtos((5, "Cartao")));
             Assert.Equal(new[] { 5, 6 }, bo.ConsultarProduto_ListaPaginada(0, "", 0, 0, 1, 10).Select(p => p.CodigoProduto));
 

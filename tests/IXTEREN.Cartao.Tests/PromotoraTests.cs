@@ -35,13 +35,15 @@ namespace IXTEREN.Cartao.Tests
         }
 
         [Fact]
-        public void Consultas_leem_a_promotora_por_codigo_codigo_externo_cnpj_usuario_loja_e_pagina()
+        public void Consultas_leem_a_promotora_por_codigo_codigo_externo_cnpj_usuario_loja_pagina_e_total()
         {
             using var dados = new DadosTeste();
             foreach (string procedure in new[] { "IXTEREN_SP_PROMOTORACONSULTA_CODIGO_V9", "IXTEREN_SP_PROMOTORACONSULTA_CODEXT_V5", "IXTEREN_SP_PROMOTORACONSULTA_LOJA_V6" })
                 dados.Procedure(procedure, Promotoras(57));
-            foreach (string procedure in new[] { "IXTEREN_SP_PROMOTORACONSULTA_CNPJ_V6", "IXTEREN_SP_PROMOTORACONSULTA_USUARIO_V5", "IXTEREN_SP_PROMOTORACONSULTA_PAG_USUARIO_V8" })
+            foreach (string procedure in new[] { "IXTEREN_SP_PROMOTORACONSULTA_CNPJ_V6", "IXTEREN_SP_PROMOTORACONSULTA_USUARIO_V5" })
                 dados.Procedure(procedure, Promotoras(57, 58));
+            // One procedure answers the page with its rows and the total in its output parameter.
+            dados.Procedure("IXTEREN_SP_PROMOTORACONSULTA_PAG_USUARIO_V8", Promotoras(57, 58), DadosTeste.Saida(42));
             var bo = new BoPromotora();
 
             Promotora promotora = bo.ConsultarPromotora_Codigo(57);
@@ -63,21 +65,20 @@ namespace IXTEREN.Cartao.Tests
             Assert.Equal(new[] { "000057", "000058" }, bo.ConsultarPromotora_CNPJ("11222333000181").Select(p => p.Codigo));
             Assert.Equal(2, bo.ConsultarPromotora_Usuario(1, "joao", TiposCartao.TipoSituacao.Ativo).Count);
             Assert.Equal(2, bo.ConsultarPromotora_ListaPaginada("joao", 0, "", "", "", "", "", "S", 1, 10).Count);
+            Assert.Equal(42, bo.ConsultarPromotora_QtdListaPaginada("joao", 0, "", "", "", "", "", "S"));
         }
 
         [Fact]
-        public void Descricao_quantidade_lista_cmss_e_csv_leem_a_base()
+        public void Descricao_lista_cmss_e_csv_leem_a_base()
         {
             using var dados = new DadosTeste();
             dados.Procedure("IXTEREN_SP_PROMOTORACONSULTA_DESCRICAO", DadosTeste.Tabela(new[] { "DESCRICAO" }, new object[] { "ALFA PROMOTORA" }));
-            dados.Procedure("IXTEREN_SP_PROMOTORACONSULTA_PAG_USUARIO_V8", DadosTeste.Tabela(new[] { "QTD" }, new object[] { 42 }));
             dados.Procedure("IXTEREN_SP_PROMOTORACONSULTA_LISTA_V6", DadosTeste.Tabela(new[] { "PRCODPROM", "PRNOMEPROM", "PRCNPJ" },
                 new object[] { 57, "ALFA PROMOTORA", "11222333000181" }, new object[] { 58, "BETA PROMOTORA", "44555666000172" }));
             dados.Procedure("IXTEREN_SP_PROMOTORA_DATASET_CSV_V3", DadosTeste.Tabela(new[] { "CODIGO", "NOME" }, new object[] { 57, "ALFA PROMOTORA" }));
             var bo = new BoPromotora();
 
             Assert.Equal("ALFA PROMOTORA", bo.ConsultarDescricaoPromotora(57));
-            Assert.Equal(42, bo.ConsultarPromotora_QtdListaPaginada("joao", 0, "", "", "", "", "", "S"));
             CmssPromotoras lista = ((IXTEREN.Util.BLL.IBoCmssPromotora)bo).ConsultarListaPromotoras();
             Assert.Equal(new[] { 57, 58 }, lista.Select(p => p.CodigoPromotora));
             Assert.Equal("44555666000172", lista[1].CNPJ);
@@ -194,7 +195,7 @@ namespace IXTEREN.Cartao.Tests
             Assert.Equal("IXTEREN_SP_TABFIN_PROMOTORAS_EXCLUIR_PROMOTORAS_V2|0|57|321", journal[0]);
             Assert.StartsWith("IXTEREN_SP_TABFIN_PROMOTORAS_INCLUIR|5|57|", journal[1]);
             Assert.StartsWith("IXTEREN_SP_TABFIN_PROMOTORAS_INCLUIR|6|57|", journal[2]);
-            Assert.StartsWith("ACESSO_SP_EXTRATO_TRANSACAO_INCLUIR|Utilitarios|10.0.0.1|7|AlteracaoCadastroPromotora|", dados.Journal("ACESSO").Single());
+            Assert.StartsWith("ACESSO_SP_EXTRATO_TRANSACAO_INCLUIR|UTIL|10.0.0.1|7|1|", dados.Journal("ACESSO").Single());
         }
     }
 }

@@ -172,7 +172,7 @@ namespace IXTEREN.Cartao.Tests
                 "PRVLRFIN=1030 PRVLRSAQ=1000 PRVLRLIMSAQCOMP=3000 PPVLRPARC=540 PPQTDPARC=2 PRQTDPARC=2 PRVLRPARC=540 PSSITPROP=AND PRDTCAD=2026-01-05 " +
                 "PRDTALT=2026-01-05 USLOGIN=ana USNOMEUSU=Ana EMNOMEEST=Padrao PSNRATIV=2 ETDESCRICAO=Analise ETFASE=1 ETPROCESSO= EMNOMEEMP=Prefeitura " +
                 "PRNOMEPROM=Promo PRTPPROP=14 PRTPPROD=1 PRNOMEPROD=Cartao PROPBLOQUEIO=SIM DT1VCTOBOLETO=2026-02-10 PRURLFORMALIZ=";
-            dados.Procedure("IXTEREN_SP_PROPOSTA_CONSULTAR_ESTEIRA_CARTAO_V22", Tabela(esteira, esteira + " PRTPPROP=99 PROPBLOQUEIO=NAO"));
+            dados.Procedure("IXTEREN_SP_PROPOSTA_CONSULTAR_ESTEIRA_CARTAO_V22", Tabela(esteira, esteira + " PRTPPROP=99 PROPBLOQUEIO=NAO"), DadosTeste.Saida(2));
             var bo = new BoProposta();
 
             Proposta proposta = bo.ConsultarProposta(7);
@@ -202,7 +202,6 @@ namespace IXTEREN.Cartao.Tests
             PropostasEsteira lista = bo.ConsultarEsteiraCartaoProposta("ana", Base, Base, 10, TipoProposta.CartaoSaque, 0, "", "", 0, 0, 0, 0, 0, "", "", "", "", Base, 0, 20);
             // An unknown proposal type shows as the undefined one.
             Assert.Equal(("Saque", true, "", false), (lista[0].TipoProposta, lista[0].PropostaBloqueada, lista[1].TipoProposta, lista[1].PropostaBloqueada));
-            dados.Procedure("IXTEREN_SP_PROPOSTA_CONSULTAR_ESTEIRA_CARTAO_V22", DadosTeste.Tabela(new[] { "QTD" }, new object[] { 2 }));
             Assert.Equal(2, bo.ConsultarEsteiraCartaoQtdProposta("ana", Base, Base, 10, TipoProposta.CartaoSaque, 0, "", "", 0, 0, 0, 0, 0, "", "", "", "", Base));
             Assert.False(bo.ConsultarPropostasAndamento("1").ConsultaPropAndamento);
             Assert.False(bo.ConsultaPropostaIntegrada(7));

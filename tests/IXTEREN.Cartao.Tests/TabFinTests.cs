@@ -101,7 +101,7 @@ namespace IXTEREN.Cartao.Tests
                 "IXTEREN_SP_TABFIN_EMPREGADORES_EXCLUIR_EMPREGADORES_V2|3|0|77",
                 "IXTEREN_SP_TABFIN_EMPREGADORES_INCLUIR|3|7"
             }, dados.Journal().Select(l => Regex.Replace(l, @"\|\d{4}-\d\d-\d\dT[\d:]{8}$", "")));
-                        Assert.Equal(new[] { "Tabela", "Tabela", "Empregador" }, dados.Journal("ACESSO").Select(l => l.Split('|')[4]));
+                        Assert.Equal(new[] { "3", "3", "4" }, dados.Journal("ACESSO").Select(l => l.Split('|')[4]));
 
             var erro = Assert.Throws<Exception>(() => bo.AtualizarListaPromotoras(3, null, "10.0.0.1", 9));
             Assert.StartsWith("Erro na atualização das Promotoras: ", erro.Message);
@@ -116,9 +116,8 @@ namespace IXTEREN.Cartao.Tests
             var bo = new BoTabFin();
 
             Assert.Null(bo.ConsultarTabFin_ListaPaginada("", "", 0, 0, TipoSituacao.Todos, TipoProposta.NaoDefinido, 1, 10, "TFCODTAB", "ASC"));
-            dados.Procedure("IXTEREN_SP_TABFIN_LISTA_PAG_V8", Tabelas(new[] { "TOTAL" }, new object[] { 12 }));
+            dados.Procedure("IXTEREN_SP_TABFIN_LISTA_PAG_V8", Tabelas(ColunasTabela, Tabela(3), Tabela(4)), DadosTeste.Saida(12));
             Assert.Equal(12, bo.ConsultarTabFin_QtdListaPaginada("", "", 0, 0, TipoSituacao.Todos, TipoProposta.NaoDefinido, "TFCODTAB", "ASC"));
-            dados.Procedure("IXTEREN_SP_TABFIN_LISTA_PAG_V8", Tabelas(ColunasTabela, Tabela(3), Tabela(4)));
             Assert.Equal(new[] { 3, 4 }, bo.ConsultarTabFin_ListaPaginada("", "", 0, 0, TipoSituacao.Todos, TipoProposta.NaoDefinido, 1, 10, "TFCODTAB", "ASC").Select(t => t.IDTabela));
         }
 

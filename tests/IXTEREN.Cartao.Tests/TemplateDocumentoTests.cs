@@ -17,13 +17,12 @@ namespace IXTEREN.Cartao.Tests
             Assert.Null(bo.ConsultarTemplate(7));
             string[] colunas = { "TDCODTEMPLATE", "TDNOME", "TDCONTEUDO" };
             dados.Procedure("IXTEREN_SP_TEMPLATES_DOCUMENTOS_LISTA_V1", DadosTeste.Tabela(colunas, new object[] { 7, "Contrato", "<p>a</p>" }, new object[] { 8, "Termo", "<p>b</p>" }));
-            dados.Procedure("IXTEREN_SP_TEMPLATES_DOCUMENTOS_LISTA_PAGINADA_V1", DadosTeste.Tabela(colunas, new object[] { 7, "Contrato", "<p>a</p>" }));
+            dados.Procedure("IXTEREN_SP_TEMPLATES_DOCUMENTOS_LISTA_PAGINADA_V1", DadosTeste.Tabela(colunas, new object[] { 7, "Contrato", "<p>a</p>" }), DadosTeste.Saida(1));
             dados.Procedure("IXTEREN_SP_TEMPLATES_DOCUMENTOS_CONSULTAR_V1", DadosTeste.Tabela(new[] { "TDNOME", "TDCONTEUDO" }, new object[] { "Contrato", "<p>a</p>" }));
             dados.Procedure("IXTEREN_SP_TEMPLATES_DOCUMENTOS_INCLUIR_V1", DadosTeste.Tabela(new[] { "TDCODTEMPLATE" }, new object[] { 9 }));
 
             Assert.Equal(new[] { "Contrato", "Termo" }, bo.ObterListaTemplatesDocumentos().Select(t => t.Nome));
             Assert.Equal(7, Assert.Single(bo.ConsultarTemplate_ListaPaginada(0, "Contrato", 1, 10)).Codigo);
-            dados.Procedure("IXTEREN_SP_TEMPLATES_DOCUMENTOS_LISTA_PAGINADA_V1", DadosTeste.Tabela(new[] { "QTD" }, new object[] { 1 }));
             Assert.Equal(1, bo.ConsultarTemplate_QtdListaPaginada(0, "Contrato"));
             Assert.Equal(9, bo.IncluirTemplateDocumento("Novo", new MemoryStream(System.Text.Encoding.UTF8.GetBytes("<p>Olá</p>"))));
             TemplateDocumento template = bo.ConsultarTemplate(12);

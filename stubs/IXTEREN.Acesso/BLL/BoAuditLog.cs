@@ -3,6 +3,7 @@
 using IXTEREN.Acesso.DML;
 using IXTEREN.Acesso.Modelos;
 using IXTEREN.Dados;
+using IXTEREN.Util.Tipos;
 
 namespace IXTEREN.Acesso.BLL
 {
@@ -22,7 +23,7 @@ namespace IXTEREN.Acesso.BLL
         /// </summary>
         public void RegistrarAuditLog(AuditLog pAuditLog)
         {
-            object[] parametros = { produto.ToString(), pAuditLog.Login, pAuditLog.Sistema, pAuditLog.UrlAcessada, pAuditLog.Ip, pAuditLog.NRProp, pAuditLog.Observacao, pAuditLog.DataHoraLog };
+            object[] parametros = { produto.ToDefaultValue(), pAuditLog.Login, pAuditLog.Sistema, pAuditLog.UrlAcessada, pAuditLog.Ip, pAuditLog.NRProp, pAuditLog.Observacao, pAuditLog.DataHoraLog };
             FactoryDados.CreateDALDados(BoExtratoTransacao.BASE_ACESSO).ExecuteCmd(PROC_AUDITLOG_INCLUIR, ref parametros);
         }
     }

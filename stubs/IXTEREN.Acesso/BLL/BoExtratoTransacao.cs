@@ -2,6 +2,7 @@
 // the record of a routine a user changed, kept through the database stand-in (database ACESSO).
 using IXTEREN.Acesso.DML;
 using IXTEREN.Dados;
+using IXTEREN.Util.Tipos;
 using System;
 
 namespace IXTEREN.Acesso
@@ -29,7 +30,7 @@ namespace IXTEREN.Acesso.BLL
         /// </summary>
         public int IncluirExtratoTransacao(string pIP, int pCodigoUsuario, TiposAcesso.RotinaTransacao pRotina)
         {
-            object[] parametros = { produto.ToString(), pIP, pCodigoUsuario, pRotina.ToString(), DateTime.Now, 0 };
+            object[] parametros = { produto.ToDefaultValue(), pIP, pCodigoUsuario, pRotina.ToDefaultValue(), DateTime.Now, 0 };
             FactoryDados.CreateDALDados(BASE_ACESSO).ExecuteCmd(PROC_EXTRATO_TRANSACAO_INCLUIR, ref parametros);
             return Convert.ToInt32(parametros[parametros.Length - 1]);
         }
