@@ -1025,8 +1025,8 @@ namespace IXTEREN.Cartao.BLL
         public static int CalcularIdadeCliente(DateTime pDataNascimento)
         {
             int anos = DateTime.Now.Year - pDataNascimento.Year;
-            // One year is taken off when the birthday's day of the year has not yet been reached.
-            if (DateTime.Now.DayOfYear < pDataNascimento.DayOfYear)
+            // One year is taken off when this year's birthday has not yet been reached.
+            if (DateTime.Now.Date < pDataNascimento.Date.AddYears(anos))
                 anos--;
 
             return anos;
@@ -1039,8 +1039,8 @@ namespace IXTEREN.Cartao.BLL
         {
             int anos = pDataUltimoVencimento.Year - pDataNascimento.Year;
 
-            // Obtém a diferença em Dias do Ano.
-            if (pDataUltimoVencimento.DayOfYear < pDataNascimento.DayOfYear)
+            // Tira um ano quando o aniversário no ano de referência ainda não chegou.
+            if (pDataUltimoVencimento.Date < pDataNascimento.Date.AddYears(anos))
                 anos--;
 
             return anos;

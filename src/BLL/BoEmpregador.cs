@@ -15,8 +15,7 @@ namespace IXTEREN.Cartao.BLL
 
         /// <summary>
         /// Builds a new employer from the given values and saves it, then saves its card settings
-        /// when supplied. pPossuiMargemExclusiva is not copied onto the employer when creating,
-        /// unlike in AlterarEmpregador.
+        /// when supplied.
         /// </summary>
         public int IncluirEmpregador(TiposCartao.LayoutConsignacao pLayoutConsig,
                                               string pNomeEmpregador,
@@ -74,6 +73,7 @@ namespace IXTEREN.Cartao.BLL
             empregador.FaixaDeCarencia = pFaixaCarencia;
             empregador.PossuiConsultaMargem = pConsultaMargem;
             empregador.PossuiReservaMargem = pReservaMargem;
+            empregador.PossuiMargemExclusiva = pPossuiMargemExclusiva;
             empregador.TamanhoMatricula = pTamanhoMatricula;
             empregador.CodigoExterno = pCodigoBanco;
             empregador.UtilizarPoliticaDeIdadeDoProduto = pUtilizarPoliticaIdadeDoProduto;

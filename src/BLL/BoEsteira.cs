@@ -82,7 +82,7 @@ namespace IXTEREN.Cartao.BLL
                             {
                                 if (!atividadesEsteira.Exists(a => a.NumeroAtividade == nroAtiv))
                                 {
-                                    msgs.Add($"Erro na atividade {Convert.ToString(atividade.AtividadeAPR)} " +
+                                    msgs.Add($"Erro na atividade {Convert.ToString(atividade.NumeroAtividade)} " +
                                                     $"pois não existe a atividade {nroAtiv} na Esteira!");
                                 }
                             }
@@ -114,13 +114,13 @@ namespace IXTEREN.Cartao.BLL
                             {
                                 if (!atividadesEsteira.Exists(a => a.NumeroAtividade == nroAtiv))
                                 {
-                                    msgs.Add($"Erro na atividade {Convert.ToString(atividade.AtividadeAPRF)} " +
+                                    msgs.Add($"Erro na atividade {Convert.ToString(atividade.NumeroAtividade)} " +
                                                     $"pois não existe a atividade {nroAtiv} na Esteira!");
                                 }
                             }
                             else
                             {
-                                msgs.Add($"Erro na atividade {Convert.ToString(atividade.AtividadeAPRF)} " +
+                                msgs.Add($"Erro na atividade {Convert.ToString(atividade.NumeroAtividade)} " +
                                                 $"pois não existe a atividade {strNroAtiv} na Esteira!");
                             }
                         }
@@ -267,6 +267,7 @@ namespace IXTEREN.Cartao.BLL
                                 if (nroAtiv == ativ.NumeroAtividade)
                                 {
                                     // looping encontrado, ok, pode sair
+                                    ativ = null;
                                     break;
                                 }
 
@@ -672,6 +673,7 @@ namespace IXTEREN.Cartao.BLL
                                 if (nroAtiv == atividade.NumeroAtividade)
                                 {
                                     // looping encontrado, ok, pode sair
+                                    atividade = null;
                                     break;
                                 }
 

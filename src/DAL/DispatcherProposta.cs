@@ -1840,7 +1840,7 @@ namespace IXTEREN.Cartao.DAL
             oRegras.ValorRMC = Convert.ToDouble(dr["PCVLRRMC"]);
             oRegras.ValorLimiteTotal = Convert.ToDouble(dr["PCVLRLIMTOT"]);
             oRegras.ValorLimiteSaque = Convert.ToDouble(dr["PCVLRLIMSAQUE"]);
-            oRegras.ValorLimiteCompra = Convert.ToInt32(dr["PCVLRLIMCOMPRA"]);
+            oRegras.ValorLimiteCompra = Convert.ToDouble(dr["PCVLRLIMCOMPRA"]);
             oRegras.CodigoEmpregador = Convert.ToInt32(dr["PCCODEMPR"]);
             oRegras.NomeEmpregador = Convert.ToString(dr["EMNOMEEMP"]);
             oRegras.CodigoOrgao = Convert.ToInt32(dr["PCCODORGAO"]);

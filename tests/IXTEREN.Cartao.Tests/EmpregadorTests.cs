@@ -40,7 +40,7 @@ namespace IXTEREN.Cartao.Tests
             dados.Procedure("IXTEREN_SP_EMPREGADOR_INCLUIR_V25", DadosTeste.Tabela(new[] { "CODIGO" }, new object[] { 123 }));
 
             int codigo = new BoEmpregador().IncluirEmpregador(LayoutConsignacao.Padrao, "Prefeitura", "123", 50, 100, 10, 5, 1,
-                true, false, 8, "EXT1", false, new EmpregadorCartao { ValorRMC = 5, TipoValorRMC = TipoValor.Percentual }, false,
+                true, false, 8, "EXT1", true, new EmpregadorCartao { ValorRMC = 5, TipoValorRMC = TipoValor.Percentual }, false,
                 new List<ProdutoIdade> { new ProdutoIdade { IdadeMaxima = 70, FatorRMC = 2, ValorMaximoOperacao = 1000 } },
                 "CONV", TipoAverbacaoEmpregador.Saque, "D", 15, 1, TipoQuantidadeDeOperacoes.CPF, true, 42, 300, 500, 10000,
                 new DateTime(2030, 1, 31), false, 0, TipoCalculoConvenio.Padrao,
@@ -50,7 +50,8 @@ namespace IXTEREN.Cartao.Tests
 
             Assert.Equal(123, codigo);
             string[] journal = dados.Journal();
-            Assert.StartsWith("IXTEREN_SP_EMPREGADOR_INCLUIR_V25|PADR|Prefeitura|50|100|10|5|1|S|N|8|EXT1|", journal[0]);
+            // The exclusive margin goes as given.
+            Assert.StartsWith("IXTEREN_SP_EMPREGADOR_INCLUIR_V25|PADR|Prefeitura|50|100|10|5|1|S|N|8|EXT1|S|N|", journal[0]);
             Assert.EndsWith("|True|NULL|A|R1|Salvador|BA|0|0", journal[0]);
             Assert.Equal(new[]
             {

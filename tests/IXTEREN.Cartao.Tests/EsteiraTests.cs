@@ -51,6 +51,11 @@ namespace IXTEREN.Cartao.Tests
             Assert.Contains("<li>" + WebUtility.HtmlEncode("Erro na atividade 3 pois não existe a atividade 9 na Esteira!") + "</li>", msg);
             Assert.Contains(WebUtility.HtmlEncode("O processo vinculado não permite processamento em lote."), msg);
             Assert.EndsWith("Loop nas atividades de 'aprovação' encontrado." + Environment.NewLine, msg);
+
+            // A ';' list names the activity that holds it; a self-reference in it ends the walk.
+            Assert.False(BoEsteira.ValidarAtivadadesEsteira(new AtividadesEsteira { Atividade(1, "2;9"), Atividade(2, "0", Acao.Finalizar) }, out msg));
+            Assert.Contains(WebUtility.HtmlEncode("Erro na atividade 1 pois não existe a atividade 9 na Esteira!"), msg);
+            Assert.True(BoEsteira.ValidarAtivadadesEsteira(new AtividadesEsteira { Atividade(1, "1;2"), Atividade(2, "0", Acao.Finalizar) }, out msg));
         }
 
         [Fact]
@@ -175,6 +180,10 @@ namespace IXTEREN.Cartao.Tests
             string[] esperado = { "@startuml", "title 4 - Padrão", "start", ":1 - Ativ 1;", "-> Cartão - Visualizar Proposta;", ":2 - Ativ 2;", "stop", "@enduml", "" };
             Assert.Equal(string.Join(Environment.NewLine, esperado), BoEsteira.GerarDiagramaEsteira(atividades));
 
+            atividades[0].AtividadeAPR = "1;2";
+            Assert.EndsWith(":1 - Ativ 1;" + Environment.NewLine + "-> Cartão - Visualizar Proposta;" + Environment.NewLine + "stop" + Environment.NewLine + "@enduml" + Environment.NewLine,
+                BoEsteira.GerarDiagramaEsteira(atividades));
+            atividades[0].AtividadeAPR = "2";
             atividades[1] = Atividade(2, "1");
             Assert.Throws<MsgErroException>(() => BoEsteira.GerarDiagramaEsteira(atividades));
         }

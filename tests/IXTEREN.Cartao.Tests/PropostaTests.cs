@@ -165,7 +165,7 @@ namespace IXTEREN.Cartao.Tests
                 "PHVLRSAQCOMP=0 PHVLRLIMSAQCOMP=0 PHVLRLIMCOMPRA=0 PHTXCLAM=0 PHTXAPAM=0 PHTXAPAA=0 PHTXNOMAM=0 PHTXNOMAA=0 PHTXCETAM=0 PHTXCETAA=0 " +
                 "PHDT1VCTO=2026-02-10 PHDTULTVCTO=2026-03-10 PHDTCAD=2026-01-04 PHUSUCAD=1 USLOGIN=ana PHTIPOCALCULOCONVENIO=2"));
             dados.Procedure("IXTEREN_SP_PROPOSTA_CARTAO_CONSULTAR", Tabela("PCNRPROP=7 PCCPF=1 PCNOMECLI=Maria PCMATRICULA=55 PCNOMECARTAO=MARIA PCVLRRMC=200 " +
-                "PCVLRLIMTOT=5400 PCVLRLIMSAQUE=3780 PCVLRLIMCOMPRA=1620 PCCODEMPR=5 EMNOMEEMP=Prefeitura PCCODORGAO=0 ORNOMEORG="));
+                "PCVLRLIMTOT=5400 PCVLRLIMSAQUE=3780 PCVLRLIMCOMPRA=1008.30 PCCODEMPR=5 EMNOMEEMP=Prefeitura PCCODORGAO=0 ORNOMEORG="));
             dados.Procedure("IXTEREN_SP_PROPOSTA_CONSULTAR_AJUDA_V3", Tabela("PRNRPROP=7"));
             dados.Procedure("IXTEREN_SP_PROPOSTA_RISCO_V1", DadosTeste.Tabela(new[] { "QTD" }, new object[] { 4 }));
             string esteira = "PRNRPROP=7 PRNROPER=C-7 PRNROPEREXT= PRCODCLI=3 PRCODPROP=4 PCNOMECLI=Maria PCCPF=1 PCNRBENEF=55 PRVLRSOL=1000 PPVLRSOLCLI=1000 " +
@@ -197,7 +197,8 @@ namespace IXTEREN.Cartao.Tests
             Assert.Equal(new[] { 7 }, bo.ConsultarPropostaEsteira("1", "55", TipoSituacaoProposta.Total).Select(p => p.NumeroProposta));
             Assert.Equal(TipoCalculoConvenio.CCCB, bo.ConsultarPropostaHistorico(7)[0].TipoCalculoConvenio);
             Assert.Equal(4, bo.ConsultarPropostaRiscoQtd("1"));
-            Assert.Equal(5400, bo.ConsultarPropostaCartao("1")[0].ValorLimiteTotal);
+            PropostaCartao cartao = bo.ConsultarPropostaCartao("1")[0];
+            Assert.Equal((5400, 1008.30), (cartao.ValorLimiteTotal, cartao.ValorLimiteCompra));
             Assert.Equal("7", bo.ConsultarAjudaProposta("ana", "1", "", "", "").Tables[0].Rows[0]["PRNRPROP"]);
             PropostasEsteira lista = bo.ConsultarEsteiraCartaoProposta("ana", Base, Base, 10, TipoProposta.CartaoSaque, 0, "", "", 0, 0, 0, 0, 0, "", "", "", "", Base, 0, 20);
             // An unknown proposal type shows as the undefined one.

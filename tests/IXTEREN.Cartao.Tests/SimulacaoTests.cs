@@ -241,6 +241,9 @@ namespace IXTEREN.Cartao.Tests
             Assert.Equal(new DateTime(2026, 5, 31), BoCartaoConsignado.RetornaData1Vcto(15, 0, 31, new DateTime(2026, 3, 20)));
             Assert.Equal(new DateTime(2026, 2, 28), BoCartaoConsignado.RetornaData1Vcto(5, new DateTime(2026, 1, 10)));
             Assert.Equal(45, BoCartaoConsignado.CalcularIdadeCliente(new DateTime(1980, 5, 10), new DateTime(2026, 5, 9)));
+            // A birthday reached counts, whatever day of the year a leap year makes it.
+            Assert.Equal(26, BoCartaoConsignado.CalcularIdadeCliente(new DateTime(2000, 3, 1), new DateTime(2026, 3, 1)));
+            Assert.Equal(26, BoCartaoConsignado.CalcularIdadeCliente(new DateTime(2000, 12, 13), new DateTime(2026, 12, 13)));
             Assert.Equal(BoCartaoConsignado.CalcularIdadeCliente(new DateTime(1980, 5, 10), DateTime.Now), BoCartaoConsignado.CalcularIdadeCliente(new DateTime(1980, 5, 10)));
 
             var empregador = new Empregador { CartaoConsignado = new EmpregadorCartao { TipoValorRMC = TipoValor.Fixo, ValorRMC = 50 } };
