@@ -25,7 +25,7 @@ namespace IXTEREN.Cartao.DAL
         /// </summary>
         public Int32 IncluirOperador(Operador pOpe)
         {
-            String emails = String.Concat((pOpe.Email ?? new List<String>()).Where(s => !String.IsNullOrWhiteSpace(s)).Select(s => s + ";"));
+            String emails = String.Concat(pOpe.Email.Where(s => !String.IsNullOrWhiteSpace(s)).Select(s => s + ";"));
             Object[] dados = { pOpe.GerenteOperador.Codigo, pOpe.NomeOperador, pOpe.CPF, pOpe.NumeroCertificacao, pOpe.CodigoBanco,
                                pOpe.EnderecoComercial.CEP, pOpe.EnderecoComercial.Logradouro, pOpe.EnderecoComercial.Numero,
                                pOpe.EnderecoComercial.Complemento, pOpe.EnderecoComercial.Bairro, pOpe.EnderecoComercial.Cidade, pOpe.EnderecoComercial.UF,

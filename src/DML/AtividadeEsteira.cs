@@ -47,11 +47,6 @@ namespace IXTEREN.Cartao.DML
         /// Construtor vazio (para outras peneiras...)
         /// </summary>
         public AtividadesEsteira() : base() { }
-        /// <summary>
-        /// Construtor
-        /// </summary>
-        /// <param name="pList"></param>
-        public AtividadesEsteira(List<AtividadeEsteira> pList) : base(pList) { }
     }
 
     #endregion

@@ -38,11 +38,6 @@ namespace IXTEREN.Cartao.DML
         /// Construtor vazio (para outras peneiras...)
         /// </summary>
         public Campanhas() : base() { }
-        /// <summary>
-        /// Construtor
-        /// </summary>
-        /// <param name="pList"></param>
-        public Campanhas(List<Campanha> pList) : base(pList) { }
     }
 
     #endregion

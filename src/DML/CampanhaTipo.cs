@@ -23,11 +23,6 @@ namespace IXTEREN.Cartao.DML
         /// Construtor vazio (para outras peneiras...)
         /// </summary>
         public CampanhasTipo() : base() { }
-        /// <summary>
-        /// Construtor
-        /// </summary>
-        /// <param name="pList"></param>
-        public CampanhasTipo(List<CampanhaTipo> pList) : base(pList) { }
     }
 
     #endregion

@@ -25,11 +25,6 @@ namespace IXTEREN.Cartao.DML
         /// Construtor vazio (para outras peneiras...)
         /// </summary>
         public CamposDisponiveis() : base() { }
-        /// <summary>
-        /// Construtor
-        /// </summary>
-        /// <param name="pList"></param>
-        public CamposDisponiveis(List<CampoCadCliente> pList) : base(pList) { }
     }
 
     #endregion

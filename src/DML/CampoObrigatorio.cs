@@ -25,11 +25,6 @@ namespace IXTEREN.Cartao.DML
         /// Construtor vazio (para outras peneiras...)
         /// </summary>
         public CamposObrigatorios() : base() { }
-        /// <summary>
-        /// Construtor
-        /// </summary>
-        /// <param name="pList"></param>
-        public CamposObrigatorios(List<CampoObrigatorio> pList) : base(pList) { }
     }
 
     #endregion

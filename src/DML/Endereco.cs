@@ -32,11 +32,6 @@ namespace IXTEREN.Cartao.DML
         /// Construtor vazio (para outras peneiras...)
         /// </summary>
         public Enderecos() : base() { }
-        /// <summary>
-        /// Construtor
-        /// </summary>
-        /// <param name="pList"></param>
-        public Enderecos(List<Endereco> pList) : base(pList) { }
     }
 
     #endregion

@@ -27,11 +27,6 @@ namespace IXTEREN.Cartao.DML
         /// Construtor vazio (para outras peneiras...)
         /// </summary>
         public Esteiras() : base() { }
-        /// <summary>
-        /// Construtor
-        /// </summary>
-        /// <param name="pList"></param>
-        public Esteiras(List<Esteira> pList) : base(pList) { }
     }
 
     #endregion

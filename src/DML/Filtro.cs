@@ -27,11 +27,6 @@ namespace IXTEREN.Cartao.DML
         /// Construtor vazio (para outras peneiras...)
         /// </summary>
         public Filtros() : base() { }
-        /// <summary>
-        /// Construtor
-        /// </summary>
-        /// <param name="pList"></param>
-        public Filtros(List<Filtro> pList) : base(pList) { }
     }
 
     #endregion

@@ -34,11 +34,6 @@ namespace IXTEREN.Cartao.DML
         /// Construtor vazio (para outras peneiras...)
         /// </summary>
         public Formalizacoes() : base() { }
-        /// <summary>
-        /// Construtor
-        /// </summary>
-        /// <param name="pList"></param>
-        public Formalizacoes(List<Formalizacao> pList) : base(pList) { }
     }
 
     #endregion

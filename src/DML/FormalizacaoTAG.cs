@@ -23,11 +23,6 @@ namespace IXTEREN.Cartao.DML
         /// Construtor vazio (para outras peneiras...)
         /// </summary>
         public FormalizacaoTAGs() : base() { }
-        /// <summary>
-        /// Construtor
-        /// </summary>
-        /// <param name="pList"></param>
-        public FormalizacaoTAGs(List<FormalizacaoTAG> pList) : base(pList) { }
     }
 
     #endregion

@@ -27,15 +27,6 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class Gerentes : List<Gerente>
     {
-        /// <summary>
-        /// Construtor vazio (para outras peneiras...)
-        /// </summary>
-        public Gerentes() : base() { }
-        /// <summary>
-        /// Construtor
-        /// </summary>
-        /// <param name="pList"></param>
-        public Gerentes(List<Gerente> pList) : base(pList) { }
     }
 
     #endregion

@@ -24,11 +24,6 @@ namespace IXTEREN.Cartao.DML
         /// Construtor vazio (para outras peneiras...)
         /// </summary>
         public GerentesComerciais() : base() { }
-        /// <summary>
-        /// Construtor
-        /// </summary>
-        /// <param name="pList"></param>
-        public GerentesComerciais(List<GerenteComercial> pList) : base(pList) { }
     }
 
     #endregion

@@ -47,11 +47,6 @@ namespace IXTEREN.Cartao.DML
         /// Construtor vazio (para outras peneiras...)
         /// </summary>
         public Lojas() : base() { }
-        /// <summary>
-        /// Construtor
-        /// </summary>
-        /// <param name="pList"></param>
-        public Lojas(List<Loja> pList) : base(pList) { }
     }
 
     #endregion

@@ -33,11 +33,6 @@ namespace IXTEREN.Cartao.DML
         /// Construtor vazio (para outras peneiras...)
         /// </summary>
         public Matrizes() : base() { }
-        /// <summary>
-        /// Construtor
-        /// </summary>
-        /// <param name="pList"></param>
-        public Matrizes(List<Matriz> pList) : base(pList) { }
     }
 
     #endregion

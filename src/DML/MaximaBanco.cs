@@ -35,11 +35,6 @@ namespace IXTEREN.Cartao.DML
         /// Construtor vazio (para outras peneiras...)
         /// </summary>
         public MaximaBancos() : base() { }
-        /// <summary>
-        /// Construtor
-        /// </summary>
-        /// <param name="pList"></param>
-        public MaximaBancos(List<MaximaBanco> pList) : base(pList) { }
     }
 
     #endregion

@@ -25,11 +25,6 @@ namespace IXTEREN.Cartao.DML
         /// Construtor vazio (para outras peneiras...)
         /// </summary>
         public MaximaGEDLista() : base() { }
-        /// <summary>
-        /// Construtor
-        /// </summary>
-        /// <param name="pList"></param>
-        public MaximaGEDLista(List<MaximaGED> pList) : base(pList) { }
     }
 
     #endregion

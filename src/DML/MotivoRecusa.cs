@@ -19,15 +19,6 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class MotivosRecusa : List<MotivoRecusa>
     {
-        /// <summary>
-        /// Construtor vazio (para outras peneiras...)
-        /// </summary>
-        public MotivosRecusa() : base() { }
-        /// <summary>
-        /// Construtor
-        /// </summary>
-        /// <param name="pList"></param>
-        public MotivosRecusa(List<MotivoRecusa> pList) : base(pList) { }
     }
 
     #endregion

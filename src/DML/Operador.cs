@@ -28,15 +28,6 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class Operadores : List<Operador>
     {
-        /// <summary>
-        /// Construtor vazio (para outras peneiras...)
-        /// </summary>
-        public Operadores() : base() { }
-        /// <summary>
-        /// Construtor
-        /// </summary>
-        /// <param name="pList"></param>
-        public Operadores(List<Operador> pList) : base(pList) { }
     }
 
     #endregion

@@ -18,15 +18,6 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class ParametrosEsteira : List<ParametroEsteira>
     {
-        /// <summary>
-        /// Construtor vazio (para outras peneiras...)
-        /// </summary>
-        public ParametrosEsteira() : base() { }
-        /// <summary>
-        /// Construtor
-        /// </summary>
-        /// <param name="pList"></param>
-        public ParametrosEsteira(List<ParametroEsteira> pList) : base(pList) { }
     }
 
     #endregion

@@ -27,11 +27,6 @@ namespace IXTEREN.Cartao.DML
         /// Construtor vazio (para outras peneiras...)
         /// </summary>
         public Profissoes() : base() { }
-        /// <summary>
-        /// Construtor
-        /// </summary>
-        /// <param name="pList"></param>
-        public Profissoes(List<Profissao> pList) : base(pList) { }
     }
 
     #endregion

@@ -30,11 +30,6 @@ namespace IXTEREN.Cartao.DML
         /// Construtor vazio (para outras peneiras...)
         /// </summary>
         public PropostasBPO() : base() { }
-        /// <summary>
-        /// Construtor
-        /// </summary>
-        /// <param name="pList"></param>
-        public PropostasBPO(List<PropostaBPO> pList) : base(pList) { }
     }
 
     #endregion

@@ -59,11 +59,6 @@ namespace IXTEREN.Cartao.DML
         /// Construtor vazio (para outras peneiras...)
         /// </summary>
         public PropostasEsteira() : base() { }
-        /// <summary>
-        /// Construtor
-        /// </summary>
-        /// <param name="pList"></param>
-        public PropostasEsteira(List<PropostaEsteira> pList) : base(pList) { }
     }
 
     #endregion

@@ -28,11 +28,6 @@ namespace IXTEREN.Cartao.DML
         /// Construtor vazio (para outras peneiras...)
         /// </summary>
         public PropostasObservacao() : base() { }
-        /// <summary>
-        /// Construtor
-        /// </summary>
-        /// <param name="pList"></param>
-        public PropostasObservacao(List<PropostaObservacao> pList) : base(pList) { }
     }
 
     #endregion

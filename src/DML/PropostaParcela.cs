@@ -31,11 +31,6 @@ namespace IXTEREN.Cartao.DML
         /// Construtor vazio (para outras peneiras...)
         /// </summary>
         public PropostaParcelas() : base() { }
-        /// <summary>
-        /// Construtor
-        /// </summary>
-        /// <param name="pList"></param>
-        public PropostaParcelas(List<PropostaParcela> pList) : base(pList) { }
     }
 
     #endregion

@@ -34,11 +34,6 @@ namespace IXTEREN.Cartao.DML
         /// Construtor vazio (para outras peneiras...)
         /// </summary>
         public PropostasRefin() : base() { }
-        /// <summary>
-        /// Construtor
-        /// </summary>
-        /// <param name="pList"></param>
-        public PropostasRefin(List<PropostaRefin> pList) : base(pList) { }
     }
 
     #endregion

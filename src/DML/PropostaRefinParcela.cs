@@ -28,11 +28,6 @@ namespace IXTEREN.Cartao.DML
         /// Construtor vazio (para outras peneiras...)
         /// </summary>
         public PropostaRefinParcelas() : base() { }
-        /// <summary>
-        /// Construtor
-        /// </summary>
-        /// <param name="pList"></param>
-        public PropostaRefinParcelas(List<PropostaRefinParcela> pList) : base(pList) { }
     }
 
     #endregion

@@ -18,15 +18,6 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class PropostasSAA : List<PropostaSAA>
     {
-        /// <summary>
-        /// Construtor vazio (para outras peneiras...)
-        /// </summary>
-        public PropostasSAA() : base() { }
-        /// <summary>
-        /// Construtor
-        /// </summary>
-        /// <param name="pList"></param>
-        public PropostasSAA(List<PropostaSAA> pList) : base(pList) { }
     }
 
     #endregion

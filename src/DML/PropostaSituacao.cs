@@ -37,11 +37,6 @@ namespace IXTEREN.Cartao.DML
         /// Construtor vazio (para outras peneiras...)
         /// </summary>
         public PropostasSituacao() : base() { }
-        /// <summary>
-        /// Construtor
-        /// </summary>
-        /// <param name="pList"></param>
-        public PropostasSituacao(List<PropostaSituacao> pList) : base(pList) { }
     }
 
     #endregion

@@ -38,11 +38,6 @@ namespace IXTEREN.Cartao.DML
         /// Construtor vazio (para outras peneiras...)
         /// </summary>
         public PropostasTransfer() : base() { }
-        /// <summary>
-        /// Construtor
-        /// </summary>
-        /// <param name="pList"></param>
-        public PropostasTransfer(List<PropostaTransfer> pList) : base(pList) { }
     }
 
     #endregion

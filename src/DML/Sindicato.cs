@@ -18,15 +18,6 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class Sindicatos : List<Sindicato>
     {
-        /// <summary>
-        /// Construtor vazio (para outras peneiras...)
-        /// </summary>
-        public Sindicatos() : base() { }
-        /// <summary>
-        /// Construtor
-        /// </summary>
-        /// <param name="pList"></param>
-        public Sindicatos(List<Sindicato> pList) : base(pList) { }
     }
 
     #endregion

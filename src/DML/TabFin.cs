@@ -35,11 +35,6 @@ namespace IXTEREN.Cartao.DML
         /// Construtor vazio (para outras peneiras...)
         /// </summary>
         public TabsFin() : base() { }
-        /// <summary>
-        /// Construtor
-        /// </summary>
-        /// <param name="pList"></param>
-        public TabsFin(List<TabFin> pList) : base(pList) { }
     }
 
     #endregion

@@ -26,11 +26,6 @@ namespace IXTEREN.Cartao.DML
         /// Construtor vazio (para outras peneiras...)
         /// </summary>
         public Telefones() : base() { }
-        /// <summary>
-        /// Construtor
-        /// </summary>
-        /// <param name="pList"></param>
-        public Telefones(List<Telefone> pList) : base(pList) { }
     }
 
     #endregion

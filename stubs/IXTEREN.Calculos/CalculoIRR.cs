@@ -67,21 +67,12 @@ namespace IXTEREN.Calculos
     public static class CalcUtil
     {
         /// <summary>
-        /// The days of one period of the rate on the base: a day, a twelfth of the year (30, 30.42
-        /// or 21 business days) or the year.
+        /// The days of one period of the rate (a month) on the base: a twelfth of the year (30,
+        /// 30.42 or 21 business days).
         /// </summary>
         public static double CclVlrPerJr(ClBaseClcJr pBase, ClPerJr pPeriodo)
         {
-            double diasAno = Juros.ConverterBaseClcJr(pBase);
-            switch (pPeriodo)
-            {
-                case ClPerJr.Diario:
-                    return 1;
-                case ClPerJr.Anual:
-                    return diasAno;
-                default:
-                    return diasAno / 12;
-            }
+            return Juros.ConverterBaseClcJr(pBase) / 12;
         }
 
         /// <summary>

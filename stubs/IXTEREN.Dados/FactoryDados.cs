@@ -31,7 +31,7 @@ namespace IXTEREN.Dados
         /// The folder named by the setting IXTEREN_DADOS; "dados" under the current directory
         /// when it is not set.
         /// </summary>
-        public static string ObterPastaDados()
+        private static string ObterPastaDados()
         {
             string pasta = Environment.GetEnvironmentVariable(VARIAVEL_PASTA_DADOS);
             return string.IsNullOrEmpty(pasta) ? Path.Combine(Directory.GetCurrentDirectory(), "dados") : pasta;

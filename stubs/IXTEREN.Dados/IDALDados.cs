@@ -36,6 +36,5 @@ namespace IXTEREN.Dados
     /// </summary>
     public enum tpBaseConexao
     {
-        Padrao = 0
     }
 }

@@ -12,9 +12,6 @@ namespace IXTEREN.Util.Atributos
         /// </summary>
         public RotaRotinaAttribute(params string[] pCodigoEPaginas)
         {
-            CodigoEPaginas = pCodigoEPaginas;
         }
-
-        public string[] CodigoEPaginas { get; }
     }
 }

@@ -5,11 +5,6 @@ using IXTEREN.Dados;
 using IXTEREN.Util.Tipos;
 using System;
 
-namespace IXTEREN.Acesso
-{
-    internal static class Namespace { }
-}
-
 namespace IXTEREN.Acesso.BLL
 {
     public class BoExtratoTransacao

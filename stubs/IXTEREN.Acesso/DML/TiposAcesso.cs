@@ -9,8 +9,7 @@ namespace IXTEREN.Acesso.DML
     {
         public enum PerfilUsuario
         {
-            [DefaultValue("P")] Padrao = 0,
-            [DefaultValue("A")] Administrador = 1
+            [DefaultValue("P")] Padrao = 0
         }
 
         public enum RotinaTransacao
@@ -24,8 +23,7 @@ namespace IXTEREN.Acesso.DML
 
         public enum TipoAcessoUsuario
         {
-            [DefaultValue("M")] DoMenu = 0,
-            [DefaultValue("T")] Total = 1
+            [DefaultValue("M")] DoMenu = 0
         }
 
         /// <summary>

@@ -13,28 +13,6 @@ namespace IXTEREN.Back.DML
         /// </summary>
         public enum TipoProposta
         {
-            NaoDefinido = 0,
-            CartaoNaoDefinido = 10,
-            CartaoDeCredito = 11,
-            CartaoMaisSaqueRotativo = 12,
-            CartaoMaisSaqueParcelado = 13,
-            CartaoSaqueComplementar = 14,
-            CartaoSaqueRotativo = 15,
-            CartaoSaqueParcelado = 16,
-            CartaoSaqueRefin = 17,
-            CartaoCompraDeDivida = 18,
-            CartaoSaqueComplementarExterno = 19,
-            CartaoSaqueRefinExterno = 20,
-            CartaoSaqueEmprestimo = 21,
-            CartaoSaqueCompra = 22,
-            CartaoSaqueCompraPorDivida = 23,
-            CartaoSaque = 24,
-            CartaoSaquePontual = 25,
-            CartaoSaquePontualExterno = 26,
-            CartaoSaqueParceladoExterno = 27,
-            CartaoLimiteCredito = 28,
-            CartaoBeneficioSaqueComplementar = 29,
-            CartaoBeneficioCQ = 30
         }
 
         public enum TipoHistoricoLiberacao
@@ -68,7 +46,7 @@ namespace IXTEREN.Back.DML
 
         public static TipoProposta ConverterTipoProposta(int pCodigo)
         {
-            return Enum.IsDefined(typeof(TipoProposta), pCodigo) ? (TipoProposta)pCodigo : TipoProposta.NaoDefinido;
+            return (TipoProposta)pCodigo;
         }
 
         public static string ConverterTipoHistoricoLiberacao(TipoHistoricoLiberacao pEnum)

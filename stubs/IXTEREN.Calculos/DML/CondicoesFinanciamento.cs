@@ -63,7 +63,6 @@ namespace IXTEREN.Calculos.DML
     public class ItensPoliticaDespesa : List<ItemPoliticaDespesa>
     {
         public ItensPoliticaDespesa() : base() { }
-        public ItensPoliticaDespesa(List<ItemPoliticaDespesa> pList) : base(pList) { }
     }
 
     #endregion

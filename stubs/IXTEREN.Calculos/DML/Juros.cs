@@ -50,9 +50,7 @@ namespace IXTEREN.Calculos.DML
 
     public enum ClPerJr
     {
-        Diario = 1,
-        Mensal = 2,
-        Anual = 3
+        Mensal = 2
     }
 
     /// <summary>

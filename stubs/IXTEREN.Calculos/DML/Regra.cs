@@ -97,7 +97,6 @@ namespace IXTEREN.Calculos.DML
     public class FaixasCarencia : List<FaixaCarencia>
     {
         public FaixasCarencia() : base() { }
-        public FaixasCarencia(List<FaixaCarencia> pList) : base(pList) { }
     }
 
     #endregion
@@ -122,7 +121,6 @@ namespace IXTEREN.Calculos.DML
     public class TaxasRegra : List<TaxaRegra>
     {
         public TaxasRegra() : base() { }
-        public TaxasRegra(List<TaxaRegra> pList) : base(pList) { }
 
         public List<TaxasPorValidade> FaixasValidade { get; set; } = new List<TaxasPorValidade>();
     }
@@ -138,7 +136,6 @@ namespace IXTEREN.Calculos.DML
     public class FaixaParcelas : List<FaixaParcela>
     {
         public FaixaParcelas() : base() { }
-        public FaixaParcelas(List<FaixaParcela> pList) : base(pList) { }
     }
 
     [Serializable]
@@ -152,7 +149,6 @@ namespace IXTEREN.Calculos.DML
     public class FaixaTaxas : List<FaixaTaxa>
     {
         public FaixaTaxas() : base() { }
-        public FaixaTaxas(List<FaixaTaxa> pList) : base(pList) { }
     }
 
     /// <summary>
@@ -170,7 +166,6 @@ namespace IXTEREN.Calculos.DML
     public class TaxasPorValidade : List<TaxaPorValidade>
     {
         public TaxasPorValidade() : base() { }
-        public TaxasPorValidade(List<TaxaPorValidade> pList) : base(pList) { }
     }
 
     #endregion

@@ -80,7 +80,6 @@ namespace IXTEREN.Calculos.DML
     public class Parcelas : List<Parcela>
     {
         public Parcelas() : base() { }
-        public Parcelas(List<Parcela> pList) : base(pList) { }
     }
 
     #endregion
@@ -111,7 +110,6 @@ namespace IXTEREN.Calculos.DML
     public class Despesas : List<Despesa>
     {
         public Despesas() : base() { }
-        public Despesas(List<Despesa> pList) : base(pList) { }
     }
 
     #endregion

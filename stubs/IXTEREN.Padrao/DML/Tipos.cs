@@ -107,7 +107,6 @@ namespace IXTEREN.Padrao.DML
         #region Conversores
 
         public static EstadoCivil ConverterEstadoCivil(int pCodigo) { return DoCodigo(pCodigo.ToString(), EstadoCivil.NaoInformado); }
-        public static int ConverterEstadoCivil(EstadoCivil pEnum) { return (int)pEnum; }
 
         public static Sexo ConverterSexo(string pCodigo) { return DoCodigo(pCodigo, Sexo.NaoInformado); }
         public static string ConverterSexo(Sexo pEnum) { return pEnum.ToDefaultValue(); }
@@ -128,7 +127,6 @@ namespace IXTEREN.Padrao.DML
         public static string ConverterTipoPessoa(TipoPessoa pEnum) { return pEnum.ToDefaultValue(); }
 
         public static TipoResidencia ConverterTipoResidencia(int pCodigo) { return DoCodigo(pCodigo.ToString(), TipoResidencia.NaoInformado); }
-        public static int ConverterTipoResidencia(TipoResidencia pEnum) { return (int)pEnum; }
 
         public static TipoTelefone ConverterTipoTelefone(int pCodigo) { return DoCodigo(pCodigo.ToString(), TipoTelefone.NaoInformado); }
         public static int ConverterTipoTelefone(TipoTelefone pEnum) { return (int)pEnum; }

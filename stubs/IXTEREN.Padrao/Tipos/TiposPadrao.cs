@@ -42,12 +42,12 @@ namespace IXTEREN.Padrao.Tipos
 namespace IXTEREN.Padrao.Tipos
 {
     /// <summary>
-    /// Kind of payroll consigner of an employer.
+    /// Kind of payroll consigner of an employer, stored as its number.
     /// </summary>
     public enum TipoConsignataria
     {
-        [DefaultValue("")] DESCONHECIDA = 0,
-        [DefaultValue("PUB")] PUBLICA = 1,
-        [DefaultValue("PRI")] PRIVADA = 2
+        DESCONHECIDA = 0,
+        PUBLICA = 1,
+        PRIVADA = 2
     }
 }

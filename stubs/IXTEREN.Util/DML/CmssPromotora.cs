@@ -17,6 +17,5 @@ namespace IXTEREN.Util.DML
     public class CmssPromotoras : List<CmssPromotora>
     {
         public CmssPromotoras() : base() { }
-        public CmssPromotoras(List<CmssPromotora> pList) : base(pList) { }
     }
 }
