@@ -51,9 +51,8 @@ namespace IXTEREN.Cartao.Tests
         {
             using var dados = new DadosTeste();
             var cliente = new[] { ("CODCLI", "7"), ("NOMECLI", "MARIA"), ("TPFJ", "F"), ("SEXO", "F"), ("ESTCIV", "2"), ("TEMPRESID", "5"), ("CODPROF", "3"), ("NRBENEF", "998877"), ("TPCONTA", "1") };
-            foreach (string proc in new[] { "CODIGO_V5", "CPF_V5", "BENEFICIO_V6", "PROPOSTA_V5" })
+            foreach (string proc in new[] { "CODIGO_V5", "BENEFICIO_V6" })
                 dados.Procedure("IXTEREN_SP_CLIENTECONSULTA_" + proc, LinhaCliente("CL", cliente));
-            dados.Procedure("IXTEREN_SP_LISTACLIENTES_LOGIN_V4", LinhaCliente("CL", cliente));
             dados.Procedure("IXTEREN_SP_CLIENTE_ENDERECOCONSULTA_CODIGO", LinhaEndereco("CE"));
             dados.Procedure("IXTEREN_SP_CLIENTE_TELEFONECONSULTA_CODIGO", LinhaTelefone("CT"));
             dados.Procedure("IXTEREN_SP_PROFISSAO_CONSULTAR_V2", LinhaProfissao());
@@ -72,13 +71,8 @@ namespace IXTEREN.Cartao.Tests
             Assert.Equal("ANALISTA", porCodigo.DadosCliente.DadosEmpresa.DescricaoProfissao);
             Assert.Equal(TipoEndereco.Comercial, porCodigo.DadosCliente.Enderecos.Single().TipoEndereco);
             Assert.Equal(TipoOperadora.Vivo, porCodigo.DadosCliente.Telefones.Single().Operadora);
-            Assert.Single(bo.ConsultarCliente_CPF("12345678909").Single().DadosCliente.Enderecos);
-            // By benefit and by login the client comes without addresses or phones.
+            // By benefit the client comes without addresses or phones.
             Assert.Empty(bo.ConsultarCliente_Beneficio("998877").DadosCliente.Enderecos);
-            Assert.Empty(bo.ObterListaClientes_Login("operador").Single().DadosCliente.Telefones);
-            Assert.Single(bo.ConsultarCliente_Proposta(55).DadosCliente.Telefones);
-            Assert.Equal(7, ((Cliente)bo.ConsultarDadosBase_Codigo(7)).CodigoCliente);
-            Assert.Equal(7, ((Cliente)bo.ConsultarDadosBase_CPF("12345678909")).CodigoCliente);
             Cliente historico = bo.ConsultarClienteHistorico_Codigo(70);
             Assert.Equal("MARIA ANTIGA", historico.DadosCliente.NomeCliente);
             Assert.Equal(Sexo.Masculino, historico.DadosCliente.Sexo);

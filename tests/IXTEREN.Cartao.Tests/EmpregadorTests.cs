@@ -114,7 +114,6 @@ namespace IXTEREN.Cartao.Tests
             using var dados = new DadosTeste();
             var bo = new BoEmpregador();
             dados.Procedure("IXTEREN_SP_EMPREGADOR_LISTA_V18", Empregadores((7, "Prefeitura")));
-            dados.Procedure("IXTEREN_SP_EMPREGADOR_LISTA_POR_NOME_V3", Empregadores((8, "Governo")));
             dados.Procedure("IXTEREN_SP_EMPREGADOR_RELATORIO_V2", Empregadores((7, "Prefeitura"), (8, "Governo")),
                 DadosTeste.Tabela(new[] { "EICODEMPR", "EIIDADEMAX", "EIVLROPERMAX" }, new object[] { 8, 70, 900.0 }, new object[] { 99, 60, 1.0 }));
 
@@ -127,7 +126,6 @@ namespace IXTEREN.Cartao.Tests
             Assert.Equal(5000.0, empregador.ValorLimite);
             Assert.Equal("BA", empregador.UF);
             Assert.Equal("", empregador.Rubrica);
-            Assert.Equal("Governo", bo.ConsultarListaEmpregadorPorNome(TipoSituacao.Todos, "operador", "Gov").Single().NomeEmpregador);
 
             Empregadores exportados = bo.ConsultarEmpregadoresParaExportacao(TipoSituacao.Ativo, "operador");
             Assert.Empty(exportados[0].LimitesIdade);

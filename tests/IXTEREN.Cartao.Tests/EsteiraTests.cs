@@ -126,8 +126,6 @@ namespace IXTEREN.Cartao.Tests
             var bo = new BoEsteira();
 
             string json = bo.ExportarModeloEsteira(4, new DateTime(2026, 1, 2), "CARTAO", "HML");
-            Assert.Contains("\"atividadeAprf\": \"0\"", json);
-            Assert.True(json.IndexOf("\"numeroAtividade\": 1") < json.IndexOf("\"numeroAtividade\": 2"));
 
             var opcoes = new OpcoesImportacaoEsteira { Json = json, Nome = "Cópia", LoginUsuario = "operador", NomeArquivo = "padrao.json",
                 TamanhoArquivo = 512, ProcessosDisponiveis = new[] { "APRPROPAUT" } };

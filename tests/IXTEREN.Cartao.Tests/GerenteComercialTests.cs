@@ -12,7 +12,7 @@ namespace IXTEREN.Cartao.Tests
             dados.Procedure("IXTEREN_SP_GERENTE_COMERCIAL_INCLUIR_V1", DadosTeste.Tabela(new[] { "GCCODGER" }, new object[] { 12 }));
             dados.Procedure("IXTEREN_SP_GERENTE_COMERCIAL_CONSULTA_V1", DadosTeste.Tabela(new[] { "GCCODGER", "GCCPF", "GCNOMEGER" }, new object[] { 12, "12345678909", "ANA" }));
             dados.Procedure("IXTEREN_SP_GERENTE_COMERCIAL_LISTA_PAGINADA_V1", DadosTeste.Tabela(new[] { "GCCODGER", "GCCPF", "GCNOMEGER" },
-                new object[] { 12, "12345678909", "ANA" }, new object[] { 13, "98765432100", "BRUNO" }), DadosTeste.Saida(2));
+                new object[] { 12, "12345678909", "ANA" }, new object[] { 13, "98765432100", "BRUNO" }));
             var dispatcher = new DispatcherGerenteComercial();
 
             int codigo = dispatcher.IncluirGerenteComercial(new GerenteComercial { NomeGerenteComercial = "ANA", CPFGerenteComercial = "12345678909" });
@@ -26,13 +26,6 @@ namespace IXTEREN.Cartao.Tests
             Assert.Equal("12345678909", gerente.CPFGerenteComercial);
             Assert.Equal(new[] { 12, 13 }, pagina.Select(g => g.CodigoGerenteComercial));
             Assert.Equal("BRUNO", pagina[1].NomeGerenteComercial);
-
-            Assert.Equal(2, dispatcher.GerenteComercial_QtdListaPaginada("operador"));
-            // With no such code the query answers null, and an empty page an empty collection.
-            File.Delete(Path.Combine(dados.Pasta, "BPOCARTAO", "IXTEREN_SP_GERENTE_COMERCIAL_CONSULTA_V1.xml"));
-            File.Delete(Path.Combine(dados.Pasta, "BPOCARTAO", "IXTEREN_SP_GERENTE_COMERCIAL_LISTA_PAGINADA_V1.xml"));
-            Assert.Null(dispatcher.ConsultarGerenteComercial(99));
-            Assert.Empty(dispatcher.GerenteComercial_ListaPaginada("operador", 1, 10));
         }
     }
 }

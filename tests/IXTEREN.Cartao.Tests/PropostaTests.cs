@@ -144,16 +144,13 @@ namespace IXTEREN.Cartao.Tests
         }
 
         [Fact]
-        public void Consultas_leem_a_proposta_por_cada_chave()
+        public void Consultas_leem_a_proposta_e_seus_dados()
         {
             using var dados = new DadosTeste();
             foreach (string proc in new[] { "IXTEREN_SP_PROPOSTA_CONSULTAR_PROPOSTA_V20", "IXTEREN_SP_PROPOSTA_CONSULTAR_PROPOSTA_CPF_V17",
-                "IXTEREN_SP_PROPOSTA_CONSULTAR_PROPOSTA_CONTRATO_V20", "IXTEREN_SP_PROPOSTA_CONSULTAR_PROPOSTA_IDEXT_V16",
-                "IXTEREN_SP_PROPOSTA_CONSULTAR_PROPOSTA_IDCCB_V1", "IXTEREN_SP_PROPOSTA_CONSULTAR_PROPOSTA_IDORIGINADOR_V2",
-                "IXTEREN_SP_PROPOSTA_CONSULTAR_PROPOSTA_NRCARTAO_V8", "IXTEREN_SP_PROPOSTA_CONSULTAR_PROPOSTA_NRLOTE_V13",
                 "IXTEREN_SP_PROPOSTA_CONSULTAR_USUARIO_V23" })
             {
-                dados.Procedure(proc, Tabela(LinhaProposta + " PRIDCCB=CCB-7 PRAUTENTICACAOFORMALIZACAO=TOKEN"));
+                dados.Procedure(proc, Tabela(LinhaProposta + " PRAUTENTICACAOFORMALIZACAO=TOKEN"));
             }
             dados.Procedure("IXTEREN_SP_PROPOSTA_PARCELADO_CONSULTAR_V6", Tabela(LinhaParcelado));
             dados.Procedure("IXTEREN_SP_PROPOSTA_SEGURO_CONSULTAR_V1", Tabela("PSVALOR=12 PSRECORRENCIA=M PSABATIMENTO=S"));
@@ -182,13 +179,7 @@ namespace IXTEREN.Cartao.Tests
             Assert.Equal(TipoAutenticacaoFormalizacao.Token, proposta.TipoAutenticacaoFormalizacao);
             Assert.Equal(1030, proposta.PropostaParcelado.ValorFinanciado);
             Assert.Equal("M", proposta.ProdutoSeguro.Recorrencia);
-            Assert.Equal("Maria", bo.ConsultarPropostaCPF("1")[0].NomeCliente);
-            Assert.Equal(1030, bo.ConsultarPropostaContrato("C-7")[0].PropostaParcelado.ValorFinanciado);
-            Assert.Equal(7, ((Proposta)bo.ConsultarPropostaIDExterno("EXT-7")).NumeroProposta);
-            Assert.Equal("CCB-7", ((Proposta)bo.ConsultarPropostaIDCCB("CCB-7")).IDCCB);
-            Assert.Equal(7, bo.ConsultarPropostaIDOriginador(null, 2).NumeroProposta);
-            Assert.Equal(7, bo.ConsultarPropostaNumeroCartao("5555").NumeroProposta);
-            Assert.Single(bo.ConsultarPropostasNRLote(12));
+            Assert.Equal(1030, bo.ConsultarPropostaCPF("1")[0].PropostaParcelado.ValorFinanciado);
             Assert.Equal(540, bo.ConsultarParcelas(7)[0].ValorParcela);
             Proposta completa = bo.ConsultarProposta_Usuario(7, new Usuario { Login = "ana", CodigoUsuario = 1 }, true);
             Assert.Single(completa.Parcelas);

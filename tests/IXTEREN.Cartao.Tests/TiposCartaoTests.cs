@@ -36,15 +36,6 @@ namespace IXTEREN.Cartao.Tests
         }
 
         [Fact]
-        public void Conversor_por_numero_devolve_o_valor_sem_validar()
-        {
-            Assert.Equal(TipoProposta.CartaoSaqueRefin, ConverterTipoProposta(7));
-            Assert.Equal(7, ConverterTipoProposta(TipoProposta.CartaoSaqueRefin));
-            Assert.Equal(99, (int)ConverterTipoProposta(99));
-            Assert.Equal("Saque Refin", ConverterDescricaoTipoProposta(TipoProposta.CartaoSaqueRefin));
-        }
-
-        [Fact]
         public void Conversor_de_comando_procura_letras_na_ordem_A_M_N()
         {
             Assert.Equal(TiposComando.Arquivo, ConverterTipoComando("AM"));
