@@ -8,13 +8,13 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class APIToken
     {
-        public DateTime DataHoraCadastro { get; set; }
         public int IDToken { get; set; }
         public string Sistema { get; set; }
-        public string access_token { get; set; }
-        public int expires_in { get; set; }
-        public string refresh_token { get; set; }
         public string token_type { get; set; }
+        public int expires_in { get; set; }
+        public string access_token { get; set; }
+        public string refresh_token { get; set; }
+        public DateTime DataHoraCadastro { get; set; }
     }
 
     #endregion

@@ -8,13 +8,13 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class Aditivo
     {
-        public int CodigoUsuarioAdesao { get; set; }
-        public int CodigoUsuarioCancelamento { get; set; }
-        public DateTime DataAdesao { get; set; }
-        public DateTime DataCancelamento { get; set; }
         public int ID { get; set; }
         public int NumeroProposta { get; set; }
         public TiposCartao.TipoPropostaAditivo TipoAditivo { get; set; }
+        public int CodigoUsuarioAdesao { get; set; }
+        public DateTime DataAdesao { get; set; }
+        public int CodigoUsuarioCancelamento { get; set; }
+        public DateTime DataCancelamento { get; set; }
     }
 
     #endregion

@@ -9,31 +9,31 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class AtividadeEsteira
     {
-        public Tipos.TipoAcaoProcessoEsteira AcaoPenProcessoEsteira { get; set; }
-        public Tipos.TipoAcaoProcessoEsteira AcaoProcessoEsteira { get; set; }
-        public Tipos.TipoAcaoProcessoEsteira AcaoRepProcessoEsteira { get; set; }
-        public string AtividadeAPR { get; set; }
-        public string AtividadeAPRF { get; set; }
-        public string AtividadePEN { get; set; }
-        public string AtividadeREP { get; set; }
         public int CodigoEsteira { get; set; }
-        public int CodigoUsuario { get; set; }
+        public int NumeroAtividade { get; set; }
         public string DescricaoAtividade { get; set; }
         public string DescricaoVisualizacaoExterna { get; set; }
-        public string HoraMaximaAprovacao { get; set; }
-        public int NumeroAtividade { get; set; }
-        public int NumeroFase { get; set; }
         public bool OcultaUsuarioExterno { get; set; }
-        public bool PermiteAprovacaoConsecutiva { get; set; }
-        public bool PermiteProcessamentoEmLote { get; set; }
-        public bool PermiteRetornoFluxo { get; set; }
+        public int NumeroFase { get; set; }
         public TiposCartao.ProcessoEsteira ProcessoEsteira { get; set; }
-        public string ScriptAprovacao { get; set; }
+        public Tipos.TipoAcaoProcessoEsteira AcaoProcessoEsteira { get; set; }
+        public string AtividadeAPR { get; set; }
+        public string AtividadeAPRF { get; set; }
         public string SituacaoAPR { get; set; }
-        public string SituacaoPEN { get; set; }
+        public Tipos.TipoAcaoProcessoEsteira AcaoRepProcessoEsteira { get; set; }
+        public string AtividadeREP { get; set; }
         public string SituacaoREP { get; set; }
-        public bool ValidaAlcada { get; set; }
+        public Tipos.TipoAcaoProcessoEsteira AcaoPenProcessoEsteira { get; set; }
+        public string AtividadePEN { get; set; }
+        public string SituacaoPEN { get; set; }
         public bool ValidaFase { get; set; }
+        public bool ValidaAlcada { get; set; }
+        public bool PermiteAprovacaoConsecutiva { get; set; }
+        public bool PermiteRetornoFluxo { get; set; }
+        public bool PermiteProcessamentoEmLote { get; set; }
+        public string HoraMaximaAprovacao { get; set; }
+        public string ScriptAprovacao { get; set; }
+        public int CodigoUsuario { get; set; }
     }
 
     #endregion

@@ -8,11 +8,11 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class BeneficioINSS
     {
+        public int ID { get; set; }
+        public string Login { get; set; }
         public string CPF { get; set; }
         public DateTime DataConsulta { get; set; }
-        public int ID { get; set; }
         public string JSON { get; set; }
-        public string Login { get; set; }
     }
 
     #endregion

@@ -8,23 +8,23 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class Campanha
     {
-        public string AcessoCampanha { get; set; }
-        public bool ApenasDownload { get; set; }
-        public int CodigoPromotora { get; set; }
-        public int CodigoTipoCampanha { get; set; }
-        public DateTime DataCadastro { get; set; }
-        public DateTime DataVigenciaFim { get; set; }
-        public DateTime DataVigenciaIni { get; set; }
-        public string Descricao { get; set; }
-        public string DescricaoTipoCampanha { get; set; }
-        public string ExtensaoArquivo { get; set; }
         public int ID { get; set; }
-        public int IntervaloExibicao { get; set; }
-        public string LoginCadastro { get; set; }
+        public int CodigoPromotora { get; set; }
         public string Nome { get; set; }
-        public string NomeArquivoOriginal { get; set; }
+        public int IntervaloExibicao { get; set; }
+        public string ExtensaoArquivo { get; set; }
+        public string AcessoCampanha { get; set; }
+        public DateTime DataVigenciaIni { get; set; }
+        public DateTime DataVigenciaFim { get; set; }
+        public int CodigoTipoCampanha { get; set; }
+        public string DescricaoTipoCampanha { get; set; }
         public bool Obrigatorio { get; set; }
         public bool Visualizado { get; set; }
+        public bool ApenasDownload { get; set; }
+        public string NomeArquivoOriginal { get; set; }
+        public DateTime DataCadastro { get; set; }
+        public string LoginCadastro { get; set; }
+        public string Descricao { get; set; }
     }
 
     #endregion

@@ -8,10 +8,10 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class CampoCadCliente
     {
-        public string DescricaoCampo { get; set; }
-        public bool Exibir { get; set; }
         public string NomeCampo { get; set; }
+        public string DescricaoCampo { get; set; }
         public bool Obrigatorio { get; set; }
+        public bool Exibir { get; set; }
     }
 
     #endregion

@@ -8,10 +8,10 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class CampoObrigatorio
     {
-        public CamposDisponiveis CamposDisponiveis { get; set; }
         public int ID { get; set; }
-        public string Nome { get; set; }
         public int NumeroSequencial { get; set; }
+        public string Nome { get; set; }
+        public CamposDisponiveis CamposDisponiveis { get; set; }
     }
 
     #endregion

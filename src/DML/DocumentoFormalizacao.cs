@@ -8,9 +8,9 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class DocumentoFormalizacao
     {
-        public DateTime DataCadastro { get; set; }
         public string Key { get; set; }
         public string Nome { get; set; }
+        public DateTime DataCadastro { get; set; }
         public bool Recebido { get; set; }
     }
 

@@ -9,16 +9,16 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class Endereco
     {
-        public string Bairro { get; set; }
-        public string CEP { get; set; }
-        public string Cidade { get; set; }
-        public string Complemento { get; set; }
-        public string Latitude { get; set; }
-        public string Logradouro { get; set; }
-        public string Longitude { get; set; }
-        public string Numero { get; set; }
         public Tipos.TipoEndereco TipoEndereco { get; set; }
+        public string CEP { get; set; }
+        public string Logradouro { get; set; }
+        public string Numero { get; set; }
+        public string Complemento { get; set; }
+        public string Bairro { get; set; }
+        public string Cidade { get; set; }
         public string UF { get; set; }
+        public string Latitude { get; set; }
+        public string Longitude { get; set; }
     }
 
     #endregion

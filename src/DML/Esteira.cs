@@ -8,12 +8,12 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class Esteira
     {
+        public int CodigoEsteira { get; set; }
+        public string NomeEsteira { get; set; }
         /// <summary>
         /// Código e nome, como "4 - Padrão".
         /// </summary>
         public string CodigoENomeEsteira { get { return CodigoEsteira + " - " + NomeEsteira; } }
-        public int CodigoEsteira { get; set; }
-        public string NomeEsteira { get; set; }
     }
 
     #endregion

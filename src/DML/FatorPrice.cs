@@ -8,9 +8,9 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class FatorPrice
     {
+        public int IDTabela { get; set; }
         public DateTime DataBase { get; set; }
         public double Fator { get; set; }
-        public int IDTabela { get; set; }
         public int Prazo { get; set; }
         public int Taxa { get; set; }
     }

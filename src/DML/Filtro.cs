@@ -9,11 +9,11 @@ namespace IXTEREN.Cartao.DML
     public class Filtro
     {
         public int Codigo { get; set; }
-        public int CodigoUsuario { get; set; }
-        public DateTime DataCadastro { get; set; }
         public string Filtros { get; set; }
         public TiposCartao.TipoFiltro Tipo { get; set; }
         public string Titulo { get; set; }
+        public int CodigoUsuario { get; set; }
+        public DateTime DataCadastro { get; set; }
     }
 
     #endregion

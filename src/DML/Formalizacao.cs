@@ -9,18 +9,18 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class Formalizacao
     {
+        public int IDFormalizacao { get; set; }
+        public string NomeFormalizacao { get; set; }
+        public string NomeDocumento { get; set; }
+        public string TipoDocumento { get; set; }
+        public string IDTemplate { get; set; }
+        public string IDPasta { get; set; }
+        public bool CapturarSelfie { get; set; }
         public bool CapturarDocumentoIdentificacao { get; set; }
         public bool CapturarLiveness { get; set; }
-        public bool CapturarSelfie { get; set; }
-        public string DocumentoAdicional { get; set; }
-        public int IDFormalizacao { get; set; }
-        public string IDPasta { get; set; }
-        public string IDTemplate { get; set; }
         public string LoginUsuario { get; set; }
-        public string NomeDocumento { get; set; }
-        public string NomeFormalizacao { get; set; }
+        public string DocumentoAdicional { get; set; }
         public FormalizacaoTAGs TAGs { get; set; }
-        public string TipoDocumento { get; set; }
     }
 
     #endregion

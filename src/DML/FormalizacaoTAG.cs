@@ -8,8 +8,8 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class FormalizacaoTAG
     {
-        public string Chave { get; set; }
         public int IDFormalizacao { get; set; }
+        public string Chave { get; set; }
     }
 
     #endregion

@@ -8,16 +8,16 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class Gerente
     {
-        public string CPF { get; set; }
         public string Codigo { get; set; }
-        public BaseCadastro DadosCadastro { get; set; } = new BaseCadastro();
-        public string Email { get; set; }
-        public Endereco EnderecoComercial { get; set; } = new Endereco();
-        public string NomeGerente { get; set; }
-        public string NumeroCertificacao { get; set; }
         public Promotora PromotoraGerente { get; set; } = new Promotora();
-        public Telefone TelefoneCelular { get; set; } = new Telefone();
+        public string NomeGerente { get; set; }
+        public string CPF { get; set; }
+        public string NumeroCertificacao { get; set; }
+        public Endereco EnderecoComercial { get; set; } = new Endereco();
         public Telefone TelefoneComercial { get; set; } = new Telefone();
+        public Telefone TelefoneCelular { get; set; } = new Telefone();
+        public string Email { get; set; }
+        public BaseCadastro DadosCadastro { get; set; } = new BaseCadastro();
     }
 
     #endregion

@@ -8,8 +8,8 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class GerenteComercial
     {
-        public string CPFGerenteComercial { get; set; }
         public int CodigoGerenteComercial { get; set; }
+        public string CPFGerenteComercial { get; set; }
         public string NomeGerenteComercial { get; set; }
     }
 

@@ -8,14 +8,14 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class MargemConsig
     {
-        public string CPF { get; set; }
-        public DateTime DataNascimento { get; set; }
         public string Layout { get; set; }
+        public string Matricula { get; set; }
+        public string CPF { get; set; }
+        public string NomeCliente { get; set; }
+        public DateTime DataNascimento { get; set; }
+        public double MargemRCC { get; set; }
         public double MargemCartaoBenficio { get; set; }
         public double MargemEmprestimo { get; set; }
-        public double MargemRCC { get; set; }
-        public string Matricula { get; set; }
-        public string NomeCliente { get; set; }
     }
 
     #endregion

@@ -8,18 +8,18 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class Matriz
     {
-        public bool Ativo { get; set; }
-        public string CNPJ { get; set; }
         public string Codigo { get; set; }
-        public Conta Conta { get; set; } = new Conta();
-        public BaseCadastro DadosCadastro { get; set; } = new BaseCadastro();
-        public string Email { get; set; }
-        public Endereco EnderecoComercial { get; set; } = new Endereco();
         public string NomeMatriz { get; set; }
-        public bool PossuiCampanhas { get; set; }
-        public bool SeparaProdutosPorLoja { get; set; }
-        public Telefone TelefoneCelular { get; set; } = new Telefone();
+        public string CNPJ { get; set; }
+        public Endereco EnderecoComercial { get; set; } = new Endereco();
         public Telefone TelefoneComercial { get; set; } = new Telefone();
+        public Telefone TelefoneCelular { get; set; } = new Telefone();
+        public string Email { get; set; }
+        public bool SeparaProdutosPorLoja { get; set; }
+        public bool PossuiCampanhas { get; set; }
+        public bool Ativo { get; set; }
+        public BaseCadastro DadosCadastro { get; set; } = new BaseCadastro();
+        public Conta Conta { get; set; } = new Conta();
     }
 
     #endregion

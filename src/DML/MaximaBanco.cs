@@ -9,19 +9,19 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class MaximaBanco
     {
+        public string NumeroBanco { get; set; }
+        public string NomeBanco { get; set; }
+        public string CNPJ { get; set; }
+        public bool BancoDigital { get; set; }
+        public Tipos.TipoConta TipoConta { get; set; }
         public string Agencia { get; set; }
         public string AgenciaDV { get; set; }
-        public bool Ativo { get; set; }
-        public bool BancoDigital { get; set; }
-        public string CNPJ { get; set; }
-        public string CodigoOperacao { get; set; }
         public string Conta { get; set; }
         public string ContaDV { get; set; }
-        public string NomeBanco { get; set; }
-        public string NumeroBanco { get; set; }
-        public bool PermitePagamentoOperacao { get; set; }
+        public string CodigoOperacao { get; set; }
         public bool PermiteTransfer { get; set; }
-        public Tipos.TipoConta TipoConta { get; set; }
+        public bool Ativo { get; set; }
+        public bool PermitePagamentoOperacao { get; set; }
     }
 
     #endregion

@@ -9,9 +9,9 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class MaximaGED
     {
-        public int SequencialBanco { get; set; }
-        public TipoDocumento TipoDocumento { get; set; }
         public TiposCartao.TipoProposta TipoProposta { get; set; }
+        public TipoDocumento TipoDocumento { get; set; }
+        public int SequencialBanco { get; set; }
     }
 
     #endregion

@@ -8,11 +8,11 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class MaximaProposta
     {
-        public DateTime DataCadastro { get; set; }
-        public string LoginCadastro { get; set; }
-        public string NumeroContratoMaxima { get; set; }
         public int NumeroProposta { get; set; }
         public string NumeroPropostaMaxima { get; set; }
+        public string NumeroContratoMaxima { get; set; }
+        public DateTime DataCadastro { get; set; }
+        public string LoginCadastro { get; set; }
         public TiposCartao.TipoSituacaoProposta SituacaoProposta { get; set; }
         public TiposCartao.TipoProposta TipoProposta { get; set; }
     }

@@ -8,13 +8,13 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class OpcoesImportacaoEsteira
     {
-        public int CodigoDestino { get; set; }
         public string Json { get; set; }
-        public string LoginUsuario { get; set; }
-        public ModoImportacaoEsteira Modo { get; set; }
         public string Nome { get; set; }
-        public string NomeArquivo { get; set; }
+        public ModoImportacaoEsteira Modo { get; set; }
+        public int CodigoDestino { get; set; }
         public ICollection<string> ProcessosDisponiveis { get; set; }
+        public string LoginUsuario { get; set; }
+        public string NomeArquivo { get; set; }
         public long TamanhoArquivo { get; set; }
     }
 

@@ -8,12 +8,12 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class ParametrosApiAutbank
     {
+        public string URLAutBank { get; set; }
         public string ClientIDAutBank { get; set; }
         public string ClientSecretAutBank { get; set; }
-        public string HoraFimAutbank { get; set; }
-        public string HoraInicioAutbank { get; set; }
-        public string URLAutBank { get; set; }
         public string URLWebHookAutBank { get; set; }
+        public string HoraInicioAutbank { get; set; }
+        public string HoraFimAutbank { get; set; }
     }
 
     #endregion

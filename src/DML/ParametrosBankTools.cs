@@ -8,9 +8,9 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class ParametrosBankTools
     {
-        public string SenhaBankTools { get; set; }
         public string URLBankTools { get; set; }
         public string UsuarioBankTools { get; set; }
+        public string SenhaBankTools { get; set; }
     }
 
     #endregion

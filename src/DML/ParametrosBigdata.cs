@@ -8,10 +8,10 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class ParametrosBigdata
     {
-        public string SenhaBigData { get; set; }
-        public string TokenBigData { get; set; }
         public string URLBigData { get; set; }
         public string UsuarioBigData { get; set; }
+        public string SenhaBigData { get; set; }
+        public string TokenBigData { get; set; }
     }
 
     #endregion

@@ -8,10 +8,10 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class ParametrosBmp
     {
-        public string ClientIDBMP { get; set; }
-        public string ClientIDBMP2 { get; set; }
         public string URLBMP { get; set; }
         public string URLBMPReports { get; set; }
+        public string ClientIDBMP { get; set; }
+        public string ClientIDBMP2 { get; set; }
         public string URLJWTBMP { get; set; }
         public string URLTokenBMP { get; set; }
     }

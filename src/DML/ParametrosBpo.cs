@@ -9,10 +9,10 @@ namespace IXTEREN.Cartao.DML
     public class ParametrosBpo
     {
         public string NomeBancoBPO { get; set; }
-        public string SenhaBPO { get; set; }
-        public string URLBPO { get; set; }
         public string URLDigitalBPO { get; set; }
+        public string URLBPO { get; set; }
         public string UsuarioBPO { get; set; }
+        public string SenhaBPO { get; set; }
     }
 
     #endregion

@@ -8,11 +8,11 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class ParametrosCartos
     {
-        public string SenhaCartos { get; set; }
-        public string TemplateIDCartos { get; set; }
         public string URLCartos { get; set; }
         public string URLTokenCartos { get; set; }
         public string UsuarioCartos { get; set; }
+        public string SenhaCartos { get; set; }
+        public string TemplateIDCartos { get; set; }
     }
 
     #endregion

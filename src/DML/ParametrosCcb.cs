@@ -9,8 +9,8 @@ namespace IXTEREN.Cartao.DML
     public class ParametrosCcb
     {
         public string CCBZIP_AWSAccessKey { get; set; }
-        public string CCBZIP_AWSRegion { get; set; }
         public string CCBZIP_AWSSecretKey { get; set; }
+        public string CCBZIP_AWSRegion { get; set; }
         public string CCBZIP_Ativo { get; set; }
     }
 

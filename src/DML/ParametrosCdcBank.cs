@@ -8,10 +8,10 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class ParametrosCdcBank
     {
-        public string SenhaCDCBank { get; set; }
-        public string TemplateCDCBank { get; set; }
         public string URLCDCBank { get; set; }
         public string UsuarioCDCBank { get; set; }
+        public string SenhaCDCBank { get; set; }
+        public string TemplateCDCBank { get; set; }
     }
 
     #endregion

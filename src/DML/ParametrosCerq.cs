@@ -8,10 +8,10 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class ParametrosCerq
     {
-        public string ClientIDCERQ { get; set; }
-        public string ClientSecretCERQ { get; set; }
         public string URLCERQ { get; set; }
         public string URLTOKENCERQ { get; set; }
+        public string ClientIDCERQ { get; set; }
+        public string ClientSecretCERQ { get; set; }
     }
 
     #endregion

@@ -8,10 +8,10 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class ParametrosClicksign
     {
+        public string URLClickSign { get; set; }
         public string APIKEYClickSign { get; set; }
         public string CryptKeyClickSign { get; set; }
         public string IDCofreClickSign { get; set; }
-        public string URLClickSign { get; set; }
     }
 
     #endregion

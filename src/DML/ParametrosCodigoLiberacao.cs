@@ -9,9 +9,9 @@ namespace IXTEREN.Cartao.DML
     public class ParametrosCodigoLiberacao
     {
         public string CodigoLiberacaoCliente { get; set; }
-        public string CodigoLiberacaoRefin { get; set; }
         public string CodigoLiberacaoTransf { get; set; }
         public string CodigoLiberacaoTransfCartaSaldo { get; set; }
+        public string CodigoLiberacaoRefin { get; set; }
     }
 
     #endregion

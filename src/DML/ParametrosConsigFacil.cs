@@ -8,9 +8,9 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class ParametrosConsigFacil
     {
+        public string UsuarioFacil { get; set; }
         public string SenhaFacil { get; set; }
         public string URLFacil { get; set; }
-        public string UsuarioFacil { get; set; }
     }
 
     #endregion

@@ -8,10 +8,10 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class ParametrosCredilink
     {
-        public string SenhaCrediLink { get; set; }
-        public string SiglaCrediLink { get; set; }
         public string URLCrediLink { get; set; }
         public string UsuarioCrediLink { get; set; }
+        public string SenhaCrediLink { get; set; }
+        public string SiglaCrediLink { get; set; }
     }
 
     #endregion

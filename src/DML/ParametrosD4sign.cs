@@ -8,10 +8,10 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class ParametrosD4sign
     {
+        public string URLD4Sign { get; set; }
         public string APIKEYD4Sign { get; set; }
         public string CryptKeyD4Sign { get; set; }
         public string IDCofreD4Sign { get; set; }
-        public string URLD4Sign { get; set; }
     }
 
     #endregion

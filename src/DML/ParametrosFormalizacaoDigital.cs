@@ -8,9 +8,9 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class ParametrosFormalizacaoDigital
     {
-        public string SenhaKapMug { get; set; }
         public string URLKapMug { get; set; }
         public string UsuarioKapMug { get; set; }
+        public string SenhaKapMug { get; set; }
     }
 
     #endregion

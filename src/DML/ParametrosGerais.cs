@@ -8,11 +8,11 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class ParametrosGerais
     {
-        public int CodCliente { get; set; }
-        public int CodContrPlano { get; set; }
-        public string CodigoBaixaRefin { get; set; }
         public string ConvenioConsultaRefin { get; set; }
+        public string CodigoBaixaRefin { get; set; }
         public string EsteiraAutomaticaAcionamentoDUDC { get; set; }
+        public int CodContrPlano { get; set; }
+        public int CodCliente { get; set; }
         public double ValorMaximoCPF { get; set; }
     }
 

@@ -8,14 +8,14 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class ParametrosKdb
     {
-        public string ApiKeyPWAKDB { get; set; }
-        public string ClientIDKDB { get; set; }
-        public string SenhaKDB { get; set; }
         public string URLKDB { get; set; }
+        public string ClientIDKDB { get; set; }
+        public string UsuarioKDB { get; set; }
+        public string SenhaKDB { get; set; }
+        public string URLPWAKDB { get; set; }
+        public string ApiKeyPWAKDB { get; set; }
         public string URLKDB_BMP { get; set; }
         public string URLKMargem { get; set; }
-        public string URLPWAKDB { get; set; }
-        public string UsuarioKDB { get; set; }
     }
 
     #endregion

@@ -8,8 +8,8 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class ParametrosLecca
     {
-        public string TokenLecca { get; set; }
         public string URLApiLecca { get; set; }
+        public string TokenLecca { get; set; }
     }
 
     #endregion

@@ -8,16 +8,16 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class ParametrosMaxima
     {
-        public string AutorizacaoMaximaAutorizador { get; set; }
-        public string ClientIDMaximaConsignado { get; set; }
-        public string SenhaMaximaAutorizador { get; set; }
-        public string SenhaMaximaConsignado { get; set; }
         public string URLMaximaAutorizador { get; set; }
-        public string URLMaximaCard { get; set; }
-        public string URLMaximaConsignado { get; set; }
         public string UsuarioMaximaAutorizador { get; set; }
-        public string UsuarioMaximaCard { get; set; }
+        public string SenhaMaximaAutorizador { get; set; }
+        public string AutorizacaoMaximaAutorizador { get; set; }
+        public string URLMaximaConsignado { get; set; }
+        public string ClientIDMaximaConsignado { get; set; }
         public string UsuarioMaximaConsignado { get; set; }
+        public string SenhaMaximaConsignado { get; set; }
+        public string URLMaximaCard { get; set; }
+        public string UsuarioMaximaCard { get; set; }
     }
 
     #endregion

@@ -8,8 +8,8 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class ParametrosMcc
     {
-        public string TokenCessaoMCC { get; set; }
         public string URLApiCessaoMCC { get; set; }
+        public string TokenCessaoMCC { get; set; }
     }
 
     #endregion

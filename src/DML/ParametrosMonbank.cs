@@ -8,8 +8,8 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class ParametrosMonbank
     {
-        public string ApiKeyMonBank { get; set; }
         public string URLMonBank { get; set; }
+        public string ApiKeyMonBank { get; set; }
     }
 
     #endregion

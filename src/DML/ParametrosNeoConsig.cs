@@ -8,9 +8,9 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class ParametrosNeoConsig
     {
+        public string URLNeoConsig { get; set; }
         public string ClientIdNeoConsig { get; set; }
         public string ClientSecretNeoConsig { get; set; }
-        public string URLNeoConsig { get; set; }
     }
 
     #endregion

@@ -8,10 +8,10 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class ParametrosPeak
     {
-        public string SenhaPeak { get; set; }
-        public string UrlAPIPEAK { get; set; }
         public string UrlPeak { get; set; }
         public string UsuarioPeak { get; set; }
+        public string SenhaPeak { get; set; }
+        public string UrlAPIPEAK { get; set; }
     }
 
     #endregion

@@ -8,8 +8,8 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class ParametrosQiSign
     {
-        public string ApiKeyQiSign { get; set; }
         public string URLQiSign { get; set; }
+        public string ApiKeyQiSign { get; set; }
     }
 
     #endregion

@@ -8,8 +8,8 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class ParametrosQiTech
     {
-        public string ApiKeyQiTech { get; set; }
         public string URLQiTech { get; set; }
+        public string ApiKeyQiTech { get; set; }
     }
 
     #endregion

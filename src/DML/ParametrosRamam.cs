@@ -8,8 +8,8 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class ParametrosRamam
     {
-        public string TokenRamam { get; set; }
         public string UrlRamam { get; set; }
+        public string TokenRamam { get; set; }
     }
 
     #endregion

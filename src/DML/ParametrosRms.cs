@@ -8,9 +8,9 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class ParametrosRms
     {
-        public string RmsTipoPlano { get; set; }
-        public string TokenRmsSys { get; set; }
         public string URLRmsSys { get; set; }
+        public string TokenRmsSys { get; set; }
+        public string RmsTipoPlano { get; set; }
     }
 
     #endregion

@@ -8,9 +8,9 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class ParametrosSaa
     {
-        public string SenhaSAA { get; set; }
         public string URLSAA { get; set; }
         public string UsuarioSAA { get; set; }
+        public string SenhaSAA { get; set; }
     }
 
     #endregion

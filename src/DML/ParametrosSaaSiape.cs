@@ -8,9 +8,9 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class ParametrosSaaSiape
     {
-        public string SenhaSAASiape { get; set; }
         public string URLSAASiape { get; set; }
         public string UsuarioSAASiape { get; set; }
+        public string SenhaSAASiape { get; set; }
     }
 
     #endregion

@@ -8,11 +8,11 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class ParametrosUnico
     {
-        public string ApiKeyUnico { get; set; }
-        public string TemplateUnico { get; set; }
-        public string URLJWTApi { get; set; }
         public string URLUnicoAccessToken { get; set; }
         public string URLUnicoApi { get; set; }
+        public string URLJWTApi { get; set; }
+        public string ApiKeyUnico { get; set; }
+        public string TemplateUnico { get; set; }
     }
 
     #endregion

@@ -8,8 +8,8 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class ParametrosUy3
     {
-        public string BasicTokenUY3 { get; set; }
         public string URLUY3 { get; set; }
+        public string BasicTokenUY3 { get; set; }
     }
 
     #endregion

@@ -8,8 +8,8 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class ParametrosVortx
     {
-        public string TokenVortX { get; set; }
         public string URLApiVortX { get; set; }
+        public string TokenVortX { get; set; }
     }
 
     #endregion

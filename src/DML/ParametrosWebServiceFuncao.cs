@@ -8,10 +8,10 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class ParametrosWebServiceFuncao
     {
-        public bool OperadorCertificadoWsAutorizador { get; set; }
-        public string TokenWsAutorizador { get; set; }
         public string URLWsAutorizador { get; set; }
         public string UsuarioWsAutorizador { get; set; }
+        public string TokenWsAutorizador { get; set; }
+        public bool OperadorCertificadoWsAutorizador { get; set; }
     }
 
     #endregion

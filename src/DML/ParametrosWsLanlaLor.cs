@@ -8,11 +8,11 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class ParametrosWsLanlaLor
     {
-        public int CodPontoDeVendaWsLanlaLor { get; set; }
-        public int CodPromotoraWsLanlaLor { get; set; }
-        public string SenhaWsLanlaLor { get; set; }
         public string URLWsLanlaLor { get; set; }
         public string UsuarioWsLanlaLor { get; set; }
+        public string SenhaWsLanlaLor { get; set; }
+        public int CodPromotoraWsLanlaLor { get; set; }
+        public int CodPontoDeVendaWsLanlaLor { get; set; }
     }
 
     #endregion

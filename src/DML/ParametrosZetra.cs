@@ -8,9 +8,9 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class ParametrosZetra
     {
+        public string UsuarioZetra { get; set; }
         public string SenhaZetra { get; set; }
         public string URLZetra { get; set; }
-        public string UsuarioZetra { get; set; }
     }
 
     #endregion

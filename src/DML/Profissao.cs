@@ -9,11 +9,11 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class Profissao : IProfissao
     {
+        public int Id { get; set; }
+        public TiposCartao.NaturezaOcupacao NaturezaOcupacao { get; set; }
         public string Codigo { get; set; }
         public string Descricao { get; set; }
-        public int Id { get; set; }
         public string IdExterno { get; set; }
-        public TiposCartao.NaturezaOcupacao NaturezaOcupacao { get; set; }
     }
 
     #endregion

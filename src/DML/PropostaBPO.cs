@@ -8,15 +8,15 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class PropostaBPO
     {
+        public int NumeroProposta { get; set; }
+        public int Sequencial { get; set; }
+        public string Login { get; set; }
+        public TiposCartao.BPOSituacaoAverbacao SituacaoAverbacao { get; set; }
+        public double ValorAverbado { get; set; }
+        public string Mensagem { get; set; }
         public string ADE { get; set; }
         public string CodigoEmprestimo { get; set; }
         public DateTime DataHoraSolicitacao { get; set; }
-        public string Login { get; set; }
-        public string Mensagem { get; set; }
-        public int NumeroProposta { get; set; }
-        public int Sequencial { get; set; }
-        public TiposCartao.BPOSituacaoAverbacao SituacaoAverbacao { get; set; }
-        public double ValorAverbado { get; set; }
     }
 
     #endregion

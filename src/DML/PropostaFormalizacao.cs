@@ -8,8 +8,8 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class PropostaFormalizacao
     {
-        public List<DocumentoFormalizacao> DocumentosFormalizacao { get; set; } = new List<DocumentoFormalizacao>();
         public int NumeroProposta { get; set; }
+        public List<DocumentoFormalizacao> DocumentosFormalizacao { get; set; } = new List<DocumentoFormalizacao>();
     }
 
     #endregion

@@ -8,10 +8,10 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class PropostaNuVidio
     {
+        public int NumeroProposta { get; set; }
+        public string IDInvite { get; set; }
         public string IDCall { get; set; }
         public string IDCustomer { get; set; }
-        public string IDInvite { get; set; }
-        public int NumeroProposta { get; set; }
     }
 
     #endregion

@@ -8,13 +8,13 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class PropostaObservacao
     {
-        public int CodigoUsuario { get; set; }
-        public DateTime DataObservacao { get; set; }
-        public string LoginUsuario { get; set; }
         public int NumeroProposta { get; set; }
-        public string Observacao { get; set; }
-        public bool ObservacaoInterna { get; set; }
         public int Sequencial { get; set; }
+        public string Observacao { get; set; }
+        public DateTime DataObservacao { get; set; }
+        public int CodigoUsuario { get; set; }
+        public bool ObservacaoInterna { get; set; }
+        public string LoginUsuario { get; set; }
     }
 
     #endregion

@@ -9,15 +9,15 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class PropostaParcela : IPropostaParcela
     {
-        public DateTime DataJuros1 { get; set; }
-        public DateTime DataJuros2 { get; set; }
-        public DateTime DataVencimento { get; set; }
         public int NumeroParcela { get; set; }
-        public string NumeroTitulo { get; set; }
-        public double ValorIOC { get; set; }
-        public double ValorJuros { get; set; }
+        public DateTime DataVencimento { get; set; }
         public double ValorParcela { get; set; }
         public double ValorPrincipal { get; set; }
+        public double ValorJuros { get; set; }
+        public double ValorIOC { get; set; }
+        public DateTime DataJuros1 { get; set; }
+        public DateTime DataJuros2 { get; set; }
+        public string NumeroTitulo { get; set; }
     }
 
     #endregion

@@ -8,19 +8,19 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class PropostaRefin
     {
-        public string CPF { get; set; }
-        public string CodigoCliente { get; set; }
-        public bool? IsRefinTotal { get; set; }
-        public string Matricula { get; set; }
         public string NumeroContrato { get; set; }
-        public string NumeroContratoExterno { get; set; }
-        public PropostaRefinParcelas ParcelasRefin { get; set; }
-        public int QuantidadeDeParcelas { get; set; }
-        public int QuantidadeParcAVencer { get; set; }
-        public int QuantidadeParcAbertas { get; set; }
-        public int QuantidadeParcVencidas { get; set; }
+        public string CodigoCliente { get; set; }
+        public string CPF { get; set; }
+        public string Matricula { get; set; }
         public double Saldo { get; set; }
         public double ValorParcela { get; set; }
+        public int QuantidadeDeParcelas { get; set; }
+        public int QuantidadeParcAVencer { get; set; }
+        public int QuantidadeParcVencidas { get; set; }
+        public int QuantidadeParcAbertas { get; set; }
+        public string NumeroContratoExterno { get; set; }
+        public bool? IsRefinTotal { get; set; }
+        public PropostaRefinParcelas ParcelasRefin { get; set; }
     }
 
     #endregion

@@ -8,13 +8,13 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class PropostaRefinParcela
     {
-        public int? CodigoBaixa { get; set; }
-        public DateTime DataDeVencimento { get; set; }
         public string NumeroContrato { get; set; }
         public int NumeroParcela { get; set; }
-        public double SaldoParcela { get; set; }
-        public double ValorConfirmado { get; set; }
         public double ValorParcela { get; set; }
+        public double SaldoParcela { get; set; }
+        public DateTime DataDeVencimento { get; set; }
+        public double ValorConfirmado { get; set; }
+        public int? CodigoBaixa { get; set; }
     }
 
     #endregion

@@ -9,9 +9,9 @@ namespace IXTEREN.Cartao.DML
     public class PropostaSeguro
     {
         public bool ContratouSeguro { get; set; }
-        public double ValorIOFSeguro { get; set; }
         public double ValorSegurado { get; set; }
         public double ValorSeguro { get; set; }
+        public double ValorIOFSeguro { get; set; }
     }
 
     #endregion

@@ -8,22 +8,22 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class PropostaSituacao
     {
-        public TiposCartao.TipoAcaoEsteira AcaoEsteira { get; set; }
-        public PropostaSituacaoAcoes Acoes { get; set; } = new PropostaSituacaoAcoes();
-        public int CodigoUsuario { get; set; }
+        public int NumeroProposta { get; set; }
+        public int Sequencial { get; set; }
+        public TiposCartao.TipoSituacaoProposta SituacaoProposta { get; set; }
         public DateTime DataSituacao { get; set; }
-        public string DescricaoAtividade { get; set; }
-        public string DescricaoVisualizacaoExterna { get; set; }
-        public int Fase { get; set; }
+        public int CodigoUsuario { get; set; }
         public string LoginUsuario { get; set; }
         public MotivoRecusa MotivoRecusa { get; set; } = new MotivoRecusa();
         public int NumeroAtividade { get; set; }
-        public int NumeroProposta { get; set; }
+        public int Fase { get; set; }
+        public TiposCartao.TipoAcaoEsteira AcaoEsteira { get; set; }
+        public string DescricaoAtividade { get; set; }
+        public string DescricaoVisualizacaoExterna { get; set; }
         public bool OcultaUsuarioExterno { get; set; }
-        public bool PermiteAprovacaoConsecutiva { get; set; }
         public bool PermiteRetornoFluxo { get; set; }
-        public int Sequencial { get; set; }
-        public TiposCartao.TipoSituacaoProposta SituacaoProposta { get; set; }
+        public bool PermiteAprovacaoConsecutiva { get; set; }
+        public PropostaSituacaoAcoes Acoes { get; set; } = new PropostaSituacaoAcoes();
     }
 
     #endregion

@@ -8,13 +8,13 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class ResultadoCadastroPromotora
     {
-        public string CodigoExternoUsuario { get; set; }
+        public int CodigoPromotora { get; set; }
         public int CodigoGerente { get; set; }
         public int CodigoOperador { get; set; }
         public int CodigoPontoVenda { get; set; }
-        public int CodigoPromotora { get; set; }
-        public int CodigoUsuario { get; set; }
         public string LoginUsuario { get; set; }
+        public string CodigoExternoUsuario { get; set; }
+        public int CodigoUsuario { get; set; }
     }
 
     #endregion

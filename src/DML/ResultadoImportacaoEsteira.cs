@@ -9,11 +9,11 @@ namespace IXTEREN.Cartao.DML
     public class ResultadoImportacaoEsteira
     {
         public int CodigoEsteira { get; set; }
-        public ModoImportacaoEsteira Modo { get; set; }
         public string Nome { get; set; }
-        public string ObservacaoAuditoria { get; set; }
-        public IList<string> ProcessosOmitidos { get; set; }
+        public ModoImportacaoEsteira Modo { get; set; }
         public int QuantidadeAtividades { get; set; }
+        public IList<string> ProcessosOmitidos { get; set; }
+        public string ObservacaoAuditoria { get; set; }
     }
 
     #endregion

@@ -8,20 +8,20 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class TabFin
     {
-        public string CodigoTabela { get; set; }
-        public DateTime DataDeCadastro { get; set; }
-        public DateTime DataVigenciaFinal { get; set; }
-        public DateTime DataVigenciaInicial { get; set; }
-        public List<TabFinEmpregadores> Empregadores { get; set; }
         public int IDTabela { get; set; }
+        public string CodigoTabela { get; set; }
         public string NomeTabela { get; set; }
+        public TiposCartao.TipoSituacao StatusCadastro { get; set; }
+        public DateTime DataDeCadastro { get; set; }
+        public string UsuarioCadastro { get; set; }
+        public DateTime DataVigenciaInicial { get; set; }
+        public DateTime DataVigenciaFinal { get; set; }
         public string NumeroCessao { get; set; }
         public string Observacao { get; set; }
+        public List<TabFinTaxas> TaxasPrazos { get; set; }
         public List<TabFinProduto> Produtos { get; set; }
         public List<TabFinPromotoras> Promotoras { get; set; }
-        public TiposCartao.TipoSituacao StatusCadastro { get; set; }
-        public List<TabFinTaxas> TaxasPrazos { get; set; }
-        public string UsuarioCadastro { get; set; }
+        public List<TabFinEmpregadores> Empregadores { get; set; }
     }
 
     #endregion

@@ -8,10 +8,10 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class TabFinEmpregadores
     {
-        public int CodigoEmpregador { get; set; }
         public int IDTabela { get; set; }
-        public string NomeEmpregador { get; set; }
+        public int CodigoEmpregador { get; set; }
         public string NomeTabela { get; set; }
+        public string NomeEmpregador { get; set; }
     }
 
     #endregion

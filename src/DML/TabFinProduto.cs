@@ -9,14 +9,14 @@ namespace IXTEREN.Cartao.DML
     public class TabFinProduto
     {
         public int CodigoProduto { get; set; }
-        public string NomeProduto { get; set; }
-        public string PagamentoBoleto { get; set; }
-        public double PorcentagemMinimaValorLiberado { get; set; }
-        public int QuantidadeParcelasPagas { get; set; }
-        public TiposCartao.TipoFormalizacao TipoFormalizacao { get; set; }
-        public TiposCartao.TipoProduto TipoProduto { get; set; }
         public TiposCartao.TipoProposta TipoProposta { get; set; }
+        public string NomeProduto { get; set; }
+        public TiposCartao.TipoFormalizacao TipoFormalizacao { get; set; }
+        public double PorcentagemMinimaValorLiberado { get; set; }
         public double ValorMinimoLiberado { get; set; }
+        public int QuantidadeParcelasPagas { get; set; }
+        public string PagamentoBoleto { get; set; }
+        public TiposCartao.TipoProduto TipoProduto { get; set; }
     }
 
     #endregion

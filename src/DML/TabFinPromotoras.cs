@@ -8,11 +8,11 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class TabFinPromotoras
     {
+        public int IDTabela { get; set; }
         public int CodigoPromotora { get; set; }
         public string CodigoTabFin { get; set; }
-        public int IDTabela { get; set; }
-        public string NomePromotora { get; set; }
         public string NomeTabela { get; set; }
+        public string NomePromotora { get; set; }
     }
 
     #endregion

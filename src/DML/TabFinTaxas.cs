@@ -8,13 +8,13 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class TabFinTaxas
     {
-        public double PorcentagemComissao { get; set; }
-        public int PrazoFIM { get; set; }
         public int PrazoINI { get; set; }
+        public int PrazoFIM { get; set; }
         public double Taxa { get; set; }
+        public double VlrMinSaque { get; set; }
         public double TaxaCessao { get; set; }
         public double TaxaCessao2 { get; set; }
-        public double VlrMinSaque { get; set; }
+        public double PorcentagemComissao { get; set; }
     }
 
     #endregion

@@ -9,10 +9,10 @@ namespace IXTEREN.Cartao.DML
     [Serializable]
     public class Telefone
     {
+        public Tipos.TipoTelefone TipoTelefone { get; set; }
         public string DDD { get; set; }
         public string NumeroTelefone { get; set; }
         public Tipos.TipoOperadora Operadora { get; set; }
-        public Tipos.TipoTelefone TipoTelefone { get; set; }
     }
 
     #endregion

@@ -9,8 +9,8 @@ namespace IXTEREN.Cartao.DML
     public class TemplateDocumento
     {
         public int Codigo { get; set; }
-        public string ConteudoHtml { get; set; }
         public string Nome { get; set; }
+        public string ConteudoHtml { get; set; }
     }
 
     #endregion
