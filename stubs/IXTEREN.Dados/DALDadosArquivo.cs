@@ -144,10 +144,14 @@ namespace IXTEREN.Dados
             {
                 return;
             }
-            DataTable saida = ds.Tables[TABELA_SAIDA] ?? ds.Tables[0];
-            if (ds.Tables.Contains(TABELA_SAIDA))
+            DataTable saida = ds.Tables[TABELA_SAIDA];
+            if (saida != null)
             {
-                ds.Tables.Remove(TABELA_SAIDA);
+                ds.Tables.Remove(saida);
+            }
+            else
+            {
+                saida = ds.Tables[0];
             }
             if (pParametros == null || saida.Rows.Count == 0)
             {

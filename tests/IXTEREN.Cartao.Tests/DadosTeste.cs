@@ -51,7 +51,7 @@ namespace IXTEREN.Cartao.Tests
         /// </summary>
         public static DataTable Saida(params object[] pValores)
         {
-            DataTable tabela = Tabela(pValores.Select((v, i) => "SAIDA" + i).ToArray(), pValores);
+            DataTable tabela = Tabela(pValores.Select((v, i) => SAIDA + i).ToArray(), pValores);
             tabela.TableName = SAIDA;
             return tabela;
         }

@@ -132,14 +132,14 @@ namespace IXTEREN.Padrao.DML
         public static int ConverterTipoTelefone(TipoTelefone pEnum) { return (int)pEnum; }
 
         /// <summary>
-        /// The member stored under the code, trimmed and in upper case; the fallback for a null
-        /// or unknown code.
+        /// The member stored under the code, trimmed (the look-up ignores case); the fallback for a
+        /// null or unknown code.
         /// </summary>
         internal static T DoCodigo<T>(string pCodigo, T pPadrao)
         {
             try
             {
-                return (pCodigo ?? string.Empty).Trim().ToUpperInvariant().GetEnumValueFromDefaultValue<T>();
+                return (pCodigo ?? string.Empty).Trim().GetEnumValueFromDefaultValue<T>();
             }
             catch (ArgumentException)
             {
