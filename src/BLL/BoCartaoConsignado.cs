@@ -287,10 +287,10 @@ namespace IXTEREN.Cartao.BLL
             if (!PreservarFluxoNoRecalculo(proposta.OrigemProposta))
                 throw new ArgumentException("Origem nao permite recalculo com fluxo preservado.");
 
-            // The dataBase argument is replaced here by the proposal's own base date. From this
-            // point all checks and the IRR use the date stored on the proposal, not the one the
-            // caller passed in.
-            dataBase = proposta.DataBase.Date;
+            // The dataBase argument is reduced here to its date part. From this point all checks
+            // and the IRR use the date the caller passed in, not the one stored on the
+            // proposal.
+            dataBase = dataBase.Date;
 
             var propostaParcelado = proposta.PropostaParcelado as IPropostaParcelado;
 
@@ -1132,9 +1132,8 @@ namespace IXTEREN.Cartao.BLL
         /// <returns>Booleano informando se OK, caso contrario, retorna a exceção de erro!</returns>
         internal static bool ValidarQuantidadeMaximaDeContratosInterno(TiposCartao.TipoProposta pTipoProposta, string pCPF, string pMatricula, List<PropostaRefin> pOperacoesARefinanciar, Produto pProduto, Empregador pEmpregador, Propostas pPropostasNaEsteira, string pGuidLog = "")
         {
-            // A missing pipeline list ends the check only when both the product and the employer
-            // set a contract cap.
-            if (pPropostasNaEsteira == null && pProduto.QuantidadeDeContratos > 0 && pEmpregador.QuantidadeDeContratos > 0)
+            // A missing pipeline list ends the check, as there are no contracts to count.
+            if (pPropostasNaEsteira == null)
                 return false;
 
             int _CodigoEmpregador = string.IsNullOrEmpty(pEmpregador.Codigo) ? 0 : int.Parse(pEmpregador.Codigo);

@@ -196,6 +196,8 @@ namespace IXTEREN.Cartao.Tests
             Assert.EndsWith("|S", journal[0]);
             Assert.Equal("IXTEREN_SP_PROPOSTA_PARCELAS_EXCLUIR|7|0", journal[1]);
             Assert.EndsWith("|T2", journal[3]);
+            // The checks use the new base date, past which no instalment may fall due.
+            Assert.Throws<ArgumentException>(() => BoCartaoConsignado.RecalcularFluxoExterno(proposta, new DateTime(2026, 2, 10), 365));
             // Only the two web-service origins keep their flow, and a negative rate cannot be spread.
             proposta.OrigemProposta = "WEB";
             Assert.Throws<ArgumentException>(() => BoCartaoConsignado.RecalcularFluxoExterno(proposta, Base, 365));
@@ -267,6 +269,9 @@ namespace IXTEREN.Cartao.Tests
                 Assert.Throws<MsgWarningException>(() => Validar("55")).Message);
             Assert.Equal("[AppCartao -  ValidarQuantidadeMaximaDeContratos] -  - Matrícula é de preenchimento Obrigatório",
                 Assert.Throws<MsgWarningException>(() => Validar("")).Message);
+            // An empty pipeline passes.
+            dados.Procedure("IXTEREN_SP_PROPOSTA_CONSULTAR_PROPOSTA_ESTEIRA_V14", Tabela());
+            Assert.False(Validar("55"));
             // Withdrawal-only proposals are not counted.
             Assert.False(BoCartaoConsignado.ValidarQuantidadeMaximaDeContratos(10, 5, TipoProposta.CartaoSaqueParcelado, "1", "55", new List<PropostaRefin>()));
         }
