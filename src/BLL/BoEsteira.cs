@@ -254,6 +254,7 @@ namespace IXTEREN.Cartao.BLL
                 string nroAtivsProxAtiv = ativ.AtividadeAPR.Equals("0") ? ativ.AtividadeAPRF : ativ.AtividadeAPR;
                 if (nroAtivsProxAtiv.Contains(";"))
                 {
+                    bool avancou = false;
                     string[] nroAtivs = nroAtivsProxAtiv.Split(';');
                     foreach (var strNroAtiv in nroAtivs)
                     {
@@ -275,9 +276,14 @@ namespace IXTEREN.Cartao.BLL
                                 // Find returns null for an unknown number, which ends the while
                                 // loop.
                                 ativ = atividadesEsteira.Find(a => a.NumeroAtividade == nroAtiv);
+                                avancou = true;
+                                if (ativ == null)
+                                    break;
                             }
                         }
                     }
+                    if (!avancou)
+                        break;
                 }
                 else
                 {
@@ -662,6 +668,7 @@ namespace IXTEREN.Cartao.BLL
 
                 if (nroAtivsProxAtiv.Contains(";"))
                 {
+                    bool avancou = false;
                     string[] nroAtivs = nroAtivsProxAtiv.Split(';');
                     foreach (var strNroAtiv in nroAtivs)
                     {
@@ -679,9 +686,14 @@ namespace IXTEREN.Cartao.BLL
 
                                 atividadesInspecionadas.Add(atividade);
                                 atividade = atividades.Find(a => a.NumeroAtividade == nroAtiv);
+                                avancou = true;
+                                if (atividade == null)
+                                    break;
                             }
                         }
                     }
+                    if (!avancou)
+                        break;
                 }
                 else
                 {

@@ -56,6 +56,8 @@ namespace IXTEREN.Cartao.Tests
             Assert.False(BoEsteira.ValidarAtivadadesEsteira(new AtividadesEsteira { Atividade(1, "2;9"), Atividade(2, "0", Acao.Finalizar) }, out msg));
             Assert.Contains(WebUtility.HtmlEncode("Erro na atividade 1 pois não existe a atividade 9 na Esteira!"), msg);
             Assert.True(BoEsteira.ValidarAtivadadesEsteira(new AtividadesEsteira { Atividade(1, "1;2"), Atividade(2, "0", Acao.Finalizar) }, out msg));
+            // An entry naming a missing activity ends the walk, also when more entries follow it.
+            Assert.False(BoEsteira.ValidarAtivadadesEsteira(new AtividadesEsteira { Atividade(1, "9;2"), Atividade(2, "0", Acao.Finalizar) }, out msg));
         }
 
         [Fact]
@@ -179,6 +181,9 @@ namespace IXTEREN.Cartao.Tests
             Assert.Equal(string.Join(Environment.NewLine, esperado), BoEsteira.GerarDiagramaEsteira(atividades));
 
             atividades[0].AtividadeAPR = "1;2";
+            Assert.EndsWith(":1 - Ativ 1;" + Environment.NewLine + "-> Cartão - Visualizar Proposta;" + Environment.NewLine + "stop" + Environment.NewLine + "@enduml" + Environment.NewLine,
+                BoEsteira.GerarDiagramaEsteira(atividades));
+            atividades[0].AtividadeAPR = "9;2";
             Assert.EndsWith(":1 - Ativ 1;" + Environment.NewLine + "-> Cartão - Visualizar Proposta;" + Environment.NewLine + "stop" + Environment.NewLine + "@enduml" + Environment.NewLine,
                 BoEsteira.GerarDiagramaEsteira(atividades));
             atividades[0].AtividadeAPR = "2";
