@@ -308,9 +308,20 @@ namespace IXTEREN.Cartao.BLL
                 return partes[0];
             }
 
-            // The cut is by length only and can split a code. Example: "101;102;103" (11 chars) ->
-            // "101;102;10".
-            return Truncar(string.Join(";", partes), TAMANHO_DESTINO);
+            // The cut keeps whole codes only. Example: "101;102;103" (11 chars) ->
+            // "101;102".
+            var destino = partes[0];
+            foreach (var parte in partes.Skip(1))
+            {
+                if (destino.Length + 1 + parte.Length > TAMANHO_DESTINO)
+                {
+                    break;
+                }
+
+                destino += ";" + parte;
+            }
+
+            return Truncar(destino, TAMANHO_DESTINO);
         }
 
         /// <summary>

@@ -221,7 +221,7 @@ namespace IXTEREN.Cartao.Tests
         public void Conversor_normaliza_e_conta_destinos_e_saneia_processos()
         {
             Assert.Equal("3;12", EsteiraArquivoConversor.NormalizarDestino(" 3;0;3; 12 ", true));
-            Assert.Equal("101;102;10", EsteiraArquivoConversor.NormalizarDestino("101;102;103", true));
+            Assert.Equal("101;102", EsteiraArquivoConversor.NormalizarDestino("101;102;103", true));
             Assert.Equal("5", EsteiraArquivoConversor.NormalizarDestino("5;7", false));
             Assert.Equal("0", EsteiraArquivoConversor.NormalizarDestino(";0; ", true));
             Assert.Equal(1, EsteiraArquivoConversor.ContarDestinos("5;5;0"));
