@@ -33,9 +33,8 @@ namespace IXTEREN.Cartao.DAL
                 vFP.DataBase = Convert.ToDateTime(vResultado.Tables[0].Rows[0]["FPDTBASE"]);
                 vFP.Fator = Convert.ToDouble(vResultado.Tables[0].Rows[0]["FPFATOR"]);
                 vFP.Prazo = Convert.ToInt32(vResultado.Tables[0].Rows[0]["FPPRAZO"]);
-                // The rate is stored back as an integer, so a fractional rate loses its decimals
-                // here; e.g. 2.5 becomes 2, since Convert.ToInt32 rounds half to even.
-                vFP.Taxa = Convert.ToInt32(vResultado.Tables[0].Rows[0]["FPTAXA"]);
+                // The rate is read back as a double, so a fractional rate keeps its decimals.
+                vFP.Taxa = Convert.ToDouble(vResultado.Tables[0].Rows[0]["FPTAXA"]);
             }
 
             return vFP;

@@ -12,7 +12,7 @@ namespace IXTEREN.Cartao.DML
         public DateTime DataBase { get; set; }
         public double Fator { get; set; }
         public int Prazo { get; set; }
-        public int Taxa { get; set; }
+        public double Taxa { get; set; }
     }
 
     #endregion
