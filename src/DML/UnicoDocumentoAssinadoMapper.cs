@@ -24,8 +24,8 @@ namespace IXTEREN.Cartao.DML
         public static TipoDocumento Resolver(string nomeDocumentoUnico, int indice, IList<PropostaAssinaturaUnico> enviados, ISet<int> ordensJaUsadas)
         {
             // The rules run in a fixed order: a name match, then a keyword, then the position,
-            // then the first free document. Every rule except the positional one skips documents
-            // whose Ordem is already in ordensJaUsadas, and each match adds its Ordem to that set.
+            // then the first free document. Every rule skips documents whose Ordem is already
+            // in ordensJaUsadas, and each match adds its Ordem to that set.
             // The caller must pass the same set for every document of one envelope, so that two
             // returned documents are not mapped to the same sent one.
             if (enviados == null || enviados.Count == 0)
@@ -49,9 +49,9 @@ namespace IXTEREN.Cartao.DML
                 }
             }
 
-            // The positional rule returns the document at that index even when its Ordem was
-            // already used, so two returned documents can resolve to the same type here.
-            if (indice >= 0 && indice < enviados.Count)
+            // The positional rule returns the document at that index only when its Ordem is
+            // still free; otherwise the first free document is used.
+            if (indice >= 0 && indice < enviados.Count && !ordensJaUsadas.Contains(enviados[indice].Ordem))
             {
                 var pelaOrdem = enviados[indice];
                 if (!ordensJaUsadas.Contains(pelaOrdem.Ordem))
@@ -61,7 +61,7 @@ namespace IXTEREN.Cartao.DML
             }
 
             // This fallback is reached only when the name and keyword rules fail and the index is
-            // out of range. It picks the first unused document in list order.
+            // out of range or points to a used document. It picks the first unused document in list order.
             var primeiroLivre = enviados.FirstOrDefault(e => !ordensJaUsadas.Contains(e.Ordem));
             if (primeiroLivre != null)
             {

@@ -101,6 +101,8 @@ namespace IXTEREN.Cartao.Tests
             Assert.Equal(TipoDocumento.CartaoBeneficioCCB, UnicoDocumentoAssinadoMapper.Resolver("CCB", 5, enviados, usadas));
             Assert.Equal(TipoDocumento.TermoCientificacaoCartao, UnicoDocumentoAssinadoMapper.Resolver(null, 2, enviados, usadas));
             Assert.Equal(TipoDocumento.NaoDefinido, UnicoDocumentoAssinadoMapper.Resolver(null, 9, enviados, usadas));
+            // An unnamed document whose position was already matched by name takes the first free one.
+            Assert.Equal(TipoDocumento.CartaoBeneficioCCB, UnicoDocumentoAssinadoMapper.Resolver(null, 0, enviados, new HashSet<int> { 1 }));
         }
 
         [Fact]
