@@ -835,9 +835,9 @@ namespace IXTEREN.Cartao.BLL
             pSimulacao.DadosProduto = pProduto;
 
             //calcular o valorRMC do produto
-            double pPorcentagemRMC = Math.Round((pValorRMC * pProduto.CartaoConsignado.PorcentagemSaqueComplementar) / 100, 2);
-            if (pValorParcela > pPorcentagemRMC)
-                throw new MsgWarningException($"Valor da Parcela do saque não pode ultrapassar o limite de R$ {Converter.FormataMonetario(pPorcentagemRMC)}");
+            double valorMaximoParcelaSaque = Math.Round((pValorRMC * pProduto.CartaoConsignado.PorcentagemSaqueComplementar) / 100, 2);
+            if (pValorParcela > valorMaximoParcelaSaque)
+                throw new MsgWarningException($"Valor da Parcela do saque não pode ultrapassar o limite de R$ {Converter.FormataMonetario(valorMaximoParcelaSaque)}");
 
             if (pValorParcela < pEmpregador.ValorMinimoParcela)
                 throw new MsgWarningException($"Valor da Parcela do saque não pode ser menor que o mínimo permitido pelo Empregador de R$ {Converter.FormataMonetario(pEmpregador.ValorMinimoParcela)}");

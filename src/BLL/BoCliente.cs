@@ -68,10 +68,10 @@ namespace IXTEREN.Cartao.BLL
             return dsp.ConsultarClienteHistorico_Codigo(pCodigoHistoricoCliente);
         }
 
-        public Cliente ConsultarCliente_Proposta(int pNumeroPropsota)
+        public Cliente ConsultarCliente_Proposta(int pNumeroProposta)
         {
             DispatcherCliente dsp = new DispatcherCliente();
-            return dsp.ConsultarCliente_Proposta(pNumeroPropsota);
+            return dsp.ConsultarCliente_Proposta(pNumeroProposta);
         }
 
 

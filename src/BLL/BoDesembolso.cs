@@ -24,13 +24,13 @@ namespace IXTEREN.Cartao.BLL
             // The proposal number and base date come from the first item only. Every item is
             // assumed to belong to that same proposal and day, and the delete is not repeated for
             // other items.
-            int         nrSeq = pDesembolsos[0].NumeroProposta;
+            int         nrProp = pDesembolsos[0].NumeroProposta;
             DateTime    dtBase = pDesembolsos[0].DataBase;
 
             // Deleting before inserting makes the call replace the whole day. Calling it twice
             // with the same list leaves one copy. This delete and the inserts after it are not
             // inside one transaction.
-            this.ExcluiDesembolso(nrSeq, dtBase);
+            this.ExcluiDesembolso(nrProp, dtBase);
 
             foreach (Desembolso des in pDesembolsos)
                 this.IncluirDesembolso(des);

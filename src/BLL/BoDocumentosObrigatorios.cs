@@ -25,10 +25,10 @@ namespace IXTEREN.Cartao.BLL
             return dispatcherDocumentosObrigatorios.ConsultarListaDocumentosObrigatorios(pNome);
         }
 
-		public int IncluirDocumentosObrigatorios(string pNome, int pLoginUsuario)
+		public int IncluirDocumentosObrigatorios(string pNome, int pCodigoUsuario)
 		{	
 			DispatcherDocumentosObrigatorios dispatcherDocumentosObrigatorios = new DispatcherDocumentosObrigatorios();	
-			return dispatcherDocumentosObrigatorios.IncluirDocumentosObrigatorios(pNome, pLoginUsuario);
+			return dispatcherDocumentosObrigatorios.IncluirDocumentosObrigatorios(pNome, pCodigoUsuario);
 		}
 
 		public int AlterarDocumentosObrigatorios(int pID, string pNome, int pUsuarioAlteracao)

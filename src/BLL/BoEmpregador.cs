@@ -613,11 +613,11 @@ namespace IXTEREN.Cartao.BLL
                     DispatcherEmpregador dispatcher = new DispatcherEmpregador();
                     // Codigo is converted to an integer here, so a non-numeric code throws a
                     // FormatException before any balance is read.
-                    double lLimiteTotal = dispatcher.ConsultarLimiteSaldo(Convert.ToInt32(pEmpregador.Codigo));
+                    double lSaldoUtilizado = dispatcher.ConsultarLimiteSaldo(Convert.ToInt32(pEmpregador.Codigo));
                     // Blocking happens once the consumed amount reaches the limit, not only when
                     // it exceeds it. Example: limit 10000 and balance 10000 returns false; balance
                     // 9999.99 returns true.
-                    if (lLimiteTotal >= pEmpregador.ValorLimite)
+                    if (lSaldoUtilizado >= pEmpregador.ValorLimite)
                     {
                         lRetorno = false;
                     }

@@ -354,9 +354,9 @@ namespace IXTEREN.Cartao.BLL
         public void AtualizarAtividadesEsteira(int pCodigoEsteira, string pLoginUsuario, AtividadesEsteira pAtividadesEsteira)
         {
             DispatcherEsteira disp = new DispatcherEsteira();
-            DispatcherTransacionalIXTEREN disp2 = new DispatcherTransacionalIXTEREN();
-            disp2.AddDispatcher(disp);
-            disp2.BeginTrans();
+            DispatcherTransacionalIXTEREN transacao = new DispatcherTransacionalIXTEREN();
+            transacao.AddDispatcher(disp);
+            transacao.BeginTrans();
             try
             {
                 disp.ExcluirAtividadesEsteira(pCodigoEsteira, pLoginUsuario);
@@ -364,11 +364,11 @@ namespace IXTEREN.Cartao.BLL
                 {
                     disp.IncluirAtividadeEsteira(pCodigoEsteira, atividade);
                 }
-                disp2.Commit();
+                transacao.Commit();
             }
             catch (Exception ex)
             {
-                disp2.Rollback();
+                transacao.Rollback();
                 throw new MsgErroException("Erro ao atualizar atividades da esteira: " + ex.Message);
             }
         }

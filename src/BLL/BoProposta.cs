@@ -242,7 +242,7 @@ namespace IXTEREN.Cartao.BLL
         /// </summary>
         public void AtualizarPropostaCartao(Proposta pProposta, Simulacao pSimulacao)
         {
-            var valorDespesaMaior = 0.0;
+            var valorTotalDespesas = 0.0;
             var produto = new BoProduto().ConsultarProduto(pProposta.CodigoProduto);
             int codigoConvenio = 0;
             int.TryParse(produto.CodigoConvenio, out codigoConvenio);
@@ -258,7 +258,7 @@ namespace IXTEREN.Cartao.BLL
                     if (pSimulacao.Despesas[i].TipoCalculo == JDEnum.TipoCalculoDespesa.ValorPorPMT ||
                         pSimulacao.Despesas[i].TipoCalculo == JDEnum.TipoCalculoDespesa.ValorPorCPF)
                     {
-                        valorDespesaMaior += (Math.Round(((DespesaBase)pSimulacao.Despesas[i]).Valor, 2));
+                        valorTotalDespesas += (Math.Round(((DespesaBase)pSimulacao.Despesas[i]).Valor, 2));
                     }
                 }
             }
@@ -320,7 +320,7 @@ namespace IXTEREN.Cartao.BLL
                                     pSimulacao.QuantidadeParcelas,
                                     pSimulacao.ValorParcela,
                                     pSimulacao.ValorBruto,
-                                    valorDespesaMaior,
+                                    valorTotalDespesas,
                                     pSimulacao.Taxa.Cl.Ano,
                                     pSimulacao.Taxa.Ap.Ano,
                                     pSimulacao.Taxa.Nominal.Ano,
@@ -1100,9 +1100,9 @@ namespace IXTEREN.Cartao.BLL
             return _dispatcher.ConsultarPropostaIDExterno(pIDExterno);
         }
 
-        public IBaseProposta ConsultarPropostaIDCCB(string pIDExterno)
+        public IBaseProposta ConsultarPropostaIDCCB(string pIDCCB)
         {
-            return _dispatcher.ConsultarPropostaIDCCB(pIDExterno);
+            return _dispatcher.ConsultarPropostaIDCCB(pIDCCB);
         }
 
         public Proposta ConsultarPropostaIDOriginador(string pIDOriginador, int pCodigoPromotora)

@@ -37,8 +37,8 @@ namespace IXTEREN.Cartao.BLL
 
                             if (item.TipoUsuario == TipoUsuario.Matriz)
                             {
-                                BoMatriz boEmpregador = new BoMatriz();
-                                descricaoOrigem = boEmpregador.ConsultarDescricaoMatriz(item.CodigoOrigem);
+                                BoMatriz boMatriz = new BoMatriz();
+                                descricaoOrigem = boMatriz.ConsultarDescricaoMatriz(item.CodigoOrigem);
                             }
                             else if (item.TipoUsuario == TipoUsuario.Promotora)
                             {

@@ -69,12 +69,12 @@ namespace IXTEREN.Cartao.DAL
         /// Inclui um registro na estrutura TB050
         /// </summary>
         /// <param name="pNome">Nome do documento obrigatório</param>
-        /// <param name="pLoginUsuario">Código do usuário do cadastro</param>
-        public int IncluirDocumentosObrigatorios(string pNome, int pLoginUsuario)
+        /// <param name="pCodigoUsuario">Código do usuário do cadastro</param>
+        public int IncluirDocumentosObrigatorios(string pNome, int pCodigoUsuario)
         {
             // The last slot, starting at 0, is read back after the call as the new id, so the
             // procedure must write its output there.
-            object[] vParams = { pNome, DateTime.Now, pLoginUsuario, 0 };
+            object[] vParams = { pNome, DateTime.Now, pCodigoUsuario, 0 };
             AcessoTabelasIXTEREN.ExecutarRequisicao(PROC_DOCUMENTOS_OBRIGATORIOS_INCLUIR, ref vParams);
 
             // Relies on the access layer copying output values back into the array passed by

@@ -13,7 +13,7 @@ namespace IXTEREN.Cartao.DAL
         /// <summary>
         /// Returns the new set id; here the user is passed as an int code, not a login.
         /// </summary>
-        int IncluirDocumentosObrigatorios(string pNome, int pLoginUsuario);
+        int IncluirDocumentosObrigatorios(string pNome, int pCodigoUsuario);
         void AlterarDocumentosObrigatorios(int pID, string pNome);
         void IncluirDocumentosObrigatoriosDetalhes(int pID, Padrao.Tipos.TipoDocumento pTipoDoc, bool pObrigatorio, string pSituacaoEsteira);
         /// <summary>

@@ -52,11 +52,11 @@ namespace IXTEREN.Cartao.DML
         /// Método de estenção para verificar se o tipo de proposta "Deriva" de uma proposta antiga, ou é oriunda diretamente da existente.
         /// Ex.: Se o tipo for -> CartaoSaqueCompraPorDivida, quer dizer que a proposta é oriunda da antiga CartaoCompraDeDivida.
         /// </summary>
-        public static bool IsPropostaParcelado(this TiposCartao.TipoProposta pProcesso)
+        public static bool IsPropostaParcelado(this TiposCartao.TipoProposta pTipoProposta)
         {
             // Every type listed here must also appear in PossuiSaqueVinculado, which is a superset
             // of this list. Keep the two lists in step when adding a type.
-            switch (pProcesso)
+            switch (pTipoProposta)
             {
                 case TiposCartao.TipoProposta.CartaoSaqueCompraPorDivida:
                 case TiposCartao.TipoProposta.CartaoSaqueRefin:
@@ -74,11 +74,11 @@ namespace IXTEREN.Cartao.DML
         /// <summary>
         /// Verifica se a proposta possui saque vinculado.
         /// </summary>
-        public static bool PossuiSaqueVinculado(this TiposCartao.TipoProposta pProcesso)
+        public static bool PossuiSaqueVinculado(this TiposCartao.TipoProposta pTipoProposta)
         {
             // This is the IsPropostaParcelado list plus CartaoCompraDeDivida, CartaoLimiteCredito,
             // CartaoBeneficioSaqueComplementar and CartaoBeneficioCQ.
-            switch (pProcesso)
+            switch (pTipoProposta)
             {
                 case TiposCartao.TipoProposta.CartaoSaqueCompraPorDivida:
                 case TiposCartao.TipoProposta.CartaoSaqueRefin:
@@ -191,11 +191,11 @@ namespace IXTEREN.Cartao.DML
         /// <summary>
         /// Verdade, caso o atributo "PropostaSemIntegracao" esteja habilitado na consignacao.
         /// </summary>
-        public static bool PropostaSemIntegracao(this TiposCartao.TipoProposta enumerator)
+        public static bool PropostaSemIntegracao(this TiposCartao.TipoProposta pTipoProposta)
         {
             // Only the presence of the PropostaSemIntegracao attribute matters; its contents are
             // not read.
-            FieldInfo info = enumerator.GetType().GetField(enumerator.ToString());
+            FieldInfo info = pTipoProposta.GetType().GetField(pTipoProposta.ToString());
             if (info == null)
             {
                 return false;
