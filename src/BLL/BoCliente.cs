@@ -456,10 +456,10 @@ namespace IXTEREN.Cartao.BLL
         }
 
 
-        public void GravarIdEnderecoBMP(int pCodigoCLiente, string pIDEndereco)
+        public void GravarIdEnderecoBMP(int pCodigoCliente, string pIDEndereco)
         {
             DispatcherCliente dsp = new DispatcherCliente();
-            dsp.GravarIdEnderecoBMP(pCodigoCLiente, pIDEndereco);
+            dsp.GravarIdEnderecoBMP(pCodigoCliente, pIDEndereco);
         }
 
         public int CopiarCadastroCliente(int pCodigoCliente, string pNomeCliente, string pNumeroBeneficio, string pMatriculaInstituidor, DateTime pDataNascimento,

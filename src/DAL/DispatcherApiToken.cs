@@ -27,9 +27,9 @@ namespace IXTEREN.Cartao.DAL
             _AcessoTabelasIXTEREN = new BaseTabelas();
         }
 
-        public DispatcherApiToken(IBaseTabelas AcessoTabelasIXTEREN)
+        public DispatcherApiToken(IBaseTabelas pAcessoTabelas)
         {
-            _AcessoTabelasIXTEREN = AcessoTabelasIXTEREN;
+            _AcessoTabelasIXTEREN = pAcessoTabelas;
         }
 
         /// <summary>

@@ -485,16 +485,16 @@ namespace IXTEREN.Cartao.DAL
         /// <returns>Lista de atualizacoes cadastrais</returns>
         public ClientesAtualizacao ConsultarAtualizacoesCliente(string pCPF, TipoSituacaoProposta pStatusCadastro)
         {
-            ClientesAtualizacao clsck = new ClientesAtualizacao();
+            ClientesAtualizacao atualizacoes = new ClientesAtualizacao();
             // The filter on CPF and status uses the same ToDefaultValue() form that is used when a
             // request is written. If nothing matches, the result is an empty list.
             object[] parameters = { pCPF, pStatusCadastro.ToDefaultValue() };
             DataSet dsRetorno = AcessoTabelasIXTEREN.ObterRegistros(PROC_CLIENTE_ATUALIZACAO_CONSULTAR, ref parameters);
             foreach (DataRow dr in dsRetorno.Tables[0].Rows)
             {
-                clsck.Add(PreencherDataSetClienteAtualizacao(dr));
+                atualizacoes.Add(PreencherDataSetClienteAtualizacao(dr));
             }
-            return clsck;
+            return atualizacoes;
         }
         /// <summary>Altera o status da atualizacao cadastral</summary>
         /// <param name="pID">ID da atualizacao cadastral</param>
@@ -822,11 +822,11 @@ namespace IXTEREN.Cartao.DAL
         }
 
         /// <summary> Gravar o ID endereco Servico BMP </summary>
-        /// <param name="pCodigoCLiente">Codigo do cliente</param>
+        /// <param name="pCodigoCliente">Codigo do cliente</param>
         /// <param name="pIDEndereco">ID endereco</param>
-        public void GravarIdEnderecoBMP(int pCodigoCLiente, string pIDEndereco)
+        public void GravarIdEnderecoBMP(int pCodigoCliente, string pIDEndereco)
         {
-            object[] parameters = { pCodigoCLiente, pIDEndereco };
+            object[] parameters = { pCodigoCliente, pIDEndereco };
             AcessoTabelasIXTEREN.ExecutarRequisicao(PROC_CLIENTE_ENDERECO_ATUALIZAR_ID_BMP, ref parameters);
         }
 

@@ -144,11 +144,11 @@ namespace IXTEREN.Cartao.DAL
         /// <summary>
         /// Deleta empregadores de determinado sindicato
         /// </summary>
-        private const string PROC_SINTICATOEMPREGADOR_EXCLUIR_SINDICATO = "IXTEREN_SP_SINDICATOEMPREGADOR_EXCLUIR_SINDICATO";
+        private const string PROC_SINDICATOEMPREGADOR_EXCLUIR_SINDICATO = "IXTEREN_SP_SINDICATOEMPREGADOR_EXCLUIR_SINDICATO";
         /// <summary>
         /// Deleta todos os sindicatos de determinado empregador
         /// </summary>
-        private const string PROC_SINTICATOEMPREGADOR_EXCLUIR_EMPREGADOR = "IXTEREN_SP_SINDICATOEMPREGADOR_EXCLUIR_EMPREGADOR";
+        private const string PROC_SINDICATOEMPREGADOR_EXCLUIR_EMPREGADOR = "IXTEREN_SP_SINDICATOEMPREGADOR_EXCLUIR_EMPREGADOR";
 
         #region Dados NeoConsig
         /// <summary>
@@ -887,7 +887,7 @@ namespace IXTEREN.Cartao.DAL
                 pCodigoEmpregador
             };
 
-            AcessoTabelasIXTEREN.ExecutarRequisicao(PROC_SINTICATOEMPREGADOR_EXCLUIR_EMPREGADOR, ref param);
+            AcessoTabelasIXTEREN.ExecutarRequisicao(PROC_SINDICATOEMPREGADOR_EXCLUIR_EMPREGADOR, ref param);
         }
 
         /// <summary>
@@ -900,7 +900,7 @@ namespace IXTEREN.Cartao.DAL
                 pCodigoSindicato
             };
 
-            AcessoTabelasIXTEREN.ExecutarRequisicao(PROC_SINTICATOEMPREGADOR_EXCLUIR_SINDICATO, ref param);   
+            AcessoTabelasIXTEREN.ExecutarRequisicao(PROC_SINDICATOEMPREGADOR_EXCLUIR_SINDICATO, ref param);   
         }
 
         /// <summary>

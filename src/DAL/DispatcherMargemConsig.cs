@@ -75,7 +75,7 @@ namespace IXTEREN.Cartao.DAL
         {
             // Margins are read as Double and the birth date as DateTime with no DBNull checks, so
             // a null value in any of these columns throws.
-            MargemConsig dsPromotora = new MargemConsig
+            MargemConsig margemConsig = new MargemConsig
                                        {
                                            Layout                = Convert.ToString(dr["MCLAYOUT"]),
                                            Matricula             = Convert.ToString(dr["MCMATRICULA"]),
@@ -87,7 +87,7 @@ namespace IXTEREN.Cartao.DAL
                                            MargemEmprestimo      = Convert.ToDouble(dr["MCMARGEMEMPR"])
                                        };
 
-            return dsPromotora;
+            return margemConsig;
         }
 
         #endregion

@@ -90,14 +90,14 @@ namespace IXTEREN.Cartao.DAL
                 // Table 2 holds the card age limits, read from PI columns that include FatorRMC.
                 if (resultado.Tables[2].Rows.Count > 0)
                 {
-                    foreach (DataRow linhaProdutosIdadeSaqueCartao in resultado.Tables[2].Rows)
+                    foreach (DataRow linhaProdutosIdadeCartao in resultado.Tables[2].Rows)
                     {
                         produto.LimitesIdadeCartao.Add(new ProdutoIdade()
                         {
-                            CodigoProduto = Convert.ToInt32(linhaProdutosIdadeSaqueCartao["PICODPRD"]),
-                            IdadeMaxima = Convert.ToInt32(linhaProdutosIdadeSaqueCartao["PIIDADEMAX"]),
-                            FatorRMC = Convert.ToDouble(linhaProdutosIdadeSaqueCartao["PIFATORRMC"]),
-                            ValorMaximoOperacao = Convert.ToDouble(linhaProdutosIdadeSaqueCartao["PIVLROPERMAX"]),
+                            CodigoProduto = Convert.ToInt32(linhaProdutosIdadeCartao["PICODPRD"]),
+                            IdadeMaxima = Convert.ToInt32(linhaProdutosIdadeCartao["PIIDADEMAX"]),
+                            FatorRMC = Convert.ToDouble(linhaProdutosIdadeCartao["PIFATORRMC"]),
+                            ValorMaximoOperacao = Convert.ToDouble(linhaProdutosIdadeCartao["PIVLROPERMAX"]),
                         });
                     }
                 }

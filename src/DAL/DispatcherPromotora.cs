@@ -304,21 +304,21 @@ namespace IXTEREN.Cartao.DAL
         /// </summary>
         private PromotoraObservacao PreencherDataSetPromotoraObservacao(DataRow dr)
         {
-            PromotoraObservacao ppromotoraOBservacao = new PromotoraObservacao();
+            PromotoraObservacao promotoraObservacao = new PromotoraObservacao();
 
-            ppromotoraOBservacao.CodigoPromotora = Convert.ToInt32(dr["OBCODPROM"]);
-            ppromotoraOBservacao.Sequencial = Convert.ToInt32(dr["OBNRSEQ"]);
-            ppromotoraOBservacao.Observacao = Convert.ToString(dr["OBOBS"]);
+            promotoraObservacao.CodigoPromotora = Convert.ToInt32(dr["OBCODPROM"]);
+            promotoraObservacao.Sequencial = Convert.ToInt32(dr["OBNRSEQ"]);
+            promotoraObservacao.Observacao = Convert.ToString(dr["OBOBS"]);
             //Data de cadastro da obsevação
-            ppromotoraOBservacao.DataObservacao = Convert.ToDateTime(dr["OBDTCAD"]);
+            promotoraObservacao.DataObservacao = Convert.ToDateTime(dr["OBDTCAD"]);
             //Usuario que cadastrou a obs
-            ppromotoraOBservacao.CodigoUsuario = Convert.ToInt32(dr["OBUSUCAD"]);
+            promotoraObservacao.CodigoUsuario = Convert.ToInt32(dr["OBUSUCAD"]);
             //Ação registrada com a observação
-            ppromotoraOBservacao.Acao = Convert.ToString(dr["OBACAO"]);
+            promotoraObservacao.Acao = Convert.ToString(dr["OBACAO"]);
             //Nome do usuario que cadastrou a observação
-            ppromotoraOBservacao.LoginUsuario = Convert.ToString(dr["USLOGIN"]);
+            promotoraObservacao.LoginUsuario = Convert.ToString(dr["USLOGIN"]);
 
-            return ppromotoraOBservacao;
+            return promotoraObservacao;
         }
 
         #endregion
@@ -584,11 +584,11 @@ namespace IXTEREN.Cartao.DAL
         /// <summary>
         /// Exclui promotoras da tabela financeira
         /// </summary>
-        public void ExcluirTabFin(int pCodigoPromotora, int pCodigTabFin, int pIdTrans)
+        public void ExcluirTabFin(int pCodigoPromotora, int pCodigoTabFin, int pIdTrans)
         {
             // The procedure takes the table first, then the promotora, the reverse of the method
             // signature.
-            object[] vetorParametrosProcedure = { pCodigTabFin, pCodigoPromotora, pIdTrans};
+            object[] vetorParametrosProcedure = { pCodigoTabFin, pCodigoPromotora, pIdTrans};
             AcessoTabelasIXTEREN.ExecutarRequisicao(PROC_TABFIN_PROMOTORAS_EXCLUIR_PROMOTORAS, ref vetorParametrosProcedure);
         }
 

@@ -1499,17 +1499,17 @@ namespace IXTEREN.Cartao.DAL
 
             DataSet dsPropostas = AcessoTabelasIXTEREN.ObterRegistros(PROC_PROPOSTA_BLOQUEIO_CONSULTAR, ref prms);
 
-            PropostaBloqueios documentos = new PropostaBloqueios();
+            PropostaBloqueios bloqueios = new PropostaBloqueios();
 
             if (dsPropostas.Tables.Count > 0 && dsPropostas.Tables[0].Rows.Count > 0)
             {
                 foreach (DataRow dr in dsPropostas.Tables[0].Rows)
                 {
-                    documentos.Add(PreencherDataSetPropostaBloqueio(dr));
+                    bloqueios.Add(PreencherDataSetPropostaBloqueio(dr));
                 }
             }
 
-            return documentos;
+            return bloqueios;
         }
 
         public PropostasRefin ConsultarPropostaDadosRefin(int pNumeroProposta)

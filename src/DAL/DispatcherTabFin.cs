@@ -48,7 +48,7 @@ namespace IXTEREN.Cartao.DAL
 
         private const string PROC_TABFIN_EMPREGADORES_INCLUIR = "IXTEREN_SP_TABFIN_EMPREGADORES_INCLUIR";
 
-        private const string PROC_TABFIN_EMPREGADORES_EXCLUIR_PROMOTORAS = "IXTEREN_SP_TABFIN_EMPREGADORES_EXCLUIR_EMPREGADORES_V2";
+        private const string PROC_TABFIN_EMPREGADORES_EXCLUIR_EMPREGADORES = "IXTEREN_SP_TABFIN_EMPREGADORES_EXCLUIR_EMPREGADORES_V2";
 
         private const string PROC_TABFIN_EMPREGADORES_EXCLUIR_TABELAS = "IXTEREN_SP_TABFIN_EMPREGADORES_EXCLUIR_TABELAS_V2";
 
@@ -800,17 +800,17 @@ namespace IXTEREN.Cartao.DAL
             };
 
             // Table first, then employer, matching this procedure's positional parameters.
-            AcessoTabelasIXTEREN.ExecutarRequisicao(PROC_TABFIN_EMPREGADORES_EXCLUIR_PROMOTORAS, ref _parametros);
+            AcessoTabelasIXTEREN.ExecutarRequisicao(PROC_TABFIN_EMPREGADORES_EXCLUIR_EMPREGADORES, ref _parametros);
         }
 
 
         /// <summary>
         /// Método que faz a exclusão de Tabelas Financeiras com Empregador com os dados na base
         /// </summary>
-        /// <param name="pCodigoCodigoEmpregador">Codigo do Empregador</param>
+        /// <param name="pCodigoEmpregador">Codigo do Empregador</param>
         /// <param name="pIDTabela">ID da Tabela</param>
         /// <param name="pIDTrans">ID da Transação com erro</param>
-        public void ExcluirEmpregadorTabelaFinanciamento(int pCodigoCodigoEmpregador, int pIDTabela, int pIDTrans)
+        public void ExcluirEmpregadorTabelaFinanciamento(int pCodigoEmpregador, int pIDTabela, int pIDTrans)
         {
             #region [ Parâmetros da SP ]
             //    @TECODEMPR INT = NULL,
@@ -819,7 +819,7 @@ namespace IXTEREN.Cartao.DAL
             #endregion
 
             object[] _parametros ={
-                pCodigoCodigoEmpregador,
+                pCodigoEmpregador,
                 pIDTabela,
                 pIDTrans
             };

@@ -94,7 +94,7 @@ namespace IXTEREN.Cartao.DAL
         /// <summary>
         /// Stores the address identifier returned by BMP for the client.
         /// </summary>
-        void GravarIdEnderecoBMP(int pCodigoCLiente, string pIDEndereco);
+        void GravarIdEnderecoBMP(int pCodigoCliente, string pIDEndereco);
         /// <summary>
         /// Atualizar os dados básicos do cliente. Atualiza Nome, Data de Nascimento, Sexo, Nome Pai e Nome Mãe
         /// </summary>

@@ -50,7 +50,7 @@ namespace IXTEREN.Cartao.DAL
         /// Removal takes a transaction id besides the promoter and table codes, unlike
         /// IncluirTabFin.
         /// </summary>
-        void ExcluirTabFin(int pCodigoPromotora, int pCodigTabFin, int pIdTrans);
+        void ExcluirTabFin(int pCodigoPromotora, int pCodigoTabFin, int pIdTrans);
 
         DataSet GetDataSetToCSV(string pLoginUsuario);
 

@@ -53,7 +53,7 @@ namespace IXTEREN.Cartao.DAL
 		/// Both this method and ExcluirTabelaFinanciamentoEmpregadores take table and employer ids,
 		/// but in opposite order, so arguments are easily swapped.
 		/// </summary>
-		void ExcluirEmpregadorTabelaFinanciamento(int pCodigoCodigoEmpregador, int pIDTabela, int pIDTrans);
+		void ExcluirEmpregadorTabelaFinanciamento(int pCodigoEmpregador, int pIDTabela, int pIDTrans);
 		void ExcluirPromotorasTabelaFinanciamento(int pCodigoPromotora, int pIDTabela, int pIDTrans);
 		void ExcluirTabelaFinanciamentoEmpregadores(int pIDTabela, int pCodigoEmpregador, int pIDTrans);
 		/// <summary>
