@@ -292,7 +292,7 @@ namespace IXTEREN.Cartao.BLL
             // proposal.
             dataBase = dataBase.Date;
 
-            var propostaParcelado = proposta.PropostaParcelado as IPropostaParcelado;
+            var propostaParcelado = proposta.PropostaParcelado;
 
             var fluxoOrdenado = proposta.Parcelas.OrderBy(p => p.NumeroParcela).ToArray();
             // The external flow is accepted only if it meets all of these: the financed value is
@@ -692,14 +692,13 @@ namespace IXTEREN.Cartao.BLL
         /// <returns>Simulação atualizada em Despesas e possívelmente no ValorLiquido</returns>
         public static Simulacao CalcularSeguroPrestamista(Simulacao pSimulacao, Produto pProduto, bool pDebitaLiquido)
         {
-            Simulacao simulacao = pSimulacao;
             PropostaSeguro pSeguroPorFora = new PropostaSeguro();
 
             if (pProduto.ValorRegraSeguro > 0)
             {
                 // The insured value is the principal capped at the product's maximum insured
                 // amount.
-                pSeguroPorFora.ValorSegurado = simulacao.ValorPrincipal > pProduto.ValorMaximoSegurado ? pProduto.ValorMaximoSegurado : simulacao.ValorPrincipal;
+                pSeguroPorFora.ValorSegurado = pSimulacao.ValorPrincipal > pProduto.ValorMaximoSegurado ? pProduto.ValorMaximoSegurado : pSimulacao.ValorPrincipal;
                 if (pProduto.TipoValorSeguro == TiposCartao.TipoValor.Fixo)
                 {
                     pSeguroPorFora.ValorSeguro = pProduto.ValorRegraSeguro;
@@ -716,7 +715,7 @@ namespace IXTEREN.Cartao.BLL
 
             // The insurance expense is added even when the product has no insurance rule. In that
             // case its value stays at the default of a new PropostaSeguro.
-            simulacao.Despesas.Add(new Despesa {
+            pSimulacao.Despesas.Add(new Despesa {
                 TipoCalculo = TipoCalculoDespesa.SeguroPrestamista,
                 Valor = pSeguroPorFora.ValorSeguro,
                 ValorMaximo = pProduto.ValorMaximoSegurado,
@@ -729,7 +728,7 @@ namespace IXTEREN.Cartao.BLL
                 pSimulacao.ValorLiquido = Math.Round(pSimulacao.ValorLiquido - pSeguroPorFora.ValorSeguro, 2);
             }
 
-            return simulacao;
+            return pSimulacao;
         }
 
         private const double CELCOIN_IOF_SEGURO_PERCENTUAL = 0.38d;
@@ -979,8 +978,6 @@ namespace IXTEREN.Cartao.BLL
         /// <returns>Data do primeiro vencimento</returns>
         public static DateTime RetornaData1Vcto(int pDiaCorte, int pFaixaDeCarencia, int pDiaVencimento, DateTime pDataBase)
         {
-            int DiaCorte = pDiaCorte;
-            int FaixaDeCarencia = pFaixaDeCarencia;
             int DiaVencimento = pDiaVencimento;
 
             // The first due month is one month ahead, or two if the base day is past the cut-off
@@ -989,18 +986,17 @@ namespace IXTEREN.Cartao.BLL
             // With due day 30 landing in February, the day becomes 28 or 29.
             DateTime Primeiro_vencimento = pDataBase.AddMonths(1);
 
-            if (pDataBase.Day > DiaCorte)
+            if (pDataBase.Day > pDiaCorte)
                 Primeiro_vencimento = Primeiro_vencimento.AddMonths(1);
 
-            Primeiro_vencimento = Primeiro_vencimento.AddMonths(FaixaDeCarencia);
+            Primeiro_vencimento = Primeiro_vencimento.AddMonths(pFaixaDeCarencia);
             Primeiro_vencimento = Primeiro_vencimento.UltimoDiaDoMes();
             if (DiaVencimento > Primeiro_vencimento.UltimoDiaDoMes().Day)
                 DiaVencimento = Primeiro_vencimento.UltimoDiaDoMes().Day;
 
             // The date is built as a "dd/MM/yyyy" string and parsed by
             // Converter.StringToDatetimeISO.
-            Primeiro_vencimento = (Converter.StringToDatetimeISO(Convert.ToString(DiaVencimento).PadLeft(2, '0') + "/" + Primeiro_vencimento.Month.ToString().PadLeft(2, '0') + "/" + Primeiro_vencimento.Year));
-            return Primeiro_vencimento;
+            return Converter.StringToDatetimeISO(Convert.ToString(DiaVencimento).PadLeft(2, '0') + "/" + Primeiro_vencimento.Month.ToString().PadLeft(2, '0') + "/" + Primeiro_vencimento.Year);
         }
 
         /// <summary>

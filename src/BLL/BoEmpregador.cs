@@ -596,11 +596,10 @@ namespace IXTEREN.Cartao.BLL
                 throw (new Exception("Objeto Empregador está nulo para consulta de limite!"));
             }
 
-            DateTime DataVencimentoLimite = pEmpregador.DataVencimentoLimite;
             // An employer whose limit due date is before today is blocked regardless of amount;
             // the due date itself still counts as valid because only a strictly earlier date
             // fails.
-            if (DataVencimentoLimite < DateTime.Today)
+            if (pEmpregador.DataVencimentoLimite < DateTime.Today)
             {
                 lRetorno = false;
             }

@@ -92,7 +92,7 @@ namespace IXTEREN.Cartao.BLL
                 else if (!atividade.AtividadeAPR.Equals("0") && !atividadesEsteira.Exists(a => a.NumeroAtividade == Convert.ToInt32(atividade.AtividadeAPR)))
                 {
                     msgs.Add("Erro na atividade " + Convert.ToString(atividade.NumeroAtividade) + " " +
-                                   "pois não existe a atividade " + Convert.ToString(atividade.AtividadeAPR) + " na Esteira!");
+                                   "pois não existe a atividade " + atividade.AtividadeAPR + " na Esteira!");
                 }
 
                 if (string.IsNullOrEmpty(atividade.SituacaoAPR) && !atividade.AtividadeAPRF.Equals("0"))
@@ -129,7 +129,7 @@ namespace IXTEREN.Cartao.BLL
                 else if (!atividade.AtividadeAPRF.Equals("0") && !atividadesEsteira.Exists(a => a.NumeroAtividade == Convert.ToInt32(atividade.AtividadeAPRF)))
                 {
                     msgs.Add("Erro na atividade " + Convert.ToString(atividade.NumeroAtividade) + " " +
-                                    "pois não existe a atividade " + Convert.ToString(atividade.AtividadeAPRF) + " na Esteira!");
+                                    "pois não existe a atividade " + atividade.AtividadeAPRF + " na Esteira!");
                 }
 
                 if (string.IsNullOrEmpty(atividade.SituacaoPEN) && !atividade.AtividadePEN.Equals("0"))
@@ -164,7 +164,7 @@ namespace IXTEREN.Cartao.BLL
                 else if (!atividade.AtividadePEN.Equals("0") && !atividadesEsteira.Exists(a => a.NumeroAtividade == Convert.ToInt32(atividade.AtividadePEN)))
                 {
                     msgs.Add("Erro na atividade " + Convert.ToString(atividade.NumeroAtividade) + " " +
-                            "pois não existe a atividade " + Convert.ToString(atividade.AtividadePEN) + " na Esteira!");
+                            "pois não existe a atividade " + atividade.AtividadePEN + " na Esteira!");
                 }
 
                 if (string.IsNullOrEmpty(atividade.SituacaoREP) && !atividade.AtividadeREP.Equals("0"))
@@ -199,7 +199,7 @@ namespace IXTEREN.Cartao.BLL
                 else if (!atividade.AtividadeREP.Equals("0") && !atividadesEsteira.Exists(a => a.NumeroAtividade == Convert.ToInt32(atividade.AtividadeREP)))
                 {
                     msgs.Add("Erro na atividade " + Convert.ToString(atividade.NumeroAtividade) + " " +
-                       "pois não existe a atividade " + Convert.ToString(atividade.AtividadeREP) + " na Esteira!");
+                       "pois não existe a atividade " + atividade.AtividadeREP + " na Esteira!");
                 }
 
                 // The batch and flow-return flags are rejected only when a process is linked and

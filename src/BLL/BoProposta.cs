@@ -258,7 +258,7 @@ namespace IXTEREN.Cartao.BLL
                     if (pSimulacao.Despesas[i].TipoCalculo == JDEnum.TipoCalculoDespesa.ValorPorPMT ||
                         pSimulacao.Despesas[i].TipoCalculo == JDEnum.TipoCalculoDespesa.ValorPorCPF)
                     {
-                        valorTotalDespesas += (Math.Round(((DespesaBase)pSimulacao.Despesas[i]).Valor, 2));
+                        valorTotalDespesas += (Math.Round(pSimulacao.Despesas[i].Valor, 2));
                     }
                 }
             }

@@ -157,7 +157,7 @@ namespace IXTEREN.Cartao.DAL
             // trailing 0 is the slot the procedure fills with the new proposal number, and it must
             // stay last.
             object[] prms = {
-                                ((Enum)pTipoProposta).ToIndex(), pCodigoCliente, pTipoBeneficiarioProposta.ToDefaultValue(), pDataBase, pValorSolicitado, pValorIOF, pValorFinanciado,
+                                pTipoProposta.ToIndex(), pCodigoCliente, pTipoBeneficiarioProposta.ToDefaultValue(), pDataBase, pValorSolicitado, pValorIOF, pValorFinanciado,
                                 pQtdParcelas, pValorParcela, pValorBruto, pValorLiquidoCliente, pValorCompra, pValorRefin, pValorAnuidade,
                                 pValorSaqueComplementar, pValorSaqueRotativo, pValorTarifa, pValorLimiteSaqueRotativo, pValorLimiteSaqueComplementar,
                                 pValorLimiteCompra, pTaxaCLAM, pTaxaCLAA, pTaxaAPAM, pTaxaAPAA, pTaxaNOMAM, pTaxaNOMAA, pTaxaCETAM, pTaxaCETAA, pCodigoMatriz?.Trim(),
@@ -1819,8 +1819,8 @@ namespace IXTEREN.Cartao.DAL
 
             // When the column is absent, the authentication type defaults to MultiAutenticacao.
             // This differs from the Padrao default used when writing the id.
-            oRegras.TipoAutenticacaoFormalizacao = (TiposCartao.TipoAutenticacaoFormalizacao)(dr.ExisteCampo("PRAUTENTICACAOFORMALIZACAO") ?
-                                                TiposCartao.ConverterTipoAutenticacaoFormalizacao(dr.FieldToString("PRAUTENTICACAOFORMALIZACAO")) : TiposCartao.TipoAutenticacaoFormalizacao.MultiAutenticacao);
+            oRegras.TipoAutenticacaoFormalizacao = dr.ExisteCampo("PRAUTENTICACAOFORMALIZACAO") ?
+                                                TiposCartao.ConverterTipoAutenticacaoFormalizacao(dr.FieldToString("PRAUTENTICACAOFORMALIZACAO")) : TiposCartao.TipoAutenticacaoFormalizacao.MultiAutenticacao;
 
             // A missing column means the refinancing does not include overdue instalments.
             oRegras.IsRefinParcelasVencidas = dr.ExisteCampo("PRISREFINPARCVENCIDA") ? dr.FieldToBoolean("PRISREFINPARCVENCIDA") : false;

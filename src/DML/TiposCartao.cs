@@ -735,11 +735,7 @@ namespace IXTEREN.Cartao.DML
 
             try
             {
-                var config = new { TipoProduto=  pTipoProduto, TipoProposta = pTipoProposta};
-
-                var r =  (config.TipoProduto == TipoProduto.CartaoBeneficio && config.TipoProposta == TipoProposta.CartaoSaqueCompra) ? TipoEsteira.Compra : TipoEsteira.Cartao;
-
-                return r;
+                return (pTipoProduto == TipoProduto.CartaoBeneficio && pTipoProposta == TipoProposta.CartaoSaqueCompra) ? TipoEsteira.Compra : TipoEsteira.Cartao;
             }
             catch
             {

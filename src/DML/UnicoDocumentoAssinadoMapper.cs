@@ -54,8 +54,7 @@ namespace IXTEREN.Cartao.DML
             if (indice >= 0 && indice < enviados.Count && !ordensJaUsadas.Contains(enviados[indice].Ordem))
             {
                 var pelaOrdem = enviados[indice];
-                if (!ordensJaUsadas.Contains(pelaOrdem.Ordem))
-                    ordensJaUsadas.Add(pelaOrdem.Ordem);
+                ordensJaUsadas.Add(pelaOrdem.Ordem);
 
                 return pelaOrdem.TipoDocumento;
             }
