@@ -762,7 +762,7 @@ namespace IXTEREN.Cartao.BLL
             // Uses the local clock of the server running this code.
             TimeSpan horaAtual = DateTime.Now.TimeOfDay;
             // The value "23:59" is treated as no time limit and skips the check.
-            if (ativ.HoraMaximaAprovacao != "23:59")
+            if (ativ.HoraMaximaAprovacao != EsteiraArquivoConversor.HORA_MAXIMA_PADRAO)
             {
                 if (horaLimite < horaAtual)
                     throw new MsgErroException("Horário excedeu o horário de aprovação configurado!");

@@ -146,7 +146,7 @@ namespace IXTEREN.Cartao.BLL
 
             if (!pCriarEstruturaCompleta)
             {
-                return IncluirPromotoraComEstrutura(pPromotora, FactoryDados.CreateDALDados("BPOCARTAO"), false);
+                return IncluirPromotoraComEstrutura(pPromotora, FactoryDados.CreateDALDados(Ambiente.SISTEMA_BPO), false);
             }
 
             using (TransactionScope tx = new TransactionScope(
@@ -155,7 +155,7 @@ namespace IXTEREN.Cartao.BLL
             {
                 ResultadoCadastroPromotora resultado = IncluirPromotoraComEstrutura(
                     pPromotora,
-                    FactoryDados.CreateDALDados("BPOCARTAO"),
+                    FactoryDados.CreateDALDados(Ambiente.SISTEMA_BPO),
                     true);
 
                 // Complete must stay after the inner call returns; an exception skips it, and

@@ -368,7 +368,7 @@ namespace IXTEREN.Cartao.BLL
         public void AtualizarRecalculoExterno(Proposta proposta, Simulacao simulacao)
         {
             // Runs the recalculation on the "BPOCARTAO" data connection.
-            AtualizarRecalculoExterno(proposta, simulacao, FactoryDados.CreateDALDados("BPOCARTAO"));
+            AtualizarRecalculoExterno(proposta, simulacao, FactoryDados.CreateDALDados(Ambiente.SISTEMA_BPO));
         }
 
         /// <summary>

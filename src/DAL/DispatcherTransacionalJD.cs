@@ -7,7 +7,7 @@ namespace IXTEREN.Cartao.DAL
         public DispatcherTransacionalJD()
         {
             // All grouped dispatchers share this one "BPOCARTAO" connection.
-            DALDados = FactoryDados.CreateDALDados("BPOCARTAO");
+            DALDados = FactoryDados.CreateDALDados(Ambiente.SISTEMA_BPO);
         }
 
         public void AddDispatcher(IDispatcherBase pDsp)
