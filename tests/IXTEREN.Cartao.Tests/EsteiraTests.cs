@@ -180,12 +180,12 @@ namespace IXTEREN.Cartao.Tests
             string[] esperado = { "@startuml", "title 4 - Padrão", "start", ":1 - Ativ 1;", "-> Cartão - Visualizar Proposta;", ":2 - Ativ 2;", "stop", "@enduml", "" };
             Assert.Equal(string.Join(Environment.NewLine, esperado), BoEsteira.GerarDiagramaEsteira(atividades));
 
+            // A self-reference, or an entry naming a missing activity, ends the path after activity 1.
+            string apenasAtividade1 = ":1 - Ativ 1;" + Environment.NewLine + "-> Cartão - Visualizar Proposta;" + Environment.NewLine + "stop" + Environment.NewLine + "@enduml" + Environment.NewLine;
             atividades[0].AtividadeAPR = "1;2";
-            Assert.EndsWith(":1 - Ativ 1;" + Environment.NewLine + "-> Cartão - Visualizar Proposta;" + Environment.NewLine + "stop" + Environment.NewLine + "@enduml" + Environment.NewLine,
-                BoEsteira.GerarDiagramaEsteira(atividades));
+            Assert.EndsWith(apenasAtividade1, BoEsteira.GerarDiagramaEsteira(atividades));
             atividades[0].AtividadeAPR = "9;2";
-            Assert.EndsWith(":1 - Ativ 1;" + Environment.NewLine + "-> Cartão - Visualizar Proposta;" + Environment.NewLine + "stop" + Environment.NewLine + "@enduml" + Environment.NewLine,
-                BoEsteira.GerarDiagramaEsteira(atividades));
+            Assert.EndsWith(apenasAtividade1, BoEsteira.GerarDiagramaEsteira(atividades));
             atividades[0].AtividadeAPR = "2";
             atividades[1] = Atividade(2, "1");
             Assert.Throws<MsgErroException>(() => BoEsteira.GerarDiagramaEsteira(atividades));
