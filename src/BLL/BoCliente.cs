@@ -257,9 +257,9 @@ namespace IXTEREN.Cartao.BLL
             oCliente.DadosCliente.DadosEmpresa.NaturezaOcupacao = pNaturezaOcupacao;
             oCliente.DadosCliente.DadosEmpresa.NomeEmpresa = Caracter.RemoverCaracteresEspeciais((pEmpresa ?? "").ToUpper());
             oCliente.DadosCliente.DadosEmpresa.DataAdmissao = pDataAdmissao;
-            // Unlike inclusion, a zero code always creates a profession, even when the description
-            // is empty or null.
-            if (pCodigoProfissao == 0)
+            // As in inclusion, a new profession is created only when the code is zero and a
+            // description was given.
+            if (pCodigoProfissao == 0 && !String.IsNullOrWhiteSpace(pDescricaoProfissao))
             {
                 // Se pCodigoProfissao for igual a zero. Significa que a profissão não possui registro, logo deve ser incluída. Recorde que ao "tentar" atualizar o cliente, eu
                 // tenho que incluir uma nova profissão, portanto devo atualizar as informações do cliente no que for necessário. 

@@ -276,11 +276,11 @@ namespace IXTEREN.Cartao.BLL
             empregador.TipoConsignataria = pTipoConsignataria;
 
             dispatcher.AlterarEmpregador(empregador, pUsuario);
-            // Card data is saved with the include call; its CodigoEmpregador is not set here, so
-            // the caller must fill it in. The employer update and this call are not in one
-            // transaction.
+            // Card data is saved with the include call, keyed by this employer's code. The
+            // employer update and this call are not in one transaction.
             if (pDadosCartao != null)
             {
+                pDadosCartao.CodigoEmpregador = Convert.ToInt32(pCodigoEmpregador);
                 dispatcher.IncluirEmpregadorCartao(pDadosCartao);
             }
         }

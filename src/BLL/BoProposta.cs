@@ -295,11 +295,11 @@ namespace IXTEREN.Cartao.BLL
                         $"Valor do Troco não pode ser menor do que R$ {Converter.FormataMonetario(produtoTabela.ValorMinimoLiberado)}");
                 }
 
-                // The percentage is rounded to a whole number before it is compared. For example,
-                // 2999.25 / 10000.00 x 100 = 29.99, which becomes 30 and passes a 30% minimum. The
-                // check is skipped when the minimum is 0.
+                // The percentage is rounded to cents before it is compared. For example,
+                // 2999.25 / 10000.00 x 100 = 29.99, which stays below a 30% minimum and is refused.
+                // The check is skipped when the minimum is 0.
                 if (produtoTabela.PorcentagemMinimaValorLiberado > 0 &&
-                    Math.Round((pSimulacao.ValorLiquido / pSimulacao.ValorFinanciado * 100)) <
+                    Math.Round((pSimulacao.ValorLiquido / pSimulacao.ValorFinanciado * 100), 2) <
                     produtoTabela.PorcentagemMinimaValorLiberado)
                 {
                     throw new Exception(

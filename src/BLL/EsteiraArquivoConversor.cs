@@ -182,9 +182,7 @@ namespace IXTEREN.Cartao.BLL
 
                 atividade.Processo = null;
 
-                // Contains uses case-sensitive equality here, unlike the catalog lookup. "x" and
-                // "X" are both reported.
-                if (!omitidos.Contains(processo))
+                if (!omitidos.Contains(processo, StringComparer.OrdinalIgnoreCase))
                 {
                     omitidos.Add(processo);
                 }

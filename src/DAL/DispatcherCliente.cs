@@ -239,7 +239,7 @@ namespace IXTEREN.Cartao.DAL
             // MatriculaInstituidor is sent as an empty string.
             object[] parameters = { pCli.DadosCliente.NomeCliente, pCli.DadosCliente.NomeClienteCartao, Padrao.DML.Tipos.ConverterTipoPessoa(pCli.DadosCliente.TipoPessoa), pCli.DadosCliente.CPF, pCli.DadosCliente.DataNascimento,
                 pCli.DadosCliente.Registro.Numero, pCli.DadosCliente.Registro.DataEmissao, pCli.DadosCliente.Registro.LocalEmissao, pCli.DadosCliente.Registro.UFEmissao, pCli.DadosCliente.CidadeNatal,
-                pCli.DadosCliente.UFNatal, pCli.DadosCliente.Sexo, pCli.DadosCliente.EstadoCivil, pCli.DadosCliente.TipoResidencia, pCli.DadosCliente.TempoResidencia,
+                pCli.DadosCliente.UFNatal, Padrao.DML.Tipos.ConverterSexo(pCli.DadosCliente.Sexo), pCli.DadosCliente.EstadoCivil, pCli.DadosCliente.TipoResidencia, pCli.DadosCliente.TempoResidencia,
                 pCli.DadosCliente.NomePai, pCli.DadosCliente.NomeMae, pCli.DadosCliente.PossuiCNH?"S":"N", TiposCartao.ConverterNaturezaOcupacao(pCli.DadosCliente.DadosEmpresa.NaturezaOcupacao), pCli.DadosCliente.DadosEmpresa.NomeEmpresa,
                 pCli.DadosCliente.DadosEmpresa.DataAdmissao, pCli.DadosCliente.DadosEmpresa.CodigoProfissao, pCli.DadosCliente.DadosEmpresa.Cargo, pCli.DadosCliente.DadosEmpresa.CNPJ, pCli.DadosCliente.DadosEmpresa.Renda,
                 pCli.DadosCliente.DadosEmpresa.OutrasRendas, pCli.DadosCliente.DadosEmpresa.NumeroBeneficio, pCli.NomeRef1, pCli.DDDRef1, pCli.FoneRef1,
@@ -284,7 +284,7 @@ namespace IXTEREN.Cartao.DAL
             int codigoHistorico = 0;
             object[] parameters = { pCli.DadosCliente.NomeCliente, pCli.DadosCliente.NomeClienteCartao, Padrao.DML.Tipos.ConverterTipoPessoa(pCli.DadosCliente.TipoPessoa), pCli.DadosCliente.CPF, pCli.DadosCliente.DataNascimento,
                 pCli.DadosCliente.Registro.Numero, pCli.DadosCliente.Registro.DataEmissao, pCli.DadosCliente.Registro.LocalEmissao, pCli.DadosCliente.Registro.UFEmissao, pCli.DadosCliente.CidadeNatal,
-                pCli.DadosCliente.UFNatal, pCli.DadosCliente.Sexo, pCli.DadosCliente.EstadoCivil, pCli.DadosCliente.TipoResidencia, pCli.DadosCliente.TempoResidencia,
+                pCli.DadosCliente.UFNatal, Padrao.DML.Tipos.ConverterSexo(pCli.DadosCliente.Sexo), pCli.DadosCliente.EstadoCivil, pCli.DadosCliente.TipoResidencia, pCli.DadosCliente.TempoResidencia,
                 pCli.DadosCliente.NomePai, pCli.DadosCliente.NomeMae, pCli.DadosCliente.PossuiCNH?"S":"N", TiposCartao.ConverterNaturezaOcupacao(pCli.DadosCliente.DadosEmpresa.NaturezaOcupacao), pCli.DadosCliente.DadosEmpresa.NomeEmpresa,
                 pCli.DadosCliente.DadosEmpresa.DataAdmissao, pCli.DadosCliente.DadosEmpresa.CodigoProfissao, pCli.DadosCliente.DadosEmpresa.Cargo, pCli.DadosCliente.DadosEmpresa.CNPJ, pCli.DadosCliente.DadosEmpresa.Renda,
                 pCli.DadosCliente.DadosEmpresa.OutrasRendas, pCli.DadosCliente.DadosEmpresa.NumeroBeneficio, pCli.NomeRef1, pCli.DDDRef1, pCli.FoneRef1,
@@ -324,7 +324,7 @@ namespace IXTEREN.Cartao.DAL
             // timestamp.
             object[] parameters = { pCli.CodigoCliente, pCli.DadosCliente.NomeCliente, pCli.DadosCliente.NomeClienteCartao, pCli.DadosCliente.DataNascimento,
                 pCli.DadosCliente.Registro.Numero, pCli.DadosCliente.Registro.DataEmissao, pCli.DadosCliente.Registro.LocalEmissao, pCli.DadosCliente.Registro.UFEmissao, pCli.DadosCliente.CidadeNatal,
-                pCli.DadosCliente.UFNatal, pCli.DadosCliente.Sexo, pCli.DadosCliente.EstadoCivil, pCli.DadosCliente.TipoResidencia, pCli.DadosCliente.TempoResidencia,
+                pCli.DadosCliente.UFNatal, Padrao.DML.Tipos.ConverterSexo(pCli.DadosCliente.Sexo), pCli.DadosCliente.EstadoCivil, pCli.DadosCliente.TipoResidencia, pCli.DadosCliente.TempoResidencia,
                 pCli.DadosCliente.NomePai, pCli.DadosCliente.NomeMae, pCli.DadosCliente.PossuiCNH?"S":"N", ConverterNaturezaOcupacao(pCli.DadosCliente.DadosEmpresa.NaturezaOcupacao), pCli.DadosCliente.DadosEmpresa.NomeEmpresa,
                 pCli.DadosCliente.DadosEmpresa.DataAdmissao, pCli.DadosCliente.DadosEmpresa.CodigoProfissao, pCli.DadosCliente.DadosEmpresa.Cargo, pCli.DadosCliente.DadosEmpresa.CNPJ, pCli.DadosCliente.DadosEmpresa.Renda,
                 pCli.DadosCliente.DadosEmpresa.OutrasRendas, pCli.DadosCliente.DadosEmpresa.NumeroBeneficio, pCli.NomeRef1, pCli.DDDRef1, pCli.FoneRef1,

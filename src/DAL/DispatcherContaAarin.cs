@@ -120,7 +120,7 @@ namespace IXTEREN.Cartao.DAL
                 Confirmed = dr.ExisteCampo("ABCONFIRMED") ? dr.FieldToString("ABCONFIRMED") == "S" : false,
                 Url = dr.ExisteCampo("ABURL") ? dr.FieldToString("ABURL") : string.Empty,
                 CreatedAt = !dr.ExisteCampo("ABCREATEDAT") ? null : (DateTime?)Convert.ToDateTime(dr.FieldToString("ABCREATEDAT")),
-                UpdatedAt = !dr.ExisteCampo("ABUPDATEDAT") ? null : (DateTime?)Convert.ToDateTime(dr.FieldToString("ABUPDATEDAT")),
+                UpdatedAt = !dr.ExisteCampo("ABUPDATEDAT") || dr.IsNull("ABUPDATEDAT") ? null : (DateTime?)Convert.ToDateTime(dr.FieldToString("ABUPDATEDAT")),
             };
             return oResult;
         }

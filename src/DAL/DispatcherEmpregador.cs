@@ -276,8 +276,7 @@ namespace IXTEREN.Cartao.DAL
             // consignment data.
             ExcluirDadosConsignacao(codigo);
             IncluirEmpregadorDadosConsignacao(codigo, pEmpr.DadosConsignacao);
-            // Intermediary data is iterated without a null check, so DadosIntermediador must not
-            // be null here or the loop throws.
+            // A null DadosIntermediador writes no intermediary rows.
             IncluirEmpregadorDadosIntermediador(codigo, pEmpr.DadosIntermediador);
 
             return codigo;
@@ -1181,6 +1180,11 @@ namespace IXTEREN.Cartao.DAL
         /// <param name="dadosIntermediador">dados do intermediador</param>
         public void IncluirEmpregadorDadosIntermediador(int pCodigoEmpregador, List<DadosIntermediador> dadosIntermediador)
         {
+            if (dadosIntermediador == null)
+            {
+                return;
+            }
+
             foreach (DadosIntermediador dadoIntermediador in dadosIntermediador)
             {
                 object[] param = new object[]

@@ -1284,8 +1284,8 @@ namespace IXTEREN.Cartao.DAL
                         oProposta.TipoProposta = TiposCartao.ConverterTipoProposta(Convert.ToInt32(dr["PRTPPROP"]));
                         oProposta.CodigoProduto = Convert.ToInt32(dr["PRCODPRD"]);
 
-                        // IsRefinParcelasVencidas is not read from this row, so the check uses the
-                        // object's default value.
+                        // A missing column means the refinancing does not include overdue instalments.
+                        oProposta.IsRefinParcelasVencidas = dr.ExisteCampo("PRISREFINPARCVENCIDA") ? dr.FieldToBoolean("PRISREFINPARCVENCIDA") : false;
                         if (oProposta.TipoProposta.IsSaqueRefin(oProposta.IsRefinParcelasVencidas))
                         {
                             oProposta.DadosRefin = ConsultarPropostaDadosRefin(oProposta.NumeroProposta);

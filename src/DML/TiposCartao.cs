@@ -122,15 +122,16 @@ namespace IXTEREN.Cartao.DML
         }
 
         /// <summary>
-        /// Returns the plural label used for each status group. Andamento, Cancelado and CCB have
-        /// no case of their own, so they fall into the default and show "Cadastradas", the same
-        /// text as Cadastro.
+        /// Returns the plural label used for each status group.
         /// </summary>
         public static String ConverterDescricaoTipoSituacaoProposta(TipoSituacaoProposta pTipoSituacaoProposta)
         {
             switch (pTipoSituacaoProposta)
             {
                 case TipoSituacaoProposta.Cadastro: return "Cadastradas";
+                case TipoSituacaoProposta.Andamento: return "Em Andamento";
+                case TipoSituacaoProposta.Cancelado: return "Canceladas";
+                case TipoSituacaoProposta.CCB: return "CCB";
                 case TipoSituacaoProposta.Aprovado: return "Aprovadas";
                 case TipoSituacaoProposta.Integrado: return "Integradas";
                 case TipoSituacaoProposta.Reprovado: return "Reprovadas";
@@ -864,8 +865,8 @@ namespace IXTEREN.Cartao.DML
             return new List<TipoCalculoConvenio>() { TipoCalculoConvenio.Padrao, TipoCalculoConvenio.Split, TipoCalculoConvenio.CCCB, TipoCalculoConvenio.Agio };
         }
         /// <summary>
-        /// Builds the code with an explicit chain, not from DefaultValue. D4Sign and NaoDefinido
-        /// both give "N", which is neither member's DefaultValue.
+        /// Builds the code with an explicit chain, not from DefaultValue. NaoDefinido gives "N",
+        /// which is not its DefaultValue.
         /// </summary>
         public static String ConverterTipoAutenticacaoFormalizacao(TipoAutenticacaoFormalizacao pEnum) {
             string vRetorno = "N";
@@ -875,12 +876,13 @@ namespace IXTEREN.Cartao.DML
             else if (pEnum == TipoAutenticacaoFormalizacao.Unico_Message) vRetorno = "UNICO_MESSAGE";
             else if (pEnum == TipoAutenticacaoFormalizacao.Unico_IdDocSign) vRetorno = "UNICO_IDDOCSIGN";
             else if (pEnum == TipoAutenticacaoFormalizacao.Unico_IdTokenSign) vRetorno = "UNICO_IDTOKENSIGN";
+            else if (pEnum == TipoAutenticacaoFormalizacao.D4Sign) vRetorno = "D4SIGN";
+            else if (pEnum == TipoAutenticacaoFormalizacao.MultiAutenticacao) vRetorno = "MULTIAUTENTICACAO";
             return vRetorno;
         }
 
         /// <summary>
-        /// Exact, case-sensitive match. "D4SIGN" and any unknown or null text give NaoDefinido, so
-        /// D4Sign does not round-trip through these two methods.
+        /// Exact, case-sensitive match. Any unknown or null text gives NaoDefinido.
         /// </summary>
         public static TipoAutenticacaoFormalizacao ConverterTipoAutenticacaoFormalizacao(string pTipo)
         {
@@ -891,6 +893,8 @@ namespace IXTEREN.Cartao.DML
             else if (pTipo == "UNICO_MESSAGE") vRetorno = TipoAutenticacaoFormalizacao.Unico_Message;
             else if (pTipo == "UNICO_IDDOCSIGN") vRetorno = TipoAutenticacaoFormalizacao.Unico_IdDocSign;
             else if (pTipo == "UNICO_IDTOKENSIGN") vRetorno = TipoAutenticacaoFormalizacao.Unico_IdTokenSign;
+            else if (pTipo == "D4SIGN") vRetorno = TipoAutenticacaoFormalizacao.D4Sign;
+            else if (pTipo == "MULTIAUTENTICACAO") vRetorno = TipoAutenticacaoFormalizacao.MultiAutenticacao;
             return vRetorno;
         }
 
@@ -2541,11 +2545,6 @@ namespace IXTEREN.Cartao.DML
             [Description("Peak2 - Solicitar Quitação")]
             [DefaultValue("PEAKQUITPARC")]
             Peak2_SolicitacaoQuitacaoParcela = 174,
-            /// <summary>
-            /// The value 180 is declared twice, here and for RbmRefinanciarOperacao. The two
-            /// members compare equal, so converting either of them from its integer, or printing
-            /// its name, can yield the other one.
-            /// </summary>
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
             [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.Peak })]
@@ -2588,7 +2587,7 @@ namespace IXTEREN.Cartao.DML
             [IntegracaoAPIVinculado(new IXTEREN.Clientes.IntegracaoAPI[] { IXTEREN.Clientes.IntegracaoAPI.RBM })]
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
-            RbmRefinanciarOperacao = 180,
+            RbmRefinanciarOperacao = 181,
         }
 
         /// <summary>
@@ -3064,10 +3063,6 @@ namespace IXTEREN.Cartao.DML
             Todos = 3,
         }
 
-        /// <summary>
-        /// CCB has no case in ConverterDescricaoTipoSituacaoProposta, so it is labelled as
-        /// "Cadastradas".
-        /// </summary>
         [Serializable]
         public enum TipoSituacaoProposta
         {

@@ -108,7 +108,7 @@ namespace IXTEREN.Cartao.Tests
         {
             using var dados = new DadosTeste();
             dados.Procedure("IXTEREN_SP_CONTAARIN_IDS_SEL_PERSONID_V1", DadosTeste.Tabela(new[] { "AINRPROP", "AIPERSONID", "AIDATABASE" }, new object[] { 1234, "pessoa", Dia }));
-            dados.Procedure("IXTEREN_SP_CONTAAARIN_BIOMETRIA_SEL_IDPESSOA_V1", DadosTeste.Tabela(new[] { "ABPERSONID", "ABNRSEQ", "ABCONFIRMED", "ABCREATEDAT" }, new object[] { "pessoa", 2, "S", Dia }));
+            dados.Procedure("IXTEREN_SP_CONTAAARIN_BIOMETRIA_SEL_IDPESSOA_V1", DadosTeste.Tabela(new[] { "ABPERSONID", "ABNRSEQ", "ABCONFIRMED", "ABCREATEDAT", "ABUPDATEDAT" }, new object[] { "pessoa", 2, "S", Dia, null }));
             var bo = new BoContaAarin();
 
             bo.IncluirIdsAarin(1234, "conta", "pessoa", "processo", Dia);

@@ -128,7 +128,7 @@ namespace IXTEREN.Cartao.Tests
             Assert.Equal("IXTEREN_SP_PROFISSAO_INCLUIR_V2|1|Analista|||0", journal[0]);
             string[] campos = journal[1].Split('|');
             Assert.Equal(new[] { "JOAO DAVILA", "JOAO DAVILA", "F" }, campos[1..4]);
-            Assert.Equal(new[] { "SAO PAULO", "JOSE", "ANA" }, new[] { campos[10], campos[16], campos[17] });
+            Assert.Equal(new[] { "SAO PAULO", "M", "JOSE", "ANA" }, new[] { campos[10], campos[12], campos[16], campos[17] });
             Assert.Equal(new[] { "ACME LTDA", "41", "ANALISTA" }, new[] { campos[20], campos[22], campos[23] });
             Assert.Equal("NB-123", campos[27]);
             Assert.Equal(new[] { "REF UM", "REF DOIS" }, new[] { campos[28], campos[31] });
@@ -148,15 +148,16 @@ namespace IXTEREN.Cartao.Tests
             dados.Procedure("IXTEREN_SP_PROFISSAO_INCLUIR_V2", DadosTeste.Tabela(new[] { "PFCODPROF" }, new object[] { 42 }));
             var telefones = new Telefones { new Telefone { TipoTelefone = TipoTelefone.Residencial, DDD = "11", NumeroTelefone = "3333-4444", Operadora = TipoOperadora.Oi } };
 
-            new BoCliente().AlterarCliente(7, "maria é", "maria", new DateTime(1980, 5, 1), "123", new DateTime(2000, 1, 1), "SSP", "SP", "santos", "SP",
+            void Alterar(string pDescricaoProfissao) => new BoCliente().AlterarCliente(7, "maria é", "maria", new DateTime(1980, 5, 1), "123", new DateTime(2000, 1, 1), "SSP", "SP", "santos", "SP",
                 Sexo.Feminino, EstadoCivil.Casado, TipoResidencia.Alugada, "3", false, "pai", "mãe",
-                NaturezaOcupacao.Autonomo, "loja", new DateTime(2010, 1, 1), 0, null, "dona", "", 2000, 0, "NB-9º",
+                NaturezaOcupacao.Autonomo, "loja", new DateTime(2010, 1, 1), 0, pDescricaoProfissao, "dona", "", 2000, 0, "NB-9º",
                 "M1", "012026", "", "", "", "", "", "", TipoConta.ContaPoupanca, "001", "12-3", "45.6", "0",
                 "", "", "", new DateTime(1980, 1, 1), 0, "m@b.com", "", TipoInstalacao.Rural,
                 null, telefones, "supervisor", null, null, null, true);
 
+            Alterar("costureira");
             string[] journal = dados.Journal();
-            Assert.Equal("IXTEREN_SP_PROFISSAO_INCLUIR_V2|2|NULL|||0", journal[0]);
+            Assert.Equal("IXTEREN_SP_PROFISSAO_INCLUIR_V2|2|costureira|||0", journal[0]);
             string[] campos = journal[1].Split('|');
             Assert.Equal(new[] { "IXTEREN_SP_CLIENTE_ALTERAR_V10", "7", "MARIA E" }, campos[0..3]);
             Assert.Equal(new[] { "42", "DONA" }, campos[21..23]);
@@ -165,6 +166,12 @@ namespace IXTEREN.Cartao.Tests
             Assert.Equal("S", campos.Last());
             Assert.Equal(new[] { "IXTEREN_SP_CLIENTE_ENDERECOEXCLUIR_V2|7|0", "IXTEREN_SP_CLIENTE_TELEFONEEXCLUIR_V2|7|0",
                 "IXTEREN_SP_CLIENTE_TELEFONEINCLUIR_V3|7|1|11|33334444|2" }, journal[2..]);
+
+            // Code zero with a blank description: no profession is included and the code stays 0.
+            Alterar(" ");
+            journal = dados.Journal();
+            Assert.Single(journal, l => l.StartsWith("IXTEREN_SP_PROFISSAO_INCLUIR_V2|"));
+            Assert.Equal("0", journal[5].Split('|')[21]);
         }
 
         [Fact]

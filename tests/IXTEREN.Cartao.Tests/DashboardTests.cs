@@ -10,7 +10,7 @@ namespace IXTEREN.Cartao.Tests
         {
             using var dados = new DadosTeste();
             dados.Procedure("IXTEREN_SP_DASHBOARD_V1",
-                DadosTeste.Tabela(new[] { "SITPROP", "QTDPROP", "VLRFIN" }, new object[] { "APR", 3, 1500.5 }, new object[] { "PEN", 1, 200.0 }),
+                DadosTeste.Tabela(new[] { "SITPROP", "QTDPROP", "VLRFIN" }, new object[] { "APR", 3, 1500.5 }, new object[] { "CAN", 1, 200.0 }),
                 DadosTeste.Tabela(new[] { "SITPROP", "QTDPROP", "PERCENTUAL" }, new object[] { "APR", 3, 75.0 }, new object[] { "XYZ", 1, 25.0 }));
 
             DashBoard dash = new BoDashboard().ObterDashBoard("operador", new DateTime(2026, 12, 1));
@@ -19,7 +19,7 @@ namespace IXTEREN.Cartao.Tests
             Assert.Equal("Aprovadas", dash.PropostasCadastradas[0].SituacaoProposta);
             Assert.Equal(3, dash.PropostasCadastradas[0].Quantidade);
             Assert.Equal(1500.5, dash.PropostasCadastradas[0].Valor);
-            Assert.Equal("Pendentes", dash.PropostasCadastradas[1].SituacaoProposta);
+            Assert.Equal("Canceladas", dash.PropostasCadastradas[1].SituacaoProposta);
             Assert.Equal(75.0, dash.PropostasCadastradas2[0].Percentual);
             // An unknown code reads as a proposal still being registered.
             Assert.Equal("Cadastradas", dash.PropostasCadastradas2[1].SituacaoProposta);

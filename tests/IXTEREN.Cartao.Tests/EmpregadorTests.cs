@@ -39,16 +39,15 @@ namespace IXTEREN.Cartao.Tests
             using var dados = new DadosTeste();
             dados.Procedure("IXTEREN_SP_EMPREGADOR_INCLUIR_V25", DadosTeste.Tabela(new[] { "CODIGO" }, new object[] { 123 }));
 
-            int codigo = new BoEmpregador().IncluirEmpregador(LayoutConsignacao.Padrao, "Prefeitura", "123", 50, 100, 10, 5, 1,
+            int Incluir(List<DadosIntermediador> pIntermediadores) => new BoEmpregador().IncluirEmpregador(LayoutConsignacao.Padrao, "Prefeitura", "123", 50, 100, 10, 5, 1,
                 true, false, 8, "EXT1", true, new EmpregadorCartao { ValorRMC = 5, TipoValorRMC = TipoValor.Percentual }, false,
                 new List<ProdutoIdade> { new ProdutoIdade { IdadeMaxima = 70, FatorRMC = 2, ValorMaximoOperacao = 1000 } },
                 "CONV", TipoAverbacaoEmpregador.Saque, "D", 15, 1, TipoQuantidadeDeOperacoes.CPF, true, 42, 300, 500, 10000,
                 new DateTime(2030, 1, 31), false, 0, TipoCalculoConvenio.Padrao,
                 new List<DadosConsignacao> { new DadosConsignacao { CodMargem = 4, CodVerba = "V1", CodServico = null } },
-                new List<DadosIntermediador> { new DadosIntermediador { RazaoSocial = "Interm", CNPJ = "9", Originacao = "O", PMT = "P" } },
-                true, 0, "A", "R1", "Salvador", "BA");
+                pIntermediadores, true, 0, "A", "R1", "Salvador", "BA");
 
-            Assert.Equal(123, codigo);
+            Assert.Equal(123, Incluir(new List<DadosIntermediador> { new DadosIntermediador { RazaoSocial = "Interm", CNPJ = "9", Originacao = "O", PMT = "P" } }));
             string[] journal = dados.Journal();
             // The exclusive margin goes as given.
             Assert.StartsWith("IXTEREN_SP_EMPREGADOR_INCLUIR_V25|PADR|Prefeitura|50|100|10|5|1|S|N|8|EXT1|S|N|", journal[0]);
@@ -61,6 +60,10 @@ namespace IXTEREN.Cartao.Tests
                 "IXTEREN_SP_EMPREGADOR_DADOS_INTERMEDIADOR_INCLUIR_V2|123|Interm|9|O|P",
                 "IXTEREN_SP_EMPREGADOR_CARTAO_INCLUIR_V2|123|0|5|0|0|N|0|P"
             }, journal.Skip(1));
+
+            // With no intermediary list the card row is still written.
+            Assert.Equal(123, Incluir(null));
+            Assert.Equal(journal.Last(), dados.Journal().Last());
         }
 
         [Fact]
@@ -71,7 +74,7 @@ namespace IXTEREN.Cartao.Tests
             var idades = new List<ProdutoIdade> { new ProdutoIdade { IdadeMaxima = 65, ValorMaximoOperacao = 800 } };
 
             bo.AlterarEmpregador("000007", LayoutConsignacao.Padrao, "Prefeitura", "123", 50, 100, 10, 5, 1, true, true, 8,
-                "EXT1", true, new EmpregadorCartao { CodigoEmpregador = 7 }, false, idades, "CONV", TipoAverbacaoEmpregador.Saque,
+                "EXT1", true, new EmpregadorCartao(), false, idades, "CONV", TipoAverbacaoEmpregador.Saque,
                 "D", 15, 1, TipoQuantidadeDeOperacoes.CPF, false, 42, 300, 500, 10000, new DateTime(2030, 1, 31), false, 0,
                 TipoCalculoConvenio.Padrao, null, new List<DadosIntermediador>(), false, 3, "A", "R1", "Salvador", "BA");
             Assert.StartsWith("IXTEREN_SP_EMPREGADOR_ALTERAR_V24|000007|PADR|Prefeitura|50|100|10|5|1|S|S|S|8|EXT1|", dados.Journal()[0]);

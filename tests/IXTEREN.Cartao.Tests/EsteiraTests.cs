@@ -228,7 +228,7 @@ namespace IXTEREN.Cartao.Tests
             Assert.Equal(0, EsteiraArquivoConversor.ContarDestinos(null));
 
             var modelo = new EsteiraModelo { Atividades = new[] { "abc", " X ", " ", "X", "x" }.Select(p => new EsteiraAtividadeArquivo { Processo = p }).ToList() };
-            Assert.Equal(new[] { "X", "x" }, EsteiraArquivoConversor.SanearProcessos(modelo, new[] { "ABC" }));
+            Assert.Equal(new[] { "X" }, EsteiraArquivoConversor.SanearProcessos(modelo, new[] { "ABC" }));
             Assert.Equal(new[] { "abc", null, null, null, null }, modelo.Atividades.Select(a => a.Processo));
 
             Assert.Throws<MsgErroException>(() => EsteiraArquivoConversor.MontarAtividades(new[] { new EsteiraAtividadeArquivo { Fase = 10 } }));

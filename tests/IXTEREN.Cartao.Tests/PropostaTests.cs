@@ -141,6 +141,12 @@ namespace IXTEREN.Cartao.Tests
             proposta.DadosRefin = new PropostasRefin { new PropostaRefin { Saldo = 800 } };
             Assert.Equal("Valor do Troco não pode ser menor do que R$ 500,00", Assert.Throws<Exception>(() => bo.AtualizarPropostaCartao(proposta, simulacao)).Message);
             Assert.Equal(8, dados.Journal().Length);
+
+            // 2999.25 of 10000 is 29.99%, below a 30% minimum.
+            GravarTabFin(dados, "TPTPPROP=7 TPPERCMINLIB=30");
+            simulacao.ValorFinanciado = 10000;
+            simulacao.ValorLiquido = 3799.25;
+            Assert.Equal("Valor do Troco não pode ser menor do que 30,00% do valor da solicitado!", Assert.Throws<Exception>(() => bo.AtualizarPropostaCartao(proposta, simulacao)).Message);
         }
 
         [Fact]
@@ -198,6 +204,9 @@ namespace IXTEREN.Cartao.Tests
             Assert.False(bo.ConsultarPropostasAndamento("1").ConsultaPropAndamento);
             Assert.False(bo.ConsultaPropostaIntegrada(7));
             Assert.Null(bo.ConsultarPropostaIdFormalizacao("F-9"));
+            // The code written for D4Sign reads back as D4Sign.
+            dados.Procedure("IXTEREN_SP_PROPOSTA_CONSULTAR_PROPOSTA_V20", Tabela(LinhaProposta + " PRAUTENTICACAOFORMALIZACAO=D4SIGN"));
+            Assert.Equal(TipoAutenticacaoFormalizacao.D4Sign, bo.ConsultarProposta(7).TipoAutenticacaoFormalizacao);
         }
 
         [Fact]

@@ -274,6 +274,11 @@ namespace IXTEREN.Cartao.Tests
             Assert.False(Validar("55"));
             // Withdrawal-only proposals are not counted.
             Assert.False(BoCartaoConsignado.ValidarQuantidadeMaximaDeContratos(10, 5, TipoProposta.CartaoSaqueParcelado, "1", "55", new List<PropostaRefin>()));
+            // A pipeline proposal refinancing overdue instalments already holds contract C1.
+            dados.Procedure("IXTEREN_SP_PROPOSTA_CONSULTAR_PROPOSTA_ESTEIRA_V14", Tabela("PRNRPROP=7 PRISREFINPARCVENCIDA=S " + linha));
+            dados.Procedure("IXTEREN_SP_PROPOSTA_REFIN_CONSULTAR_V3", Tabela("PRCODCLI=1 PRCPF=1 PRMATRICULA=55 PRNROPER=C1 PRSALDO=800 PRVLRPARC=50 PRQTDPARC=24 PRQTDPARCAVN=20 PRQTDPARCVCD=2 PRQTDPARCAB=22 PRNROPEREXT= PRISREFINTOTAL=NULL"));
+            Assert.Contains("proposta de refin em andamento", Assert.Throws<MsgWarningException>(() => BoCartaoConsignado.ValidarQuantidadeMaximaDeContratos(10, 5, TipoProposta.CartaoSaqueRefin, "1", "55",
+                new List<PropostaRefin> { new PropostaRefin { NumeroContrato = "C1" } })).Message);
         }
     }
 }

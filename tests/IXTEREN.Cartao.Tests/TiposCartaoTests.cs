@@ -25,6 +25,7 @@ namespace IXTEREN.Cartao.Tests
             Assert.Equal("PROPREP", ConverterProcessoEsteira(ProcessoEsteira.LanlaLorPropostaReprovada));
             Assert.Equal(ProcessoEsteira.NaoDefinido, ConverterProcessoEsteira("NAOEXISTE"));
             Assert.Equal(ProcessoEsteira.NaoDefinido, ConverterProcessoEsteira(null));
+            Assert.Equal("RBMREFINANCIAROPERACAO", ConverterProcessoEsteira(ConverterProcessoEsteira("RBMREFINANCIAROPERACAO")));
         }
 
         [Fact]
@@ -56,6 +57,7 @@ namespace IXTEREN.Cartao.Tests
             Assert.Equal(ProcessadoraMargem.NaoDefinido, LayoutConsignacao.Padrao.ObterProcessadoraMargem());
             Assert.True(ProcessoEsteira.UY3_IncluirProposta.IsIntegracaoAPI(IXTEREN.Clientes.IntegracaoAPI.UY3));
             Assert.False(ProcessoEsteira.UY3_IncluirProposta.IsIntegracaoAPI(IXTEREN.Clientes.IntegracaoAPI.Aarin));
+            Assert.True(ProcessoEsteira.RbmRefinanciarOperacao.IsIntegracaoAPI(IXTEREN.Clientes.IntegracaoAPI.RBM));
         }
 
         private static LayoutConsignacao ObterLayoutComProcessadora(ProcessadoraMargem pProcessadora)
