@@ -152,6 +152,7 @@ namespace IXTEREN.Cartao.DAL
                     model.TaxaCETAM = registro.ExisteCampo("DDVLRCETAM") ? registro.FieldToDouble("DDVLRCETAM") : 0;
                     model.TaxaCETAA = registro.ExisteCampo("DDVLRCETAA") ? registro.FieldToDouble("DDVLRCETAA") : 0;
                     model.ValorClubeBeneficios = registro.ExisteCampo("DDVLRCLUBE") ? registro.FieldToDouble("DDVLRCLUBE") : 0;
+                    model.KeyDesembolso = registro.ExisteCampo("DDKEY") ? registro.FieldToString("DDKEY") : null;
                     model.DataPrimeiroVencimento = registro.ExisteCampo("DDPRIMVCTO") ? registro.FieldToDateTime("DDPRIMVCTO") : DateTime.MinValue;
                     model.DataUltimoVencimento = registro.ExisteCampo("DDULTVCTO") ? registro.FieldToDateTime("DDULTVCTO") : DateTime.MinValue;
                     lstDesembolso.Add(model);

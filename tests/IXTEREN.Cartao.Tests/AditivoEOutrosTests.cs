@@ -159,15 +159,16 @@ namespace IXTEREN.Cartao.Tests
         public void Desembolso_consultado_por_proposta_e_filtrado_por_datas()
         {
             using var dados = new DadosTeste();
-            dados.Procedure("IXTEREN_SP_Desembolso_Consultar_V2", DadosTeste.Tabela(new[] { "DDNRPROP", "DDDTBASE", "DDDTLIB", "DDVLRLIB" },
-                new object[] { 1234, Dia, Dia.AddDays(1), 900.0 },
-                new object[] { 1234, Dia.AddHours(9), Dia.AddDays(2), 100.0 },
-                new object[] { 1234, Dia.AddDays(-1), Dia, 50.0 }));
+            dados.Procedure("IXTEREN_SP_Desembolso_Consultar_V2", DadosTeste.Tabela(new[] { "DDNRPROP", "DDDTBASE", "DDDTLIB", "DDVLRLIB", "DDKEY" },
+                new object[] { 1234, Dia, Dia.AddDays(1), 900.0, "K1" },
+                new object[] { 1234, Dia.AddHours(9), Dia.AddDays(2), 100.0, "K2" },
+                new object[] { 1234, Dia.AddDays(-1), Dia, 50.0, "K3" }));
             var bo = new BoDesembolso();
 
             Assert.Equal(3, bo.ConsultarDesembolso(1234).Count);
             Assert.Equal(new[] { 900.0, 100.0 }, bo.ConsultarDesembolso(1234, Dia).Select(d => d.ValorLiberado));
             Assert.Equal(100.0, Assert.Single(bo.ConsultarDesembolso(1234, Dia, Dia.AddDays(2).AddHours(8))).ValorLiberado);
+            Assert.Equal("K2", Assert.Single(bo.ConsultarDesembolso(1234, Dia, Dia.AddDays(2))).KeyDesembolso);
         }
 
         [Fact]
