@@ -167,8 +167,9 @@ namespace IXTEREN.Cartao.Tests
 
             Assert.Equal(3, bo.ConsultarDesembolso(1234).Count);
             Assert.Equal(new[] { 900.0, 100.0 }, bo.ConsultarDesembolso(1234, Dia).Select(d => d.ValorLiberado));
-            Assert.Equal(100.0, Assert.Single(bo.ConsultarDesembolso(1234, Dia, Dia.AddDays(2).AddHours(8))).ValorLiberado);
-            Assert.Equal("K2", Assert.Single(bo.ConsultarDesembolso(1234, Dia, Dia.AddDays(2))).KeyDesembolso);
+            Desembolso liberado = Assert.Single(bo.ConsultarDesembolso(1234, Dia, Dia.AddDays(2).AddHours(8)));
+            Assert.Equal(100.0, liberado.ValorLiberado);
+            Assert.Equal("K2", liberado.KeyDesembolso);
         }
 
         [Fact]
